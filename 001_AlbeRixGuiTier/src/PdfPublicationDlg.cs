@@ -1,0 +1,228 @@
+using SellaTo.Engine;
+using SellaTo.Output;
+using SellaTo.Output.Pdf;
+using SellaTo.Settings;
+using SellaTo.Utils.Formatters;
+using SellaTo.Utils.Formatters.Deu;
+using SellaTo.Utils.Formatters.Eng;
+using System;
+using System.Windows.Forms;
+
+namespace AlbeRix.GuiTier
+{
+    public partial class PdfPublicationDlg : Form
+    {
+        private readonly SolteniaEngine solteniaEngine;
+        private readonly ChronologyOutline chronologyOutline;
+        private readonly DateTimeFormatter formatter;
+
+        public PdfPublicationDlg(SolteniaEngine solteniaEngine, ChronologyOutline chronologyOutline)
+        {
+            if (solteniaEngine == null)
+            {
+                throw new ArgumentNullException(nameof(solteniaEngine));
+            }
+
+            if (chronologyOutline == null)
+            {
+                throw new ArgumentNullException(nameof(chronologyOutline));
+            }
+
+            InitializeComponent();
+
+            this.solteniaEngine = solteniaEngine;
+            this.chronologyOutline = chronologyOutline;
+            // The formatter is created once for the chronology's language and reused for every
+            // generation from this dialog.
+            formatter = DateTimeFormatterFactory.CreateFormatter(chronologyOutline.Language);
+
+            // Runs once so the hint and the Next button match the designer defaults before any
+            // ValueChanged fires: width 3,0 mm against line width 0,3 mm hides the hint and
+            // enables the button.
+            UpdateCtrls();
+        }
+
+        /// <summary>
+        /// The getter builds a fresh object on every read, so later edits to the controls never
+        /// alter an object handed out earlier.
+        /// </summary>
+        private PdfRendererOptions PdfRendererOptions
+        {
+            get
+            {
+                PdfRendererOptions pdfRendererOptions = new PdfRendererOptions();
+
+                // With neither page size radio checked, the getter yields A4.
+                if (pdfLetterSizteRadioBtn.Checked)
+                {
+                    pdfRendererOptions.StandardPageSize = PageSize.Letter;
+                }
+                else
+                {
+                    pdfRendererOptions.StandardPageSize = PageSize.A4;
+                }
+
+                pdfRendererOptions.MarginTop = marginTopNumericUpDown.Value;
+                pdfRendererOptions.MarginLeft = marginLeftNumericUpDown.Value;
+                pdfRendererOptions.MarginRight = marginRightNumericUpDown.Value;
+                pdfRendererOptions.MarginBottom = marginBottomNumericUpDown.Value;
+
+                pdfRendererOptions.ColumnSeparatorWidth = columnSeparatorWidthNumericUpDown.Value;
+                pdfRendererOptions.ColumnSeparatorRuleWidth = columnSeparatorVerticalLineWidthNumericUpDown.Value;
+
+                if (pdfFontsize12RadioBtn.Checked)
+                {
+                    pdfRendererOptions.StandardFontSize = 12;
+                }
+                else if (pdfFontsize11RadioBtn.Checked)
+                {
+                    pdfRendererOptions.StandardFontSize = 11;
+                }
+                else
+                {
+                    pdfRendererOptions.StandardFontSize = 10;
+                }
+
+                return pdfRendererOptions;
+            }
+            set
+            {
+                if (value == null)
+                {
+                    throw new ArgumentNullException(nameof(PdfRendererOptions));
+                }
+
+                // Any page size other than A4 selects Letter.
+                if (value.StandardPageSize == PageSize.A4)
+                {
+                    pdfA4SizeRadioBtn.Checked = true;
+                }
+                else
+                {
+                    pdfLetterSizteRadioBtn.Checked = true;
+                }
+
+                marginTopNumericUpDown.Value = value.MarginTop;
+                marginLeftNumericUpDown.Value = value.MarginLeft;
+                marginRightNumericUpDown.Value = value.MarginRight;
+                marginBottomNumericUpDown.Value = value.MarginBottom;
+
+                columnSeparatorWidthNumericUpDown.Value = value.ColumnSeparatorWidth;
+                columnSeparatorVerticalLineWidthNumericUpDown.Value = value.ColumnSeparatorRuleWidth;
+
+                // Any font size other than 11 or 12 falls back to 10.
+                if (value.StandardFontSize == 12)
+                {
+                    pdfFontsize12RadioBtn.Checked = true;
+                }
+                else if (value.StandardFontSize == 11)
+                {
+                    pdfFontsize11RadioBtn.Checked = true;
+                }
+                else
+                {
+                    pdfFontsize10RadioBtn.Checked = true;
+                }
+            }
+        }
+
+        private void PdfPublicationDlg_Load(object sender, EventArgs e)
+        {
+            // Loading the saved options replaces the designer defaults. NumericUpDown.Value throws
+            // when a saved value lies outside 0..999 for margins or 0..99 for the separator
+            // widths.
+            PdfRendererOptions = UserData.PdfRendererOptions;
+        }
+
+        private void PdfPublicationDlg_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Saving the values when the form closes
+            UserData.PdfRendererOptions = PdfRendererOptions;
+        }
+
+        private void ColumnSeparatorWidthNumericUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            UpdateCtrls();
+        }
+
+        private void ColumnSeparatorVerticalLineWidthNumericUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            UpdateCtrls();
+        }
+
+        private void OkBtn_Click(object sender, EventArgs e)
+        {
+            formatter.UseVerbatimToPhrase = UserData.UseVerbatimToPhrase;
+            formatter.UseDashSpacing = UserData.UseDashSpacing;
+            formatter.Dash = UserData.DashInDatesChar;
+            formatter.SpecialSpatium = UserData.SpecialSpatiumChar;
+            formatter.AllowShortYearPeriod = UserData.AllowShortYearPeriod;
+            formatter.UsePseudoDecade = UserData.UsePseudoDecade;
+            formatter.ShowTimezone = UserData.ShowTimezone;
+            // The offset is added to the list the formatter already holds, and the list is not
+            // cleared first.
+            formatter.UtcOffsetWhitelist.Add(UserData.StandardUtcOffset);
+            formatter.TimezoneStyle = UserData.TimezoneStyle;
+
+            // Only the settings for the formatter's own language apply. An unknown subtype throws
+            // before any PDF is generated.
+            switch (formatter)
+            {
+                case DateTimeFormatterEng dtfEng:
+                    dtfEng.DateOrder = UserData.DateOrderEng;
+                    dtfEng.EraDesignation = UserData.EraDesignationEng;
+                    dtfEng.EraDesignatorLimit = UserData.EraDesignatorLimitEng;
+                    dtfEng.AbbreviateCentury = UserData.AbbreviateCenturyEng;
+                    dtfEng.MonthNamingStyle = UserData.MonthNamingStyleEng;
+                    dtfEng.DayNumberingStyle = UserData.DayNumberingStyleEng;
+                    dtfEng.HourDesignation = UserData.HourDesignationEng;
+                    dtfEng.NoDateStyle = UserData.NoDateStyleEng;
+                    dtfEng.NoDateStyle = UserData.NoDateStyleEng;
+                    dtfEng.ShowDayOfWeek = UserData.ShowDayOfWeekEng;
+                    dtfEng.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekEng;
+                    dtfEng.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleEng;
+                    dtfEng.FirstLetterCase = UserData.FirstLetterCaseEng;
+                    break;
+                case DateTimeFormatterDeu dtfDeu:
+                    dtfDeu.EraDesignation = UserData.EraDesignationDeu;
+                    dtfDeu.EraDesignatorWhitespace = UserData.EraDesignatorWhitespaceDeu;
+                    dtfDeu.EraDesignatorLimit = UserData.EraDesignatorLimitDeu;
+                    dtfDeu.AbbreviateDecagigennium = UserData.AbbreviateDecagigenniumDeu;
+                    dtfDeu.AbbreviateGigennium = UserData.AbbreviateGigenniumDeu;
+                    dtfDeu.AbbreviateHectomegennium = UserData.AbbreviateHectomegenniumDeu;
+                    dtfDeu.AbbreviateDecamegennium = UserData.AbbreviateDecamegenniumDeu;
+                    dtfDeu.AbbreviateMegennium = UserData.AbbreviateMegenniumDeu;
+                    dtfDeu.AbbreviateHectomillennium = UserData.AbbreviateHectomillenniumDeu;
+                    dtfDeu.AbbreviateDecamillennium = UserData.AbbreviateDecamillenniumDeu;
+                    dtfDeu.AbbreviateMillennium = UserData.AbbreviateMillenniumDeu;
+                    dtfDeu.AbbreviateCentury = UserData.AbbreviateCenturyDeu;
+                    dtfDeu.AbbreviateDecade = UserData.AbbreviateDecadeDeu;
+                    dtfDeu.MonthNamingStyle = UserData.MonthNamingStyleDeu;
+                    dtfDeu.NoDateStyle = UserData.NoDateStyleDeu;
+                    dtfDeu.ShowDayOfWeek = UserData.ShowDayOfWeekDeu;
+                    dtfDeu.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekDeu;
+                    dtfDeu.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleDeu;
+                    dtfDeu.FirstLetterCase = UserData.FirstLetterCaseDeu;
+                    break;
+                default:
+                    throw new NotImplementedException(
+                        "Missing implementation for specific DateTimeFormatter subtype.");
+            }
+
+            // The property getter builds a new options object from the controls at this moment.
+            // Close() then saves the same choices through FormClosing.
+            solteniaEngine.GeneratePdf(chronologyOutline, formatter, PdfRendererOptions);
+
+            Close();
+        }
+
+        private void UpdateCtrls()
+        {
+            // The hint is shown exactly when Next is disabled, because the two conditions are
+            // complements. Equal widths are allowed, and a line width of 0 means no line.
+            hintColumnWidthLabel.Visible = columnSeparatorWidthNumericUpDown.Value < columnSeparatorVerticalLineWidthNumericUpDown.Value;
+
+            OkBtn.Enabled = columnSeparatorWidthNumericUpDown.Value >= columnSeparatorVerticalLineWidthNumericUpDown.Value;
+        }
+    }
+}
