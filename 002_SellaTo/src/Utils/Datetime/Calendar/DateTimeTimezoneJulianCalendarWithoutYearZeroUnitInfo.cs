@@ -1,6 +1,4 @@
 using System;
-using SellaTo.Utils.Math;
-using static SellaTo.Utils.Math.Math;
 using SellaTo.Utils.Datetime.Calendar.Timescale.Moment;
 
 namespace SellaTo.Utils.Datetime.Calendar

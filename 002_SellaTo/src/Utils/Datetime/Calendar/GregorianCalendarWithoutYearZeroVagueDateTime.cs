@@ -1,4 +1,3 @@
-using SellaTo.Utils.Math;
 
 namespace SellaTo.Utils.Datetime.Calendar
 {

@@ -208,7 +208,7 @@ namespace SellaTo.Utils.Datetime.Calendar {
 			}
 		}
 
-		public override SellaTo.Utils.Datetime.Calendar.DateTimeMagnitude Magnitude { get; }
+		public override SellaTo.Utils.DateTimeMagnitude Magnitude { get; }
 		
 		/// <summary>
 		/// Stored exactly as passed to the constructor.

@@ -4,7 +4,7 @@ namespace SellaTo.Utils.Datetime.Calendar {
 	/// second covered.
 	/// </summary>
 	public abstract class QualifiedDateTime {
-		public abstract SellaTo.Utils.Datetime.Calendar.DateTimeMagnitude Magnitude { get; }
+		public abstract SellaTo.Utils.DateTimeMagnitude Magnitude { get; }
 		public abstract JulianSecond MinJulianSecond { get; }
 		public abstract JulianSecond MaxJulianSecond { get; }
 		public abstract JulianSecond MeanJulianSecond { get; }

@@ -1,7 +1,6 @@
 using System;
 using SellaTo.Utils.Datetime;
 using SellaTo.Utils.Datetime.Calendar;
-using SellaTo.Utils.Datetime.Calendar.DayOfWeek;
 using SellaTo.Utils.Datetime.Calendar.Timescale;
 using SellaTo.Utils.Datetime.Calendar.Timescale.Moment;
 using SellaTo.Utils.Datetime.Calendar.YearMonthDay;

@@ -1,0 +1,18 @@
+namespace SellaTo.Utils.Datetime
+{
+    public enum DateTimeMonthOfYear
+    {
+        January = 1,
+        February,
+        March,
+        April,
+        May,
+        June,
+        July,
+        August,
+        September,
+        October,
+        November,
+        December,
+    }
+}

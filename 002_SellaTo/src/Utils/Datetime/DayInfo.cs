@@ -1,0 +1,7 @@
+namespace SellaTo.Utils.Datetime
+{
+    public static class DayInfo
+    {
+        public const int DaysInWeek = 7;
+    }
+}
