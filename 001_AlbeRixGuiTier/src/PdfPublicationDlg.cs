@@ -55,11 +55,11 @@ namespace AlbeRix.GuiTier
                 // With neither page size radio checked, the getter yields A4.
                 if (pdfLetterSizteRadioBtn.Checked)
                 {
-                    pdfRendererOptions.StandardPageSize = PageSize.Letter;
+                    pdfRendererOptions.StandardPageSize = PageSize.letterpaper;
                 }
                 else
                 {
-                    pdfRendererOptions.StandardPageSize = PageSize.A4;
+                    pdfRendererOptions.StandardPageSize = PageSize.a4paper;
                 }
 
                 pdfRendererOptions.MarginTop = marginTopNumericUpDown.Value;
@@ -93,7 +93,7 @@ namespace AlbeRix.GuiTier
                 }
 
                 // Any page size other than A4 selects Letter.
-                if (value.StandardPageSize == PageSize.A4)
+                if (value.StandardPageSize == PageSize.a4paper)
                 {
                     pdfA4SizeRadioBtn.Checked = true;
                 }
