@@ -45,7 +45,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             new SQLiteParameter("@headline", data.Headline)
                     });
 
-            cmd.Prepare();
             return cmd;
         }
 
@@ -72,7 +71,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@headline", rec.Data.Headline)
                     });
 
-            cmd.Prepare();
             return cmd;
         }
 
@@ -87,7 +85,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -116,7 +113,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@label", rec.Data.ChronologyLabel),
               new SQLiteParameter("@headline", rec.Data.Headline)
                     });
-            cmd.Prepare();
             return cmd;
 
         }
@@ -137,7 +133,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
         ORDER BY
           label
         ");
-            cmd.Prepare();
             return cmd;
         }
 
@@ -153,7 +148,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[]{
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -176,7 +170,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                  new SQLiteParameter[]{
                  new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -190,7 +183,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@label", label) });
-            cmd.Prepare();
             return cmd;
         }
     }

@@ -63,7 +63,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@include_note", chronologyColumnData.IncludeNote)
                     });
 
-            cmd.Prepare();
             return cmd;
         }
 
@@ -94,7 +93,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@include_description", chronologyColumnData.IncludeDescription),
               new SQLiteParameter("@include_note", chronologyColumnData.IncludeNote)
                     });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -113,7 +111,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                  new SQLiteParameter[] {
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -146,7 +143,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@include_description", chronologyColumnData.IncludeDescription),
               new SQLiteParameter("@include_note", chronologyColumnData.IncludeNote)
                     });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -173,7 +169,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
               new SQLiteParameter("@id", id),
               new SQLiteParameter("@position_index", positionIndex),
                     });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -186,7 +181,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[]{
             new SQLiteParameter("@chronology_id", chronologyId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -203,7 +197,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[]{
             new SQLiteParameter("@selection_id", selectionId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -230,7 +223,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
         ORDER BY 
           chronology_id, position_index
         ");
-            cmd.Prepare();
             return cmd;
         }
 
@@ -251,7 +243,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@chronology_id", chronologyId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -263,7 +254,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -275,7 +265,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -288,7 +277,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", id) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -305,7 +293,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@chronology_id", chronologyId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -322,7 +309,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@chronology_id", chronologyId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -335,7 +321,6 @@ namespace SellaTo.DataTier.SQLite.Chronologies
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@selection_id", selectionId) });
-            cmd.Prepare();
             return cmd;
         }
     }

@@ -32,7 +32,6 @@ namespace SellaTo.DataTier.SQLite.Config
             cmd.Parameters.AddRange(
                 new SQLiteParameter[]{
           new SQLiteParameter("@language", language.IetfLanguageTag) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -46,21 +45,18 @@ namespace SellaTo.DataTier.SQLite.Config
                 new SQLiteParameter[] {
               new SQLiteParameter("@language", language.IetfLanguageTag)
                 });
-            cmd.Prepare();
             return cmd;
         }
 
         internal static SQLiteCommand SelectVersionCmd()
         {
             SQLiteCommand cmd = new SQLiteCommand("SELECT version FROM config LIMIT 1");
-            cmd.Prepare();
             return cmd;
         }
 
         internal static SQLiteCommand SelectLanguageCmd()
         {
             SQLiteCommand cmd = new SQLiteCommand("SELECT language FROM config LIMIT 1");
-            cmd.Prepare();
             return cmd;
         }
     }

@@ -151,7 +151,6 @@ namespace SellaTo.DataTier.SQLite.Events {
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_calendar", endRightBoundCalendar.ToString()));
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_utc_offset", data.Date.End.UtcOffsets?.SecondEntry.MinutesTotal));
       }
-      cmd.Prepare();
       return cmd;
     }
 
@@ -255,7 +254,6 @@ namespace SellaTo.DataTier.SQLite.Events {
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_calendar", endRightBoundCalendar.ToString()));
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_utc_offset", rec.Data.Date.End.UtcOffsets?.SecondEntry.MinutesTotal));
       }
-      cmd.Prepare();
       return cmd;
     }
 
@@ -268,7 +266,6 @@ namespace SellaTo.DataTier.SQLite.Events {
       cmd.Parameters.AddRange(new SQLiteParameter[] { 
         new SQLiteParameter("@id", id)
       });
-      cmd.Prepare();
       return cmd;
     }
 
@@ -351,7 +348,6 @@ namespace SellaTo.DataTier.SQLite.Events {
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_calendar", endRightBoundCalendar.ToString()));
         cmd.Parameters.Add(new SQLiteParameter("@end_right_bound_utc_offset", rec.Data.Date.End.UtcOffsets?.SecondEntry.MinutesTotal));
       }
-      cmd.Prepare();
       return cmd;
     }
  
@@ -393,7 +389,6 @@ namespace SellaTo.DataTier.SQLite.Events {
           language, 
           id
         ");
-      cmd.Prepare();
       return cmd;
     }
   }

@@ -20,7 +20,6 @@ namespace SellaTo.DataTier.SQLite.Events
             // COUNT(*) without a WHERE clause counts every row in the event table, including an
             // empty table, which yields 0.
             SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM event;");
-            cmd.Prepare();
             return cmd;
         }
 

@@ -62,7 +62,6 @@ namespace SellaTo.DataTier.SQLite.Events
         new SQLiteParameter[] {
           new SQLiteParameter("@id", EventId),
         });
-      cmd.Prepare();
       return cmd;
     }
 

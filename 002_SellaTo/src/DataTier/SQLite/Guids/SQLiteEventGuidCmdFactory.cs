@@ -55,7 +55,6 @@ namespace SellaTo.DataTier.SQLite.Guids
         new SQLiteParameter("@guid", data.Guid)
             });
 
-            cmd.Prepare();
             return cmd;
         }
 
@@ -79,7 +78,6 @@ namespace SellaTo.DataTier.SQLite.Guids
         new SQLiteParameter("@event_id", rec.Data.EventId),
         new SQLiteParameter("@guid", rec.Data.Guid)
           });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -91,7 +89,6 @@ namespace SellaTo.DataTier.SQLite.Guids
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", eventGuidId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -111,7 +108,6 @@ namespace SellaTo.DataTier.SQLite.Guids
         ORDER BY
           event_id, guid
         ");
-            cmd.Prepare();
             return cmd;
         }
 
@@ -126,7 +122,6 @@ namespace SellaTo.DataTier.SQLite.Guids
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", eventGuidId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -138,7 +133,6 @@ namespace SellaTo.DataTier.SQLite.Guids
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@id", eventGuidId) });
-            cmd.Prepare();
             return cmd;
         }
 
@@ -153,7 +147,6 @@ namespace SellaTo.DataTier.SQLite.Guids
             cmd.Parameters.AddRange(
                 new SQLiteParameter[] {
             new SQLiteParameter("@event_id", eventId) });
-            cmd.Prepare();
             return cmd;
         }
     }

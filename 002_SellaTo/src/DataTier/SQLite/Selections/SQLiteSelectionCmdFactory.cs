@@ -45,7 +45,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@label", data.SelectionLabel)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -70,7 +69,6 @@ namespace SellaTo.DataTier.SQLite.Selections
           new SQLiteParameter("@creation_time", rec.Data.CreationTime),
           new SQLiteParameter("@last_modified_time", rec.Data.LastModifiedTime)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -84,7 +82,6 @@ namespace SellaTo.DataTier.SQLite.Selections
         DELETE FROM selection WHERE id=@id;
         ");  // https://sqlite.org/foreignkeys.html#fk_cascade
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", selectionId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -103,7 +100,6 @@ namespace SellaTo.DataTier.SQLite.Selections
         new SQLiteParameter("@id", rec.Key),
           new SQLiteParameter("@label", rec.Data.SelectionLabel)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -131,7 +127,6 @@ namespace SellaTo.DataTier.SQLite.Selections
           new SQLiteParameter("@creation_time", rec.Data.CreationTime),
           new SQLiteParameter("@last_modified_time", rec.Data.LastModifiedTime)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -154,7 +149,6 @@ namespace SellaTo.DataTier.SQLite.Selections
         ORDER BY
           label
         ");
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -171,7 +165,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@id", selectionId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -184,7 +177,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@id", selectionId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -197,7 +189,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@id", selectionId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -220,7 +211,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@id", selectionId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -241,7 +231,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@id", selectionId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -257,7 +246,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@label", label)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
     }

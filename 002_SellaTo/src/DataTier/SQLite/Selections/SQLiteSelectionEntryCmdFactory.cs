@@ -62,7 +62,6 @@ namespace SellaTo.DataTier.SQLite.Selections
           new SQLiteParameter("@selection_id", data.SelectionId),
           new SQLiteParameter("@event_id", data.EventId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -86,7 +85,6 @@ namespace SellaTo.DataTier.SQLite.Selections
           new SQLiteParameter("@selection_id", rec.Data.SelectionId),
           new SQLiteParameter("@event_id", rec.Data.EventId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -96,7 +94,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             if (selectionEntryId == null) { throw new ArgumentNullException(nameof(selectionEntryId)); }
             var outputCmd = new SQLiteCommand("DELETE FROM selection_entry WHERE id=@id;");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", selectionEntryId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -139,7 +136,6 @@ namespace SellaTo.DataTier.SQLite.Selections
           end_js, 
           date_magnitude_interval_end_js
         ");
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -159,7 +155,6 @@ namespace SellaTo.DataTier.SQLite.Selections
         LIMIT 1
         ");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", selectionEntryId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -170,7 +165,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             var outputCmd = new SQLiteCommand(
                 "SELECT selection_id FROM selection_entry WHERE id = @id LIMIT 1");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", selectionEntryId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -181,7 +175,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             var outputCmd = new SQLiteCommand(
                 "SELECT event_id FROM selection_entry WHERE id = @id LIMIT 1");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", selectionEntryId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -197,7 +190,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
       new SQLiteParameter("@event_id", eventId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -210,7 +202,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
       new SQLiteParameter("@selection_id", selectionId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -228,7 +219,6 @@ namespace SellaTo.DataTier.SQLite.Selections
       new SQLiteParameter("@selection_id", selectionId),
       new SQLiteParameter("@event_id", eventId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -244,7 +234,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
       new SQLiteParameter("@event_id", eventId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -257,7 +246,6 @@ namespace SellaTo.DataTier.SQLite.Selections
             outputCmd.Parameters.AddRange(new[] {
       new SQLiteParameter("@selection_id", selectionId)
       });
-            outputCmd.Prepare();
             return outputCmd;
         }
     }

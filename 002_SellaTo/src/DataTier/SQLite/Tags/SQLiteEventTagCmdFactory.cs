@@ -44,7 +44,6 @@ namespace SellaTo.DataTier.SQLite.Tags
           new SQLiteParameter("@event_id", data.EventId),
           new SQLiteParameter("@tag", data.TagLabel)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -66,7 +65,6 @@ namespace SellaTo.DataTier.SQLite.Tags
           new SQLiteParameter("@event_id", rec.Data.EventId),
           new SQLiteParameter("@tag", rec.Data.TagLabel)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -77,7 +75,6 @@ namespace SellaTo.DataTier.SQLite.Tags
             // SQLite table names are case-insensitive, so event_Tag matches event_tag.
             var outputCmd = new SQLiteCommand("DELETE FROM event_Tag WHERE id=@id;");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", eventTagId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -99,7 +96,6 @@ namespace SellaTo.DataTier.SQLite.Tags
         ORDER BY
           event_id, tag
         ");
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -111,7 +107,6 @@ namespace SellaTo.DataTier.SQLite.Tags
             var outputCmd = new SQLiteCommand(
                 "SELECT event_id FROM event_tag WHERE id = @id LIMIT 1");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", eventTagId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -123,7 +118,6 @@ namespace SellaTo.DataTier.SQLite.Tags
             var outputCmd = new SQLiteCommand(
                 "SELECT tag FROM event_tag WHERE id = @id LIMIT 1");
             outputCmd.Parameters.AddRange(new[] { new SQLiteParameter("@id", eventTagId) });
-            outputCmd.Prepare();
             return outputCmd;
         }
 
@@ -137,7 +131,6 @@ namespace SellaTo.DataTier.SQLite.Tags
             outputCmd.Parameters.AddRange(new[] {
           new SQLiteParameter("@event_id", eventId)
         });
-            outputCmd.Prepare();
             return outputCmd;
         }
     }
