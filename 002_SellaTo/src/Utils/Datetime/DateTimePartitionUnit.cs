@@ -4,14 +4,14 @@ namespace SellaTo.Utils.Datetime
 {
     public class DateTimePartitionUnit // immutable
     {
-        public DateTimePartitionUnit(DateTimeMagnitude magnitude, Calendar.CalendarPartition calendar, UtcOffsetPair? utcOffsets)
+        public DateTimePartitionUnit(DateTimeMagnitude magnitude, Calendar.CalendarPartition calendarPartition, UtcOffsetPair? utcOffsets = null)
         {
-            if (calendar == null)
+            if (calendarPartition == null)
             {
-                throw new ArgumentNullException(nameof(calendar));
+                throw new ArgumentNullException(nameof(calendarPartition));
             }
             Magnitude = magnitude;
-            Calendar = calendar;
+            Calendar = calendarPartition;
             UtcOffsets = utcOffsets;
         }
         public DateTimeMagnitude Magnitude { get; private set; }

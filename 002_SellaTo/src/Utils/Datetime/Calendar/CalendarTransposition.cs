@@ -123,7 +123,8 @@ namespace SellaTo.Utils.Datetime.Calendar
                 throw new NotImplementedException($"Missing implementation for target parition {targetPartition}.");
             }
 
-            return new VagueLocalJulianSecond(js, new DateTimePartitionUnit(vljs.Magnitude, targetPartition, vljs.UtcOffsets));
+            // js is the local midnight of the date; the stored second is universal time.
+            return new VagueLocalJulianSecond(js - (vljs.UtcOffsets?.FirstEntry.SecondsTotal ?? 0), new DateTimePartitionUnit(vljs.Magnitude, targetPartition, vljs.UtcOffsets));
 
         }
 
@@ -149,7 +150,7 @@ namespace SellaTo.Utils.Datetime.Calendar
                 // The combined partition can only label instants whose Julian and Gregorian
                 // readings agree at this magnitude; others are refused rather than shown
                 // ambiguously.
-                if (!new DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)vljs.JulianSecond).CalendarsAreMatching(vljs.Magnitude))
+                if (!new DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)vljs.JulianSecond, vljs.UtcOffsets?.FirstEntry).CalendarsAreMatching(vljs.Magnitude))
                     throw new NotSupportedException("The Julian and the Gregorian calendar have different values for the specified date.");
 
             }
@@ -159,8 +160,8 @@ namespace SellaTo.Utils.Datetime.Calendar
         }
 
         /// <summary>
-        /// Builds a representative instant for a count of large units, centred inside the unit and
-        /// shifted by the optional offset.
+        /// Builds a representative instant for a count of large units, centred inside the unit in
+        /// local time and shifted back by the optional offset to universal time.
         /// </summary>
         public static VagueLocalJulianSecond GetVagueLocalJulianSecondForHighMagnitude(
             long unitValue, 
@@ -199,7 +200,7 @@ namespace SellaTo.Utils.Datetime.Calendar
             }
 
             // The second of July at noon sits near the middle of the year, so the mean stays
-            // inside the intended year when the offset is added.
+            // inside the intended year when the offset is subtracted to get universal time.
             YearMonthDayHourMinuteSecondNotation magnitudeReferenceDate = new YearMonthDayHourMinuteSecondNotation(years, 7, 1, 12, 0, 0);
 
             JulianSecond referenceMeanJulianSecondTimezoneAdjusted;
@@ -208,7 +209,7 @@ namespace SellaTo.Utils.Datetime.Calendar
             {
 
                 referenceMeanJulianSecondTimezoneAdjusted = (JulianSecond)(
-                    new JulianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeJulianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond +
+                    new JulianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeJulianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond -
                     (utcOffset ?? UtcOffset.Empty).SecondsTotal);
 
             }
@@ -220,7 +221,7 @@ namespace SellaTo.Utils.Datetime.Calendar
                 referenceMeanJulianSecondTimezoneAdjusted = (JulianSecond)(
                     MathUtils.Average(
                         new JulianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeJulianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond,
-                        new GregorianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeGregorianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond) +
+                        new GregorianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeGregorianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond) -
                     (utcOffset ?? UtcOffset.Empty).SecondsTotal);
 
                 if (!new DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo(referenceMeanJulianSecondTimezoneAdjusted).CalendarsAreMatching(magnitude))
@@ -231,7 +232,7 @@ namespace SellaTo.Utils.Datetime.Calendar
             {
 
                 referenceMeanJulianSecondTimezoneAdjusted = (JulianSecond)(
-                    new GregorianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeGregorianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond +
+                    new GregorianCalendarWithoutYearZeroVagueDateTime(magnitude, new DateTimeGregorianCalendarWithoutYearZero(magnitudeReferenceDate)).MeanJulianSecond -
                     (utcOffset ?? UtcOffset.Empty).SecondsTotal);
 
             }

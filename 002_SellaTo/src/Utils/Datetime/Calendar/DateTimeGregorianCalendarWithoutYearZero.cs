@@ -151,9 +151,9 @@ namespace SellaTo.Utils.Datetime.Calendar
         }
         public DayOfWeek DayOfWeek
         {
-            // Shifting back 12 hours aligns with midnight before dividing into days; the +2 offset
-            // and Mod keep the result in 0..6 for negative counts.
-            get { return ( DayOfWeek ) MathUtils.Mod( ( ( long ) this.JulianSecond - 12 * JulianSecond.SecondsPerHour ) / JulianSecond.SecondsPerDay + 2, DayInfo.DaysInWeek ); }
+            // Shifting back 12 hours aligns with midnight before dividing into days; the division
+            // rounds down and Mod keeps the result in 0..6, so negative counts work too.
+            get { return ( DayOfWeek ) MathUtils.Mod( MathUtils.FloorDiv( ( long ) this.JulianSecond - 12 * JulianSecond.SecondsPerHour, JulianSecond.SecondsPerDay ) + 2, DayInfo.DaysInWeek ); }
         }
 
         #endregion
@@ -405,7 +405,7 @@ namespace SellaTo.Utils.Datetime.Calendar
                 end = start.AddSeconds( 1 );
                 break;
             default:
-                throw new NotImplementedException( "Missing code for accuracy in GregorianCalendarWithoutYearZeroUniversalDateTime.GetDefaultAccuracyInterval()." );
+                throw new NotImplementedException( "Missing code for accuracy in DateTimeGregorianCalendarWithoutYearZero.GetDefaultMagnitudeInterval()." );
             }
 
             // The interval is inclusive, so the end is the last second before the next period

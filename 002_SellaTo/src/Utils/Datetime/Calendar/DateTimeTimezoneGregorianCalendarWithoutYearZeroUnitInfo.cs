@@ -3,8 +3,8 @@ using SellaTo.Utils.Datetime.Calendar.Timescale.Moment;
 namespace SellaTo.Utils.Datetime.Calendar
 {
     /// <summary>
-    /// A Gregorian date shown in local time. JulianSecond holds the stored instant, and the fields
-    /// show that instant after subtracting the offset.
+    /// A Gregorian date shown in local time. JulianSecond holds the stored instant in universal
+    /// time, and the fields show that instant after adding the offset.
     /// </summary>
     public struct DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo : IDateTimeNullableTimezoneCalendarUnitInfo
     {
@@ -25,9 +25,9 @@ namespace SellaTo.Utils.Datetime.Calendar
             JulianSecond                = julianSecond;
             UtcOffset                   = utcOffset;
             
-            // Subtracting the offset turns the stored instant into the local wall-clock fields; a
-            // null offset counts as zero.
-            internalDateTime            = new DateTimeGregorianCalendarWithoutYearZero((JulianSecond)(julianSecond - (utcOffset?.SecondsTotal ?? 0)));
+            // Adding the offset turns the stored instant into the local wall-clock fields; a null
+            // offset counts as zero.
+            internalDateTime            = new DateTimeGregorianCalendarWithoutYearZero((JulianSecond)(julianSecond + (utcOffset?.SecondsTotal ?? 0)));
 
         }
 
@@ -86,34 +86,34 @@ namespace SellaTo.Utils.Datetime.Calendar
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddYears(long value)
         {
-            // Arithmetic happens on the local fields, and the offset is added back so the
-            // constructor's subtraction restores the same local reading.
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddYears(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            // Arithmetic happens on the local fields, and the offset is subtracted again so the
+            // constructor's addition restores the same local reading.
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddYears(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddMonths(long value)
         {
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddMonths(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddMonths(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddDays(long value)
         {
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddDays(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddDays(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddHours(long value)
         {
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddHours(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddHours(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddMinutes(long value)
         {
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddMinutes(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddMinutes(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo AddSeconds(long value)
         {
-            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddSeconds(value).JulianSecond + UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneGregorianCalendarWithoutYearZeroUnitInfo((JulianSecond)(internalDateTime.AddSeconds(value).JulianSecond - UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public JulianSecondInterval GetDefaultMagnitudeInterval(DateTimeMagnitude magnitude)
@@ -121,7 +121,7 @@ namespace SellaTo.Utils.Datetime.Calendar
             JulianSecondInterval tempInterval = internalDateTime.GetDefaultMagnitudeInterval(magnitude);
             // The interval comes from the local fields and is shifted back by the offset to match
             // how JulianSecond is stored.
-            return new JulianSecondInterval((JulianSecond)(tempInterval.Begin + UtcOffsetSecondsTotal), (JulianSecond)(tempInterval.End + UtcOffsetSecondsTotal));
+            return new JulianSecondInterval((JulianSecond)(tempInterval.Begin - UtcOffsetSecondsTotal), (JulianSecond)(tempInterval.End - UtcOffsetSecondsTotal));
         }
 
     }

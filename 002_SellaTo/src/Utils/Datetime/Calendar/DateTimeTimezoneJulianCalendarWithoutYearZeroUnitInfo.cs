@@ -31,13 +31,13 @@ namespace SellaTo.Utils.Datetime.Calendar
 
         /// <summary>
         /// A null offset counts as zero. Example: an offset of +3600 seconds and JulianSecond J
-        /// give a local reading at J-3600.
+        /// give a local reading at J+3600.
         /// </summary>
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo(JulianSecond julianSecond, UtcOffset? utcOffset)
         {
             this.JulianSecond = julianSecond;
             this.UtcOffset = utcOffset;
-            this.internalDateTime = new DateTimeJulianCalendarWithoutYearZero((JulianSecond)((long)julianSecond - (utcOffset == null ? 0 : (int)utcOffset.Value.SecondsTotal)));
+            this.internalDateTime = new DateTimeJulianCalendarWithoutYearZero((JulianSecond)((long)julianSecond + (utcOffset == null ? 0 : (int)utcOffset.Value.SecondsTotal)));
         }
 
         #region IDateTimeNullableTimezoneUnitInfo implementation
@@ -144,38 +144,38 @@ namespace SellaTo.Utils.Datetime.Calendar
 
         /// <summary>
         /// The arithmetic runs on the local reading so that calendar steps follow local fields.
-        /// Adding the offset back turns the result into a universal second before the value is
-        /// rebuilt with the same offset. This is the exact reverse of the subtraction in the
+        /// Subtracting the offset turns the result into a universal second before the value is
+        /// rebuilt with the same offset. This is the exact reverse of the addition in the
         /// constructor.
         /// </summary>
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddYears(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddYears(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddYears(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddMonths(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddMonths(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddMonths(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddDays(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddDays(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddDays(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddHours(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddHours(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddHours(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddMinutes(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddMinutes(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddMinutes(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         public DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo AddSeconds(long value)
         {
-            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddSeconds(value).JulianSecond + this.UtcOffsetSecondsTotal), this.UtcOffset);
+            return new DateTimeTimezoneJulianCalendarWithoutYearZeroUnitInfo((JulianSecond)((long)this.internalDateTime.AddSeconds(value).JulianSecond - this.UtcOffsetSecondsTotal), this.UtcOffset);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace SellaTo.Utils.Datetime.Calendar
         public JulianSecondInterval GetDefaultMagnitudeInterval(DateTimeMagnitude magnitude)
         {
             JulianSecondInterval interval = this.internalDateTime.GetDefaultMagnitudeInterval(magnitude);
-            return new JulianSecondInterval((JulianSecond)((long)interval.Begin + this.UtcOffsetSecondsTotal), (JulianSecond)((long)interval.End + this.UtcOffsetSecondsTotal));
+            return new JulianSecondInterval((JulianSecond)((long)interval.Begin - this.UtcOffsetSecondsTotal), (JulianSecond)((long)interval.End - this.UtcOffsetSecondsTotal));
         }
         #endregion
     }

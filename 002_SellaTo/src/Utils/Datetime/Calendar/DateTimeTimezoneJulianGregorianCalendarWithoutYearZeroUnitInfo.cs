@@ -7,13 +7,13 @@ namespace SellaTo.Utils.Datetime.Calendar {
 	/// a value only when the Julian and Gregorian readings agree, and throw otherwise.
 	/// </summary>
 	public struct DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo : IDateTimeNullableTimezoneCalendarUnitInfo {
-		public DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo(JulianSecond julianSecond, UtcOffset? utcOffset) {
+		public DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo(JulianSecond julianSecond, UtcOffset? utcOffset = null) {
 			this.julianSecond = julianSecond;
 			this.utcOffset = utcOffset;
-			// The offset is subtracted from the stored second before the date is split into parts.
+			// The offset is added to the stored second before the date is split into parts.
 			// A null offset counts as 0.
-			internalDateTimeJulian = new DateTimeJulianCalendarWithoutYearZero((JulianSecond)((long)julianSecond - (utcOffset?.SecondsTotal ?? 0)));
-			internalDateTimeGregorian = new DateTimeGregorianCalendarWithoutYearZero((JulianSecond)((long)julianSecond - (utcOffset?.SecondsTotal ?? 0)));
+			internalDateTimeJulian = new DateTimeJulianCalendarWithoutYearZero((JulianSecond)((long)julianSecond + (utcOffset?.SecondsTotal ?? 0)));
+			internalDateTimeGregorian = new DateTimeGregorianCalendarWithoutYearZero((JulianSecond)((long)julianSecond + (utcOffset?.SecondsTotal ?? 0)));
 		}
 
 		private readonly UtcOffset? utcOffset;
@@ -197,9 +197,9 @@ namespace SellaTo.Utils.Datetime.Calendar {
 		public JulianSecondInterval GetDefaultMagnitudeInterval(DateTimeMagnitude magnitude) {
 			JulianSecondInterval jsi = internalDateTimeJulian.GetDefaultMagnitudeInterval(magnitude);
 			JulianSecondInterval gsi = internalDateTimeGregorian.GetDefaultMagnitudeInterval(magnitude);
-			// The offset is added back to both ends, which undoes the subtraction made in the
+			// The offset is subtracted again from both ends, which undoes the addition made in the
 			// constructor.
-			return new JulianSecondInterval((JulianSecond)((long)jsi.Begin + UtcOffsetSecondsTotal), (JulianSecond)((long)gsi.End + UtcOffsetSecondsTotal));
+			return new JulianSecondInterval((JulianSecond)((long)jsi.Begin - UtcOffsetSecondsTotal), (JulianSecond)((long)gsi.End - UtcOffsetSecondsTotal));
 		}
 	}
 }

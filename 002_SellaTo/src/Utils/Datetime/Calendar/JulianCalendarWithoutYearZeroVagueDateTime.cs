@@ -184,8 +184,8 @@ namespace SellaTo.Utils.Datetime.Calendar {
 					// fixed offsets around it.
 					this.meanJulianSecond = date.JulianSecond;
 					minJulianSecond = (JulianSecond)((long)meanJulianSecond - 21600);
-					// Day span: 21600 + 20599 + 1 = 42200 seconds. That is not a full 86400.
-					maxJulianSecond = (JulianSecond)((long)meanJulianSecond + 20599);
+					// Day span: 21600 + 21599 + 1 = 43200 seconds, the same window as the Gregorian one.
+					maxJulianSecond = (JulianSecond)((long)meanJulianSecond + 21599);
 					break;
 				case DateTimeMagnitude.Hour:
 					this.meanJulianSecond = date.JulianSecond;

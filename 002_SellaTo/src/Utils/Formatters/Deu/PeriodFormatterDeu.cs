@@ -135,7 +135,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // Both sides before the era: the begin side is rendered with limit 0 and the end side
             // carries the designator, e.g. "300 – 200 v. Chr.".
-            if (beginUnit.EraSign == EraSign.Historic && endUnit.EraSign == EraSign.Historic)
+            if (beginUnit.EraSign == EraSign.Negative && endUnit.EraSign == EraSign.Negative)
             {
                 return (RenderAbsShortDeu(beginUnit, 0) + beginCalendarStr, Owner.GetSpacedDashOrVerbatimToPhrase(true, true), RenderLongDeu(endUnit, Owner.EraDesignatorLimit) + endCalendarStr);
             }
@@ -226,7 +226,7 @@ namespace SellaTo.Utils.Formatters.Deu
             // The begin is before the era and the end inside it, so each side spells out its own
             // century and writes its designator directly instead of going through
             // GetEraDateStrings.
-            if (beginUnit.EraSign == EraSign.Historic && endUnit.EraSign == EraSign.Positive)
+            if (beginUnit.EraSign == EraSign.Negative && endUnit.EraSign == EraSign.Positive)
             {
                 return (BeginDecadeOfCenturyToStr() + " " + decade + " des " + (Math.Abs(beginUnit.Century).ToStringOrd(OrdLanguages.German)) + " " + century + Owner.SpecialSpatium + Owner.DesignatorBCStr + beginCalendarStr, " " + Owner.GetDashOrVerbatimToPhrase(false) + " ", EndDecadeOfCenturyToStr() + " " + decade + " des " + (Math.Abs(endUnit.Century).ToStringOrd(OrdLanguages.German)) + " " + century + Owner.SpecialSpatium + Owner.DesignatorADStr + endCalendarStr);
             }
@@ -290,7 +290,7 @@ namespace SellaTo.Utils.Formatters.Deu
             var beginCentury = Math.Sign(beginYear) * ((Math.Abs(beginYear) - 1) / 100 + 1);
             var endCentury = Math.Sign(endYear) * ((Math.Abs(endYear) - 1) / 100 + 1);
 
-            if (beginEraSign == EraSign.Historic && endEraSign == EraSign.Historic)
+            if (beginEraSign == EraSign.Negative && endEraSign == EraSign.Negative)
             {
                 return (ToStringAbs(beginYear) + Owner.SpecialSpatium + Owner.DesignatorBCStr + beginCalendarStr, Owner.GetSpacedDashOrVerbatimToPhrase(true, true), ToStringAbs(endYear) + Owner.SpecialSpatium + Owner.DesignatorBCStr + endCalendarStr);
             }
@@ -365,7 +365,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // A range across the era boundary always repeats both years, since dropping the begin
             // year would leave the begin month with no era.
-            if (beginEraSign == EraSign.Historic && endEraSign == EraSign.Positive)
+            if (beginEraSign == EraSign.Negative && endEraSign == EraSign.Positive)
             {
                 return (Owner.MonthTerm(beginMonthOfYear) + " " + yearBeginDateStr, Owner.GetSpacedDashOrVerbatimToPhrase(false, true), Owner.MonthTerm(endMonthOfYear) + " " + yearEndDateStr);
             }
@@ -409,7 +409,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // Dates before the era are never shortened, so each side keeps its year and
             // designator.
-            if (abridgeDateIfPossible && beginYearMonthDay.EraSign != EraSign.Historic && endYearMonthDay.EraSign != EraSign.Historic)
+            if (abridgeDateIfPossible && beginYearMonthDay.EraSign != EraSign.Negative && endYearMonthDay.EraSign != EraSign.Negative)
             {
 
                 // Same year and month: the begin side keeps only its day, e.g. "3. – 7. Mai 1920".

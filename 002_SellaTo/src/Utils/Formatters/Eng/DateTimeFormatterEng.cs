@@ -124,7 +124,7 @@ namespace SellaTo.Utils.Formatters.Eng
         /// </summary>
         public string DayTerm(int day)
         {
-            return DayNumberingStyle == DayNumberingStyleEng.Numeric ? day.ToString() : day.ToStringOrd(OrdLanguages.English);
+            return DayNumberingStyle == DayNumberingStyleEng.Cardinal ? day.ToString() : day.ToStringOrd(OrdLanguages.English);
         }
 
         /// <summary>

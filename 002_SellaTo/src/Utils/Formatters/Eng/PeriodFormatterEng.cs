@@ -6,6 +6,7 @@ using SellaTo.Utils.Datetime.Calendar.Timescale;
 using SellaTo.Utils.Datetime.Calendar.Timescale.Moment;
 using SellaTo.Utils.Datetime.Calendar.Timescale.Period;
 using SellaTo.Utils.Formatters.Eng.Calendar;
+using SellaTo.Utils.Formatters.Eng.Calendar.EraDesignators;
 using SellaTo.Utils.Formatters.Eng.Time;
 
 namespace SellaTo.Utils.Formatters.Eng
@@ -134,7 +135,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 && periodEndUnit.EraSign == EraSign.Negative
             )
             {
-                return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
+                return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
             }
 
             if (periodBeginUnit.EraSign == EraSign.Positive
@@ -145,11 +146,11 @@ namespace SellaTo.Utils.Formatters.Eng
                 // side gets the designator under the normal rules.
                 if (this.Owner.EraDesignatorLimit == 0)
                 {
-                    return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
+                    return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
                 }
                 else if (this.Owner.EraDesignatorLimit < 0)
                 {
-                    return (RenderAbsShortEng(periodBeginUnit, -1) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, -1) + endCalendarStr);
+                    return (RenderAbsShortEng(periodBeginUnit, -1) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, -1) + endCalendarStr);
                 }
                 else
                 {
@@ -157,17 +158,17 @@ namespace SellaTo.Utils.Formatters.Eng
                     // below the limit. Later spans drop it on both ends.
                     if (periodBeginUnit.MinYear <= this.Owner.EraDesignatorLimit)
                     {
-                        return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
+                        return (RenderAbsShortEng(periodBeginUnit, 0) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
                     }
                     else
                     {
-                        return (RenderAbsShortEng(periodBeginUnit, -1) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, -1) + endCalendarStr);
+                        return (RenderAbsShortEng(periodBeginUnit, -1) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, -1) + endCalendarStr);
                     }
                 }
             }
             else
             {
-                return (RenderLongEng(periodBeginUnit, this.Owner.EraDesignatorLimit) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
+                return (RenderLongEng(periodBeginUnit, this.Owner.EraDesignatorLimit) + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), RenderLongEng(periodEndUnit, this.Owner.EraDesignatorLimit) + endCalendarStr);
             }
         }
 
@@ -204,7 +205,7 @@ namespace SellaTo.Utils.Formatters.Eng
             )
             {
                 // The Trim removes the trailing space left when the era designator is empty.
-                return (beginCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr).Trim() + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(bracketVerbatim: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                return (beginCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr).Trim() + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
             }
             else if (periodBeginUnit.Century == periodEndUnit.Century
                           && periodBeginUnit.Calendar == periodEndUnit.Calendar
@@ -214,18 +215,18 @@ namespace SellaTo.Utils.Formatters.Eng
                 // is then the spelled-out "to" form, not the dash.
                 if (periodEndUnit.IsLastDecadeInCentury)
                 {
-                    return (beginCenturyAsString, " " + this.Owner.GetDashOrVerbatimToPhrase(bracketVerbatim: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                    return (beginCenturyAsString, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
                 }
                 else
                 {
-                    return (beginCenturyAsString, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                    return (beginCenturyAsString, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
                 }
             }
             else
             {
                 // When the centuries differ with no change of sign, both ends show their century.
                 // Only the end carries the era designator.
-                return (beginCenturyAsString + " " + decadeStr + " of the " + Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(bracketVerbatim: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                return (beginCenturyAsString + " " + decadeStr + " of the " + Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
             }
         }
 
@@ -259,7 +260,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 && endEraSign == EraSign.Negative
             )
             {
-                return ((ToStringAbs(beginYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + beginCalendarStr), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), (ToStringAbs(endYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + endCalendarStr));
+                return ((ToStringAbs(beginYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + beginCalendarStr), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), (ToStringAbs(endYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + endCalendarStr));
             }
             else if (beginEraSign == EraSign.Positive
                 && endEraSign == EraSign.Positive
@@ -303,7 +304,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 else
                 {
                     string formattedOutputBegin = ToStringAbs(beginYear);
-                    string spacedDashOrVerbatimToPhrase = (this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true));
+                    string spacedDashOrVerbatimToPhrase = (this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true));
                     string formattedOutputEnd = ToStringAbs(endYear);
                     if (isAfterEpoch)
                     {
@@ -327,7 +328,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 // Mixed signs are handled here: BC on the start and AD on the end, each placed by
                 // the prefix setting. Both years are printed as absolute values, so the BC or AD
                 // label is the only thing that carries the sign.
-                return (ToStringAbs(beginYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), this.Owner.EraDesignation.PrefixYearsIfAfterEpoch ? this.Owner.DesignatorADStr + this.Owner.SpecialSpatium + ToStringAbs(endYear) + endCalendarStr : ToStringAbs(endYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorADStr + endCalendarStr);
+                return (ToStringAbs(beginYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorBCStr + beginCalendarStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), this.Owner.EraDesignation.PrefixYearsIfAfterEpoch ? this.Owner.DesignatorADStr + this.Owner.SpecialSpatium + ToStringAbs(endYear) + endCalendarStr : ToStringAbs(endYear) + this.Owner.SpecialSpatium + this.Owner.DesignatorADStr + endCalendarStr);
             }
         }
 
@@ -369,18 +370,18 @@ namespace SellaTo.Utils.Formatters.Eng
                      && endEraSign == EraSign.Positive
             )
             {
-                return (this.Owner.MonthTerm(beginMonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
+                return (this.Owner.MonthTerm(beginMonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
             }
             else if (beginYear == endYear
                           && beginCalendar == endCalendar
                           && abridgeIfPossible
             )
             {
-                return (this.Owner.MonthTerm(beginMonthOfYear), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
+                return (this.Owner.MonthTerm(beginMonthOfYear), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
             }
             else
             {
-                return (this.Owner.MonthTerm(beginMonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
+                return (this.Owner.MonthTerm(beginMonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), this.Owner.MonthTerm(endMonthOfYear) + " " + yearEraDateStrEnd);
             }
         }
 
@@ -410,12 +411,12 @@ namespace SellaTo.Utils.Formatters.Eng
             )
             {
                 // A BC-to-AD crossing never abridges, because each end needs its own year and era.
-                if (this.Owner.DateOrder == DateOrder.DayMonth)
+                if (this.Owner.DateOrder == DateOrderEng.DayMonthYear)
                 {
-                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
+                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
                 }
 
-                return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
+                return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
             }
             else
             {
@@ -427,33 +428,33 @@ namespace SellaTo.Utils.Formatters.Eng
                     if (beginYearMonthDay.Year == endYearMonthDay.Year
                         && beginYearMonthDay.MonthOfYear == endYearMonthDay.MonthOfYear
                         && beginCalendar == endCalendar
-                        && this.Owner.DateOrder == DateOrder.DayMonth
+                        && this.Owner.DateOrder == DateOrderEng.DayMonthYear
                     )
                     {
-                        return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
+                        return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
                     }
                     else if (beginYearMonthDay.Year == endYearMonthDay.Year
                                   && beginCalendar == endCalendar
                     )
                     {
-                        if (this.Owner.DateOrder == DateOrder.DayMonth)
+                        if (this.Owner.DateOrder == DateOrderEng.DayMonthYear)
                         {
-                            return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
+                            return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
                         }
                         else
                         {
-                            return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
+                            return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
                         }
                     }
                 }
 
-                if (this.Owner.DateOrder == DateOrder.DayMonth)
+                if (this.Owner.DateOrder == DateOrderEng.DayMonthYear)
                 {
-                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
+                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + yearEraDateStrEnd);
                 }
                 else
                 {
-                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
+                    return (beginDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(beginYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(beginYearMonthDay.DayOfMonth) + " " + yearEraDateStrBegin, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), endDayOfWeek.DayOfWeekPrefixEng(dayOfWeekOptions) + this.Owner.MonthTerm(endYearMonthDay.MonthOfYear) + " " + this.Owner.DayTerm(endYearMonthDay.DayOfMonth) + " " + yearEraDateStrEnd);
                 }
             }
         }
@@ -505,17 +506,17 @@ namespace SellaTo.Utils.Formatters.Eng
                     // The begin is rebuilt as a day-level moment from its central Julian second,
                     // so the date part renders without the hour. The calendar string is appended
                     // before the time.
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
                 }
                 else
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
                 }
             }
 
             (string yearMonthDayHourSimpleEraDateStrBegin, string yearMonthDayHourSimpleEraDateStrSeparator, string yearMonthDayHourSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
 
-            return (yearMonthDayHourSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), yearMonthDayHourSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
+            return (yearMonthDayHourSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
         }
 
         private (string, string, string) GetYearMonthDayHourMinuteEraDateStrings(IPeriodTimescaleUnits<YearMonthDayHourMinuteUnit> periodUnits, bool abridgeDateIfPossible, bool abridgeTimeIfPossible)
@@ -558,17 +559,17 @@ namespace SellaTo.Utils.Formatters.Eng
                     && intervalHourDesignator == endHourDesignator
                 )
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
                 }
                 else
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
                 }
             }
 
             (string yearMonthDayHourMinuteSimpleEraDateStrBegin, string yearMonthDayHourMinuteSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
 
-            return (yearMonthDayHourMinuteSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), yearMonthDayHourMinuteSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
+            return (yearMonthDayHourMinuteSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourMinuteSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
         }
 
         private (string, string, string) GetYearMonthDayHourMinuteSecondEraDateStrings(IPeriodTimescaleUnits<YearMonthDayHourMinuteSecondUnit> periodUnits, bool abridgeDateIfPossible)
@@ -607,12 +608,12 @@ namespace SellaTo.Utils.Formatters.Eng
                  && bib == eib
                )
             {
-                return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: true, bracketVerbatim: true), periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
+                return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
             }
 
             (string yearMonthDayHourMinuteSecondSimpleEraDateStrBegin, string yearMonthDayHourMinuteSecondSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSecondSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
 
-            return (yearMonthDayHourMinuteSecondSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dash: false, bracketVerbatim: true), yearMonthDayHourMinuteSecondSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
+            return (yearMonthDayHourMinuteSecondSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourMinuteSecondSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
         }
 
         private string RenderAbsShortEng(TimescaleUnit momentUnit, int eraDesignatorLimit)
@@ -620,7 +621,7 @@ namespace SellaTo.Utils.Formatters.Eng
             IDayOfWeekOptionsEng dayOfWeekOptions = new DayOfWeekOptionsEng(this.Owner.ShowDayOfWeek, this.Owner.ShowArticleWithDayOfWeek, this.Owner.DayOfWeekNamingStyle);
             // The short form always uses the absolute era system and ignores the owner's era
             // designation setting. Only the limit is passed in by the caller.
-            IEraDesignatorOptionsEng eraDesignatorOptions = new EraDesignatorOptionsEng(EraDesignators.EraDesignationSystemEng.Absolute, this.Owner.SpecialSpatium, eraDesignatorLimit);
+            IEraDesignatorOptionsEng eraDesignatorOptions = new EraDesignatorOptionsEng(EraDesignationSystemEng.Absolute, this.Owner.SpecialSpatium, eraDesignatorLimit);
 
             return RenderMomentEng(momentUnit, dayOfWeekOptions, eraDesignatorOptions);
         }

@@ -46,13 +46,13 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale
                     return VagueLocalJulianSecondMegenniumUnitExt.GetMegenniumUnit(
                         moment);
                 case DateTimeMagnitude.Hectomillennium:
-                    return VagueLocalJulianSecondHectomegenniumUnitExt.GetHectomegenniumUnit(
+                    return VagueLocalJulianSecondHectomillenniumUnitExt.GetHectomillenniumUnit(
 						moment);
 				case DateTimeMagnitude.Decamillennium:
-                    return VagueLocalJulianSecondDecamegenniumUnitExt.GetDecamegenniumUnit(
+                    return VagueLocalJulianSecondDecamillenniumUnitExt.GetDecamillenniumUnit(
 						moment);
 				case DateTimeMagnitude.Millennium:
-                    return VagueLocalJulianSecondMegenniumUnitExt.GetMegenniumUnit(
+                    return VagueLocalJulianSecondMillenniumUnitExt.GetMillenniumUnit(
 						moment);
                 case DateTimeMagnitude.Century:
                     return VagueLocalJulianSecondCenturyUnitExt.GetCenturyUnit(
@@ -139,22 +139,22 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale
                         VagueLocalJulianSecondMegenniumUnitExt.GetMegenniumUnit(
                             period.End));
                 case DateTimeMagnitude.Hectomillennium:
-                    return new HectomegenniumUnits(
-						VagueLocalJulianSecondHectomegenniumUnitExt.GetHectomegenniumUnit(
+                    return new HectomillenniumUnits(
+						VagueLocalJulianSecondHectomillenniumUnitExt.GetHectomillenniumUnit(
 							period.Begin),
-						VagueLocalJulianSecondHectomegenniumUnitExt.GetHectomegenniumUnit(
+						VagueLocalJulianSecondHectomillenniumUnitExt.GetHectomillenniumUnit(
 							period.End));
 				case DateTimeMagnitude.Decamillennium:
-                    return new DecamegenniumUnits(
-						VagueLocalJulianSecondDecamegenniumUnitExt.GetDecamegenniumUnit(
+                    return new DecamillenniumUnits(
+						VagueLocalJulianSecondDecamillenniumUnitExt.GetDecamillenniumUnit(
 							period.Begin),
-						VagueLocalJulianSecondDecamegenniumUnitExt.GetDecamegenniumUnit(
+						VagueLocalJulianSecondDecamillenniumUnitExt.GetDecamillenniumUnit(
 							period.End));
 				case DateTimeMagnitude.Millennium:
-                    return new MegenniumUnits(
-						VagueLocalJulianSecondMegenniumUnitExt.GetMegenniumUnit(
+                    return new MillenniumUnits(
+						VagueLocalJulianSecondMillenniumUnitExt.GetMillenniumUnit(
 							period.Begin),
-						VagueLocalJulianSecondMegenniumUnitExt.GetMegenniumUnit(
+						VagueLocalJulianSecondMillenniumUnitExt.GetMillenniumUnit(
 							period.End));
                 case DateTimeMagnitude.Century:
                     return new CenturyUnits(

@@ -44,7 +44,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
                 text = $"{centuryUnit.ToStringAbsOrd(OrdLanguages.German)} Jahrhundert";
             }
 
-            // When UseEraDesignator rejects the limit, Absent is passed, so ApplyEraDesignator
+            // When UseEraDesignator rejects the limit, Absolute is passed, so ApplyEraDesignator
             // still runs but adds no era text.
             return
                 TimescaleUnitDeuExt.ApplyEraDesignator(
@@ -52,7 +52,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
                     centuryUnit.EraSign,
                     centuryUnit.UseEraDesignator(eraDesignatorOptions.EraDesignatorLimit)
                         ? eraDesignatorOptions.EraDesignationSystem
-                        : EraDesignationSystemDeu.Absent,
+                        : EraDesignationSystemDeu.Absolute,
                     eraDesignatorOptions.EraDesignatorWhitespace,
                     eraDesignatorOptions.EraSeparator);
 

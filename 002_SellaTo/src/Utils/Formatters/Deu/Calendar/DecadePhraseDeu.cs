@@ -75,7 +75,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
 
         /// <summary>
         /// <para> A setting for how the formatter represents the era designation.
-        /// It's a choice of 'Sacral' or 'Secular', or the 'Absent' mode which suppresses era designation outputs.
+        /// It's a choice of 'Sacral' or 'Secular', or the 'Absolute' mode which suppresses era designation outputs.
         /// </para>
         /// <para> The default value is <b>Sacral</b>. </para>
         /// </summary>
@@ -242,7 +242,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
 
             // The phrase takes the shape "{decade} Jz. des {century} Jh.", with the era designator
             // applied to the whole phrase only when UseEraDesignator allows it.
-            return TimescaleUnitDeuExt.ApplyEraDesignator($"{decadeStr} {decadeTerm} des {centuryStr} {centuryTerm}", EraSign, UseEraDesignator ? EraDesignationSystem : EraDesignationSystemDeu.Absent, EraDesignatorWhitespace, EraSeparator);
+            return TimescaleUnitDeuExt.ApplyEraDesignator($"{decadeStr} {decadeTerm} des {centuryStr} {centuryTerm}", EraSign, UseEraDesignator ? EraDesignationSystem : EraDesignationSystemDeu.Absolute, EraDesignatorWhitespace, EraSeparator);
         }
 
         #endregion Render

@@ -44,8 +44,8 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
                 text = $"{decagigenniumUnit.ToStringAbsOrd(OrdLanguages.German)} Jahrzehnmilliarde";
             }
 
-            // When the limit rules out a designator, Absent is passed, so no era text is added.
-            return TimescaleUnitDeuExt.ApplyEraDesignator(text, decagigenniumUnit.EraSign, decagigenniumUnit.UseEraDesignator(eraDesignatorOptions.EraDesignatorLimit) ? eraDesignatorOptions.EraDesignationSystem : EraDesignationSystemDeu.Absent, eraDesignatorOptions.EraDesignatorWhitespace, eraDesignatorOptions.EraSeparator);
+            // When the limit rules out a designator, Absolute is passed, so no era text is added.
+            return TimescaleUnitDeuExt.ApplyEraDesignator(text, decagigenniumUnit.EraSign, decagigenniumUnit.UseEraDesignator(eraDesignatorOptions.EraDesignatorLimit) ? eraDesignatorOptions.EraDesignationSystem : EraDesignationSystemDeu.Absolute, eraDesignatorOptions.EraDesignatorWhitespace, eraDesignatorOptions.EraSeparator);
         }
 
         #endregion Extension Methods

@@ -22,7 +22,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
                             return "v. Chr.";
                         case EraDesignationSystemDeu.ProfaneUZ:
                             return "v. u. Z.";
-                        // Any system other than Sacral and ProfaneUZ, Minus and Absolute included,
+                        // Any system other than Sacral and ProfaneUZ, Signed and Absolute included,
                         // lands on the "v. d. Z." wording.
                         default: //EraDesignationSystemDeu.Profane
                             return "v. d. Z.";
@@ -141,14 +141,14 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         }
 
         /// <summary>
-        /// Minus and Absolute never use the separator; every other system appends separator plus
+        /// Signed and Absolute never use the separator; every other system appends separator plus
         /// term.
         /// </summary>
         public static string ApplyEraDesignator(this string s, EraSign eraSign, EraDesignationSystemDeu eraDesignationSystem, EraDesignatorWhitespaceDeu eraDesignatorWhitespace, char eraSeparator)
         {
             switch (eraDesignationSystem)
             {
-                case EraDesignationSystemDeu.Minus:
+                case EraDesignationSystemDeu.Signed:
                     if (eraSign == EraSign.Negative)
                         return "-" + s;
                     return s;

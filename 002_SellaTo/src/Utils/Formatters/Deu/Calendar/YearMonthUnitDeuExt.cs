@@ -29,7 +29,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         /// Month must be 1 to 13 as DateTimeFormatInfo requires, or the call throws. A new de-DE
         /// culture is built on every call.
         /// </summary>
-        public static string MonthTerm(int month, MonthNamingStyleDeu monthNamingStyle)
+        public static string MonthTerm(this int month, MonthNamingStyleDeu monthNamingStyle)
         {
             var atomationCalendar = new System.Globalization.CultureInfo("de-de").DateTimeFormat;
             switch (monthNamingStyle)

@@ -86,7 +86,7 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         public string Render()
         {
             // Only the absolute value is printed; -44 becomes "44" plus the BC term, or "-44"
-            // under Minus.
+            // under Signed.
             return Math.Abs(Year.Year).ToString().ApplyEraDesignator(
                 this.EraSign,
                 this.UseEraDesignator ? this.EraDesignationSystem : EraDesignationSystemDeu.Absolute,

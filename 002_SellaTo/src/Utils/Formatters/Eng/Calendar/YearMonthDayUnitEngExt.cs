@@ -64,14 +64,14 @@ namespace SellaTo.Utils.Formatters.Eng.Calendar
 
 
         /// <summary>
-        /// Word style gives the English ordinal, e.g. 13 becomes "13th". Every other style gives
+        /// Ordinal style gives the English ordinal, e.g. 13 becomes "13th". Every other style gives
         /// the plain number.
         /// </summary>
         public static String DayTerm(
             int day,
             DayNumberingStyleEng dayNumberingStyle)
         {
-            return dayNumberingStyle == DayNumberingStyleEng.Word ?
+            return dayNumberingStyle == DayNumberingStyleEng.Ordinal ?
                        day.ToStringOrd(OrdLanguages.English) :
                        day.ToString();
         }

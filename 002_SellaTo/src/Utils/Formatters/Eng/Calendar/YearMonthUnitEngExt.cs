@@ -38,7 +38,7 @@ namespace SellaTo.Utils.Formatters.Eng.Calendar
         // Not rendering ordinal suffixes
         //
         public static String MonthTerm(
-            int month,
+            this int month,
             MonthNamingStyleEng monthNamingStyle)
         {
             // Month names come from the en-GB culture, regardless of the current culture. The
