@@ -4,14 +4,14 @@ namespace SellaTo.Utils.Datetime
 {
     public class DateTimePartitionUnit // immutable
     {
-        public DateTimePartitionUnit(DateTimeMagnitude magnitude, Calendar.CalendarPartition calendarPartition, UtcOffsetPair? utcOffsets = null)
+        public DateTimePartitionUnit(DateTimeMagnitude magnitude, Calendar.CalendarPartition calendar, UtcOffsetPair? utcOffsets)
         {
-            if (calendarPartition == null)
+            if (calendar == null)
             {
-                throw new ArgumentNullException(nameof(calendarPartition));
+                throw new ArgumentNullException(nameof(calendar));
             }
             Magnitude = magnitude;
-            Calendar = calendarPartition;
+            Calendar = calendar;
             UtcOffsets = utcOffsets;
         }
         public DateTimeMagnitude Magnitude { get; private set; }

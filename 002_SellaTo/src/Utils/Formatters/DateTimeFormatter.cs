@@ -158,18 +158,17 @@ namespace SellaTo.Utils.Formatters
         /// <param name="dashIsDefault">Whether a dash is the standard method for the implementation.</param>
         public string GetDashOrVerbatimToPhrase(bool dashIsDefault)
         {
-            // The verbatim form carries its own surrounding spaces while the dash form has none,
-            // so callers get a ready separator either way.
+            // Neither form carries surrounding spaces; the callers put spaces around it.
             switch (UseVerbatimToPhrase)
             {
                 case Formatters.DateTimeFormatOption.Always:
-                    return " " + VerbatimToPhrase + " ";
+                    return VerbatimToPhrase;
                 case Formatters.DateTimeFormatOption.Never:
                     return Dash.ToString();
                 default:
                     // ContextDependant defers to the caller's dashIsDefault hint, which decides
                     // between the dash and the word.
-                    return dashIsDefault ? Dash.ToString() : " " + VerbatimToPhrase + " ";
+                    return dashIsDefault ? Dash.ToString() : VerbatimToPhrase;
             }
         }
 

@@ -458,14 +458,14 @@ namespace SellaTo.Utils.Formatters.Deu
             // code falls through to full dates on both sides.
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                // The begin instant is rebuilt at day magnitude so that RenderMoment prints only
-                // the date, with its own era designator and calendar note. The time is appended
+                // The begin's day is taken at day magnitude so that RenderMoment prints only the
+                // date, with its own era designator and calendar note. The time is appended
                 // separately.
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // The begin hour is written without its unit because the end hour's unit covers
                 // both. abridgeTimeIfPossible is not read in this method.
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourToStringSimpleDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourToStringSimpleWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourToStringSimpleDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourToStringSimpleWithUnitDeu());
             }
 
             // Different days: both dates are written in full, with abridging turned off so each
@@ -502,18 +502,17 @@ namespace SellaTo.Utils.Formatters.Deu
 
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                // Same conversion as for hours: the shared day is rendered once as a day-magnitude
-                // moment.
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                // As for hours: the shared day is rendered once as a day-magnitude moment.
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // Only here does abridgeTimeIfPossible decide whether the begin time drops its
                 // unit.
                 if (abridgeTimeIfPossible)
                 {
-                    return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
+                    return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
                 }
 
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
             }
 
             var (beginYearMonthDayHourStr, _, endYearMonthDayHourStr) = GetYearMonthDayEraDateStrings(beginUnit, beginUnit, beginCalendarPartition, beginCalendarStr, endUnit, endUnit, endCalendarPartition, endCalendarStr, abridgeDateIfPossible: false);
@@ -549,11 +548,11 @@ namespace SellaTo.Utils.Formatters.Deu
 
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // For seconds the begin time always keeps its unit; there is no time-abridging
                 // flag.
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr  + ", " + beginUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr  + ", " + beginUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu());
 
             }
 

@@ -503,14 +503,13 @@ namespace SellaTo.Utils.Formatters.Eng
                     && intervalHourDesignator == endHourDesignator
                 )
                 {
-                    // The begin is rebuilt as a day-level moment from its central Julian second,
-                    // so the date part renders without the hour. The calendar string is appended
-                    // before the time.
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
+                    // The begin's day is rendered as a day-level moment, so the date part renders
+                    // without the hour. The calendar string is appended before the time.
+                    return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
                 }
                 else
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
                 }
             }
 
@@ -559,11 +558,11 @@ namespace SellaTo.Utils.Formatters.Eng
                     && intervalHourDesignator == endHourDesignator
                 )
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
                 }
                 else
                 {
-                    return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
+                    return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
                 }
             }
 
@@ -608,7 +607,7 @@ namespace SellaTo.Utils.Formatters.Eng
                  && bib == eib
                )
             {
-                return (this.RenderMoment(new VagueLocalJulianSecond((long)periodBeginUnit.CentralJulianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, bib)).GetYearMonthDayUnit()) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
+                return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
             }
 
             (string yearMonthDayHourMinuteSecondSimpleEraDateStrBegin, string yearMonthDayHourMinuteSecondSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSecondSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);

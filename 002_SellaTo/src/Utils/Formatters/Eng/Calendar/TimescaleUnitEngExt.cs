@@ -48,9 +48,8 @@ namespace SellaTo.Utils.Formatters.Eng.Calendar
 
         /// <summary>
         /// Builds the final text. The minus sign is added before the era term, and a prefixed AD is
-        /// chosen only for positive values marked as year-sized or smaller. Neutral returns the
-        /// text unchanged. Systems with empty terms still append the separator, e.g. "5" plus a
-        /// thin space.
+        /// chosen only for positive values marked as year-sized or smaller. Neutral, and a system
+        /// whose term for the sign is empty, return the text without a separator.
         /// </summary>
         public static String ApplyEraDesignator(
             this String s,
@@ -70,6 +69,10 @@ namespace SellaTo.Utils.Formatters.Eng.Calendar
                 = system.UseMinusSignIfBeforeEpoch && eraSign == EraSign.Negative ?
                       "-" + s :
                       s;
+
+            if (eraSign.ToTermEng(system) == String.Empty) {
+                return signed;
+            }
 
             // This check must run before the Positive branch below, otherwise prefixed systems
             // would end up postfixed.

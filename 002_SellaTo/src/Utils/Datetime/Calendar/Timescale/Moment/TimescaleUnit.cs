@@ -69,12 +69,13 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Moment
 
 		/// <summary>
 		/// Decides whether an era designator is shown: a limit of 0 means always, a negative limit
-		/// means never.
+		/// means never after the epoch. Units before the epoch always get one, as years do, so
+		/// that their sign never disappears.
 		/// </summary>
 		public Boolean UseEraDesignator(Int32 eraDesignatorLimit)
 		{
-			// Year zero, or a unit numbered zero, always gets a designator, whatever the limit.
-			if (this.EraSign == EraSign.Neutral)
+			// Year zero, a unit numbered zero and a unit before the epoch always get a designator.
+			if (this.EraSign == EraSign.Neutral || this.EraSign == EraSign.Negative)
 			{
 				return true;
 			}
@@ -88,7 +89,6 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Moment
 			}
 			// For positive limits, a unit gets a designator only if its first year is at or below
 			// the limit. With limit 1000, a millennium with Value 2 (MinYear 1001) gets none.
-			// Every negative unit has a negative MinYear, so it always gets one.
 			if (this.MinYear <= eraDesignatorLimit)
 			{
 				return true;

@@ -82,5 +82,12 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Moment
 		/// Year is unpadded and may be negative, e.g. -5-01-31.
 		/// </summary>
 		public override String ToString() => this.Year.ToString() + @"-" + this.MonthOfYear.ToString("00") + @"-" + this.DayOfMonth.ToString("00");
+
+		/// <summary>
+		/// The day of a finer unit (an hour, a minute, a second) with that unit's local fields and
+		/// seconds, so that a period within one day can write the date once.
+		/// </summary>
+		public static YearMonthDayUnit DayOf<T>(T unit) where T : TimescaleUnit, IYearMonthDayInfo =>
+			new YearMonthDayUnit(unit.Year, unit.MonthOfYear, unit.DayOfMonth, unit.MinJulianSecond, unit.MaxJulianSecond, unit.CentralJulianSecond, unit.Calendar);
 	}
 }
