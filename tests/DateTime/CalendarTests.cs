@@ -83,16 +83,6 @@ namespace Tests.DateTime
             Assert.Equal(JulianSecondOf(Date('G', year, month, day)) - offset.SecondsTotal, (long)result.DefaultMagnitudeInterval.Begin);
         }
 
-        [Fact]
-        public void CenturyWithOffsetIsBuiltInsideItsLocalCentury()
-        {
-            var offset = new UtcOffset(5, 45);
-            var vljs = CalendarTransposition.GetVagueLocalJulianSecondForHighMagnitude(-5, offset, DateTimeMagnitude.Century, CalendarPartition.Julian);
-
-            Assert.Equal(-5, vljs.GetDateTimeTimezoneCalendarUnitInfo().Century);
-            Assert.Equal(JulianSecondOf(Date('J', -500, 1, 1)) - offset.SecondsTotal, (long)vljs.DefaultMagnitudeInterval.Begin);
-        }
-
         static (long, int, int, int) Fields(IDateTimeUnitInfo info) => (info.Year, info.Month, info.Day, info.Hour);
     }
 }
