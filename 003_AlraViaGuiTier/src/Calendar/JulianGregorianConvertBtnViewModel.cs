@@ -100,7 +100,8 @@ namespace AlraVia.GuiTier.Calendar
 
             //Determine which prompt to use based on the magnitude of the date.
             //if true, then the user should choose between conversion and switching, otherwise they can only switch.
-            var canConvert = vljs.Magnitude <= DateTimeMagnitude.Micro;
+            //Conversion keeps the instant, which only means something for a day or a finer magnitude.
+            var canConvert = vljs.Magnitude <= DateTimeMagnitude.Day;
 
             CalendarTransposition transposition;
             if (canConvert)
@@ -112,8 +113,10 @@ namespace AlraVia.GuiTier.Calendar
                 transposition = PromptForCalendarSwitch(vljs.Calendar);
             }
 
-            // If the dialog was cancelled, transposition is null and TryTranspose throws
-            // ArgumentNullException.
+            // A cancelled dialog leaves the date as it is and shows nothing.
+            if (transposition == null)
+                return new OperationResult(false, null);
+
             return TryTranspose(vljs, transposition);
         }
 
@@ -131,9 +134,7 @@ namespace AlraVia.GuiTier.Calendar
             interopHelper.Owner = ownerHandle;
 
             var res = dlg.ShowDialog();
-            // A null result from ShowDialog is not treated as a cancel; only an explicit false
-            // returns null.
-            if (res == false)
+            if (res != true)
                 return null;
 
             return dlg.ViewModel.Transposition;
@@ -151,7 +152,7 @@ namespace AlraVia.GuiTier.Calendar
             interopHelper.Owner = ownerHandle;
 
             var res = dlg.ShowDialog();
-            if (res == false)
+            if (res != true)
                 return null;
 
             return dlg.ViewModel.Transposition;

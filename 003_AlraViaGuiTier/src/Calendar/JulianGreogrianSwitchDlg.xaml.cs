@@ -36,7 +36,7 @@ namespace AlraVia.GuiTier.Calendar
         {
             if (viewModel != null)
             {
-                viewModel.Transposition = new CalendarTransposition(CalendarPartition.Julian, CalendarTranspositionMode.Default);
+                viewModel.Transposition = new CalendarTransposition(CalendarPartition.Julian, CalendarTranspositionMode.Switch);
             }
             // Setting DialogResult closes a dialog shown with ShowDialog and makes it return true;
             // Cancel (IsCancel) returns false.
@@ -47,7 +47,7 @@ namespace AlraVia.GuiTier.Calendar
         {
             if (viewModel != null)
             {
-                viewModel.Transposition = new CalendarTransposition(CalendarPartition.JulianGregorian, CalendarTranspositionMode.Default);
+                viewModel.Transposition = new CalendarTransposition(CalendarPartition.JulianGregorian, CalendarTranspositionMode.Switch);
             }
             this.DialogResult = true;
         }
@@ -56,7 +56,7 @@ namespace AlraVia.GuiTier.Calendar
         {
             if (viewModel != null)
             {
-                viewModel.Transposition = new CalendarTransposition(CalendarPartition.Gregorian, CalendarTranspositionMode.Default);
+                viewModel.Transposition = new CalendarTransposition(CalendarPartition.Gregorian, CalendarTranspositionMode.Switch);
             }
             this.DialogResult = true;
         }

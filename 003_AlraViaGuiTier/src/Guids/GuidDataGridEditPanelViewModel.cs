@@ -87,7 +87,7 @@ namespace AlraVia.GuiTier.Guids
         public EventId EventId
         {
             get => eventId;
-            set => this.SetProperty( ref eventId, value, onPropertyChanged: OnEventIdChanged );
+            set => this.SetProperty( ref eventId, value, onChanged: OnEventIdChanged );
         }
 
         private void OnEventIdChanged( EventId newValue )
