@@ -83,7 +83,8 @@ namespace AlraVia.GuiTier.Chronologies
             </section>*/
 
             // NOTE I must create the view (not the source collection) and then assign it to allow the user to sort by date.
-            selectionView = new CollectionView(selections);
+            // A plain CollectionView cannot sort, so the view is a ListCollectionView.
+            selectionView = new ListCollectionView(selections.ToList());
             // The grid binds to the view itself, so its current item and the view's current item
             // move together.
             selectionDataGrid.DataContext = selectionView;

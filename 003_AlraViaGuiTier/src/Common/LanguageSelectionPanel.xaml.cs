@@ -48,7 +48,8 @@ namespace AlraVia.GuiTier.Common
 
             if (list.Count > 0)
             {
-                this.langOtherComboBox.Items.AddRange(list);
+                foreach (var kvp in list)
+                    this.langOtherComboBox.Items.Add(kvp);
                 // Selecting the first entry raises SelectionChanged during construction, which
                 // sets SelectedLanguage from the current radio state.
                 this.langOtherComboBox.SelectedIndex = 0;

@@ -68,7 +68,8 @@ namespace AlraVia.GuiTier.Common
 
             // Items are stored as strings, not UtcOffset objects, so every lookup in both
             // directions compares ToString() output.
-            comboBox.Items.AddRange(validUtcOffsets.Select((utcOffset) => utcOffset.ToString()));
+            foreach (var utcOffset in validUtcOffsets)
+                comboBox.Items.Add(utcOffset.ToString());
 
             // Starts at UTC; this selects the item and raises ValueChanged during construction,
             // before any handler can be attached from outside.
@@ -88,22 +89,18 @@ namespace AlraVia.GuiTier.Common
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public UtcOffset Value
         {
-            // Throws InvalidOperationException if the combo box text matches no entry, for example
+            // Throws InvalidOperationException if the selected item matches no entry, for example
             // when nothing is selected.
-            get => validUtcOffsets.First((utcOffset) => utcOffset.ToString() == comboBox.Text);
+            get => validUtcOffsets.First((utcOffset) => utcOffset.ToString() == (string)comboBox.SelectedItem);
             set // Can throw
             {
                 var item = findStringExact(value.ToString()); // Throws if value is null
                 if (item == null)
                     throw new ArgumentException("Invalid value.");
 
-                // Only a change of selection raises the event, so setting the current value again
-                // stays silent.
-                if (comboBox.SelectedItem != item)
-                {
-                    comboBox.SelectedItem = item;
-                    OnValueChanged();
-                }
+                // Only a change of selection raises the event (through comboBox_SelectionChanged),
+                // so setting the current value again stays silent.
+                comboBox.SelectedItem = item;
             }
         }
 
@@ -126,10 +123,9 @@ namespace AlraVia.GuiTier.Common
         #region Event handlers
 
         /// <summary>
-        /// Raises ValueChanged on every text change as well, so a single selection change through
-        /// the setter can fire the event more than once.
+        /// Raises ValueChanged whenever the user or the setter selects another offset.
         /// </summary>
-        private void comboBox_TextChanged(object sender, EventArgs e)
+        private void comboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             OnValueChanged();
         }

@@ -243,12 +243,12 @@ namespace AlraVia.GuiTier.Events
 
 
         /// <summary>
-        /// Only the Free plan is refused; any other plan value allows every magnitude. On refusal
+        /// Only the Basic plan is refused; any other plan value allows every magnitude. On refusal
         /// it shows an explanation itself, so callers just return.
         /// </summary>
         private bool CheckLicenseplanAllowsMagnitude()
         {
-            if (this.licenseplan == Licenseplan.Free)
+            if (this.licenseplan == Licenseplan.Basic)
             {
                 MessageBox.Show(
                     $"You are currently using Soltenia with the {this.licenseplan} license. " +

@@ -9,7 +9,6 @@ using AlraVia.GuiTier.Tags;
 using SellaTo.Utils;
 using AlraVia.GuiTier.Guids;
 using Data = SellaTo.Info.Data;
-using Settings = SellaTo.Settings;
 
 namespace AlraVia.GuiTier.Events;
 
@@ -164,8 +163,8 @@ public sealed class EventDetailsPanelViewModel : BaseViewModel, IDisposable
         // With no event, the date text is formatted in the app default language, which is also the
         // fallback passed last.
         DisplayedDate = controller.GetEventPeriodStr(Date, eventData?.Language
-            ?? Settings.UserData.AppDefaultLanguage, Settings.UserData.DisplayDateTimeFormatSource,
-            Settings.UserData.AppDefaultLanguage);
+            ?? SellaTo.Settings.UserData.AppDefaultLanguage, SellaTo.Settings.UserData.DisplayDateTimeFormatSource,
+            SellaTo.Settings.UserData.AppDefaultLanguage);
         EventLabel = eventData?.EventLabel ?? string.Empty;
         // Language stays empty, rather than showing a default, when no event is chosen.
         Language = ((eventData is not null) ? eventData.Language.ToString() : null) ?? string.Empty;

@@ -80,6 +80,10 @@ public sealed class EventsDataGridPanelViewModel : BaseViewModel, IEventTableVie
         {
             CurrentItem = ItemsView.CurrentItem as EventTableView;
         };
+
+        // Refreshes, filtering, inserts and removals all change the view, so HasVisibleItem follows
+        // every one of them.
+        ItemsView.CollectionChanged += (sender, e) => HasVisibleItem = !ItemsView.IsEmpty;
     }
 
     /// <summary>   Finaliser. </summary>

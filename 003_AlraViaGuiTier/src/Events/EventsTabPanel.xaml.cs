@@ -74,7 +74,7 @@ namespace AlraVia.GuiTier.Events
       case EventView.FilteredEvents:
         (source as EventsTabPanel).filteredEventsTabItem.IsSelected = true;
         break;
-      case EventView.ManualEventSelections:
+      case EventView.Selections:
         (source as EventsTabPanel).manualEventSelectionsTabItem.IsSelected = true;
         break;
       // Reached for an EventView value without a tab. A new enum member needs a case here.
@@ -199,6 +199,9 @@ namespace AlraVia.GuiTier.Events
     public EventsTabPanel ()
     {
       InitializeComponent();
+      // The tab shown and the view model's view follow each other both ways, so a jump in the
+      // view model selects its tab and a tab chosen by the user becomes the view model's view.
+      SetBinding(SelectedEventViewProperty, new System.Windows.Data.Binding(nameof(SelectedEventView)) { Mode = System.Windows.Data.BindingMode.TwoWay });
     }
     #endregion // CTOR
     #region XAML Events
@@ -216,7 +219,7 @@ namespace AlraVia.GuiTier.Events
       else if (filteredEventsTabItem.IsSelected)
         SelectedEventView = EventView.FilteredEvents;
       else if (manualEventSelectionsTabItem.IsSelected)
-        SelectedEventView = EventView.ManualEventSelections;
+        SelectedEventView = EventView.Selections;
       else
         throw new NotImplementedException(
           "Missing code for selected tab in eventsTabControl_SelectionChanged function.");

@@ -209,13 +209,13 @@ namespace AlraVia.GuiTier.Events
         {
             switch (selectedEventView)
             {
-                case EventView.AllEventTab:
+                case EventView.AllEvents:
                     DisplayEventId = AllEventsPanelViewModel?.DisplayEventId;
                     break;
-                case EventView.FilteredEventTab:
+                case EventView.FilteredEvents:
                     DisplayEventId = FilteredEventsPanelViewModel?.DisplayEventId;
                     break;
-                case EventView.ManualEventSelectionTab:
+                case EventView.Selections:
                     DisplayEventId = SelectionsPanelViewModel?.DisplayEventId;
                     break;
                 // Every new EventView member needs a case here. Otherwise each refresh throws,
@@ -259,7 +259,7 @@ namespace AlraVia.GuiTier.Events
             set { SetProperty(ref allEventsTabItemHeader, value); }
         }
 
-        string filteredEventsTabItemHeader = "Filtred events";
+        string filteredEventsTabItemHeader = "Filtered events";
         public string
         FilteredEventsTabItemHeader
         {
@@ -296,7 +296,7 @@ namespace AlraVia.GuiTier.Events
             // The tab switches only on success, so a failed jump leaves the current view
             // untouched.
             if (res)
-                SelectedEventView = EventView.AllEventTab;
+                SelectedEventView = EventView.AllEvents;
 
             return res;
         }
@@ -310,7 +310,7 @@ namespace AlraVia.GuiTier.Events
             Boolean res = FilteredEventsPanelViewModel.TryJumpToEventInFilteredEvents(eventId);
 
             if (res)
-                SelectedEventView = EventView.FilteredEventTab;
+                SelectedEventView = EventView.FilteredEvents;
 
             return res;
         }
@@ -329,7 +329,7 @@ namespace AlraVia.GuiTier.Events
             // The result goes back to the caller either way. Only a succeeded jump selects the
             // manual selections tab.
             if (res.Succeeded == true)
-                SelectedEventView = EventView.ManualEventSelectionTab;
+                SelectedEventView = EventView.Selections;
 
             return res;
         }

@@ -216,9 +216,9 @@ namespace AlraVia.GuiTier.Guids
         public Common.MessageBoxSimpleViewModel NewDeleteSecurityPromptViewModel()
         {
             return new Common.MessageBoxSimpleViewModel(
-                text: $"Do you really want to remove the selected GUID from the event?",
+                messageBoxText: $"Do you really want to remove the selected GUID from the event?",
                 caption: "Security prompt",
-                buttons: MessageBoxButton.OKCancel );
+                button: MessageBoxButton.OKCancel );
         }
 
         public bool CanCopyToClipboard => CurrentItem != null;

@@ -40,7 +40,7 @@ namespace AlraVia.GuiTier.LicenseAdmin
         {
             switch (licenseAdministrator.GetBestLicenseplan())
             {
-                case Licenseplan.Regular:
+                case Licenseplan.Basic:
                     effectiveLicenseLabel.Content = "Basic";
                     break;
                 case Licenseplan.Standard:

@@ -126,19 +126,19 @@ namespace AlraVia.GuiTier.Settings
 
                 HourDesignationEng hourDesignationEng;
                 if (hourDesignationEngPlainUppercaseRadioBtn.IsChecked == true)
-                    hourDesignationEng = HourDesignationEng.UppercasePlain;
+                    hourDesignationEng = HourDesignationEng.PlainUppercase;
                 else if (hourDesignationEngDottedUppercaseRadioBtn.IsChecked == true)
-                    hourDesignationEng = HourDesignationEng.UppercaseDotted;
+                    hourDesignationEng = HourDesignationEng.DottedUppercase;
                 else if (hourDesignationEngPlainLowercaseRadioBtn.IsChecked == true)
-                    hourDesignationEng = HourDesignationEng.LowercasePlain;
+                    hourDesignationEng = HourDesignationEng.PlainLowercase;
                 else if (hourDesignationEngDottedLowercaseRadioBtn.IsChecked == true)
-                    hourDesignationEng = HourDesignationEng.LowercaseDotted;
+                    hourDesignationEng = HourDesignationEng.DottedLowercase;
                 else
                     throw new NotImplementedException("Missing code for hourDesignationEng.");
 
                 CasingStyleEng firstLetterCaseEng;
                 if (titlecaseEngUppercaseRadioBtn.IsChecked == true)
-                    firstLetterCaseEng = CasingStyleEng.Titlecase;
+                    firstLetterCaseEng = CasingStyleEng.Uppercase;
                 else if (titlecaseEngLowercaseRadioBtn.IsChecked == true)
                     firstLetterCaseEng = CasingStyleEng.Lowercase;
                 else
@@ -154,17 +154,17 @@ namespace AlraVia.GuiTier.Settings
                 if (dayOfTheWeekNamingStyleEngUnabbreviatedRadioBtn.IsChecked == true)
                     dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.Unabbreviated;
                 else if (dayOfWeekNamingStyleEngTwoLetterAbbreviationPlainRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.TwoLetterAbbreviationPlain;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedTwoLettersPlain;
                 else if (dayOfWeekNamingStyleEngTwoLetterAbbreviationPeriodRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.TwoLetterAbbreviationPeriod;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedTwoLettersPeriod;
                 else if (dayOfWeekNamingStyleEngTwoLetterAbbreviationUppercaseRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.TwoLetterAbbreviationUppercase;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedTwoLettersUppercase;
                 else if (dayOfWeekNamingStyleEngThreeLetterAbbreviationPlainRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.ThreeLetterAbbreviationPlain;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedThreeLettersPlain;
                 else if (dayOfWeekNamingStyleEngThreeLetterAbbreviationPeriodRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.ThreeLetterAbbreviationPeriod;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedThreeLettersPeriod;
                 else if (dayOfWeekNamingStyleEngThreeLetterAbbreviationUppercaseRadioBtn.IsChecked == true)
-                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.ThreeLetterAbbreviationUppercase;
+                    dayOfWeekNamingStyleEng = DayOfWeekNamingStyleEng.AbbreviatedThreeLettersUppercase;
                 else
                     throw new NotImplementedException("Missing code for dayOfWeekNamingStyleEng.");
 
@@ -292,25 +292,25 @@ namespace AlraVia.GuiTier.Settings
 
                 switch (value.HourDesignationEng)
                 {
-                    case HourDesignationEng.UppercasePlain:
+                    case HourDesignationEng.PlainUppercase:
                         hourDesignationEngPlainUppercaseRadioBtn.IsChecked = true;
                         break;
-                    case HourDesignationEng.UppercaseDotted:
+                    case HourDesignationEng.DottedUppercase:
                         hourDesignationEngDottedUppercaseRadioBtn.IsChecked = true;
                         break;
-                    case HourDesignationEng.LowercasePlain:
+                    case HourDesignationEng.PlainLowercase:
                         hourDesignationEngPlainLowercaseRadioBtn.IsChecked = true;
                         break;
-                    case HourDesignationEng.LowercaseDotted:
+                    case HourDesignationEng.DottedLowercase:
                         hourDesignationEngDottedLowercaseRadioBtn.IsChecked = true;
                         break;
                     default:
                         throw new NotImplementedException("Missing code for HourDesignationEng.");
                 }
 
-                // Any casing value other than Titlecase selects Lowercase, so this group never
-                // throws in the setter. The getter still only returns Titlecase or Lowercase.
-                if (value.FirstLetterCaseEng == CasingStyleEng.Titlecase)
+                // Any casing value other than Uppercase selects Lowercase, so this group never
+                // throws in the setter.
+                if (value.FirstLetterCaseEng == CasingStyleEng.Uppercase)
                     titlecaseEngUppercaseRadioBtn.IsChecked = true;
                 else
                     titlecaseEngLowercaseRadioBtn.IsChecked = true;
@@ -324,22 +324,22 @@ namespace AlraVia.GuiTier.Settings
                     case DayOfWeekNamingStyleEng.Unabbreviated:
                         dayOfTheWeekNamingStyleEngUnabbreviatedRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.TwoLetterAbbreviationPlain:
+                    case DayOfWeekNamingStyleEng.AbbreviatedTwoLettersPlain:
                         dayOfWeekNamingStyleEngTwoLetterAbbreviationPlainRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.TwoLetterAbbreviationPeriod:
+                    case DayOfWeekNamingStyleEng.AbbreviatedTwoLettersPeriod:
                         dayOfWeekNamingStyleEngTwoLetterAbbreviationPeriodRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.TwoLetterAbbreviationUppercase:
+                    case DayOfWeekNamingStyleEng.AbbreviatedTwoLettersUppercase:
                         dayOfWeekNamingStyleEngTwoLetterAbbreviationUppercaseRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.ThreeLetterAbbreviationPlain:
+                    case DayOfWeekNamingStyleEng.AbbreviatedThreeLettersPlain:
                         dayOfWeekNamingStyleEngThreeLetterAbbreviationPlainRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.ThreeLetterAbbreviationPeriod:
+                    case DayOfWeekNamingStyleEng.AbbreviatedThreeLettersPeriod:
                         dayOfWeekNamingStyleEngThreeLetterAbbreviationPeriodRadioBtn.IsChecked = true;
                         break;
-                    case DayOfWeekNamingStyleEng.ThreeLetterAbbreviationUppercase:
+                    case DayOfWeekNamingStyleEng.AbbreviatedThreeLettersUppercase:
                         dayOfWeekNamingStyleEngThreeLetterAbbreviationUppercaseRadioBtn.IsChecked = true;
                         break;
                     default:

@@ -44,15 +44,15 @@ namespace AlraVia.GuiTier.Settings
 
           if (noDateStyleDeuBlankRadioBtn.IsChecked == true)
           {
-            noDateStyleDeu = NoDateStyleDeu.ShowNoSpecialDateUsageTagsAtAll;
+            noDateStyleDeu = NoDateStyleDeu.Blank;
           }
           else if (noDateStyleDeuAbbreviatedRadioBtn.IsChecked == true)
           {
-            noDateStyleDeu = NoDateStyleDeu.UseCompactNiceTagAsAlternative;
+            noDateStyleDeu = NoDateStyleDeu.Abbreviated;
           }
           else if (noDateStyleDeuVerbatimRadioBtn.IsChecked == true)
           {
-            noDateStyleDeu = NoDateStyleDeu.UseNamedEquivalentsVerbatim;
+            noDateStyleDeu = NoDateStyleDeu.Verbatim;
           }
           else
           {
@@ -62,15 +62,15 @@ namespace AlraVia.GuiTier.Settings
           EraDesignationSystemDeu eraDesignationSystemDeu;
           if (eraDesignationDeuSacralRadioBtn.IsChecked == true)
           {
-            eraDesignationSystemDeu = EraDesignationSystemDeu.SacralEraAlwaysChooseBeforeAfterFormat;
+            eraDesignationSystemDeu = EraDesignationSystemDeu.Sacral;
           }
           else if (eraDesignationDeuProfaneUZRadioBtn.IsChecked == true)
           {
-            eraDesignationSystemDeu = EraDesignationSystemDeu.ProfaneEraAlwaysChooseBeforeUnownedFormat;
+            eraDesignationSystemDeu = EraDesignationSystemDeu.ProfaneUZ;
           }
           else if (eraDesignationDeuProfaneDZRadioBtn.IsChecked == true)
           {
-            eraDesignationSystemDeu = EraDesignationSystemDeu.ProfaneEraDistinguishBeforeUnownedFormat;
+            eraDesignationSystemDeu = EraDesignationSystemDeu.ProfaneDZ;
           }
           else
           {
@@ -80,19 +80,19 @@ namespace AlraVia.GuiTier.Settings
           EraDesignatorWhitespaceDeu eraDesignatorWhitespaceDeu;
           if (eraDesignatorWhitespaceDeuNoneRadioBtn.IsChecked == true)
           {
-            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.DoNotSeparateWithWhitespace;
+            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.None;
           }
           else if (eraDesignatorWhitespaceDeuSpaceRadioBtn.IsChecked == true)
           {
-            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.SeparateWithSpace;
+            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.Space;
           }
           else if (eraDesignatorWhitespaceDeuNoBreakSpaceRadioBtn.IsChecked == true)
           {
-            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.SeparateWithNonBreakingSpace;
+            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.NoBreakSpace;
           }
           else if (eraDesignatorWhitespaceDeuNarrowNoBreakSpaceRadioBtn.IsChecked == true)
           {
-            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.SeparateWithNarrowNonBreakingSpace;
+            eraDesignatorWhitespaceDeu = EraDesignatorWhitespaceDeu.NarrowNoBreakSpace;
           }
           else
           {
@@ -144,19 +144,19 @@ namespace AlraVia.GuiTier.Settings
           MonthNamingStyleDeu monthNamingStyleDeu;
           if (monthNamingStyleDeuUnabbreviatedRadioBtn.IsChecked == true)
           {
-            monthNamingStyleDeu = MonthNamingStyleDeu.MonthNamesUnabbreviated;
+            monthNamingStyleDeu = MonthNamingStyleDeu.Unabbreviated;
           }
           else if (monthNamingStyleDeuAbbreviatedPlainRadioBtn.IsChecked == true)
           {
-            monthNamingStyleDeu = MonthNamingStyleDeu.MonthNamesAbbreviatedWithoutPeriod;
+            monthNamingStyleDeu = MonthNamingStyleDeu.AbbreviatedPlain;
           }
           else if (monthNamingStyleDeuAbbreviatedPeriodRadioBtn.IsChecked == true)
           {
-            monthNamingStyleDeu = MonthNamingStyleDeu.MonthNamesAbbreviatedWithPeriod;
+            monthNamingStyleDeu = MonthNamingStyleDeu.AbbreviatedPeriod;
           }
           else if (monthNamingStyleDeuAbbreviatedUppercaseRadioBtn.IsChecked == true)
           {
-            monthNamingStyleDeu = MonthNamingStyleDeu.MonthNamesAbbreviatedUppercased;
+            monthNamingStyleDeu = MonthNamingStyleDeu.AbbreviatedUppercase;
           }
           else
           {
@@ -166,11 +166,11 @@ namespace AlraVia.GuiTier.Settings
           CasingStyleDeu firstLetterCaseDeu;
           if (titlecaseDeuUppercaseRadioBtn.IsChecked == true)
           {
-            firstLetterCaseDeu = CasingStyleDeu.Titlecased;
+            firstLetterCaseDeu = CasingStyleDeu.Uppercase;
           }
           else if (titlecaseDeuLowercaseRadioBtn.IsChecked == true)
           {
-            firstLetterCaseDeu = CasingStyleDeu.Lowercased;
+            firstLetterCaseDeu = CasingStyleDeu.Lowercase;
           }
           else
           {
@@ -183,19 +183,19 @@ namespace AlraVia.GuiTier.Settings
           DayOfWeekNamingStyleDeu dayOfWeekNamingStyleDeu;
           if (dayOfWeekNamingStyleDeuUnabbreviatedRadioBtn.IsChecked == true)
           {
-            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.DayOfWeekNamesUnabbreviated;
+            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.Unabbreviated;
           }
           else if (dayOfWeekNamingStyleDeuAbbreviatedPlainRadioBtn.IsChecked == true)
           {
-            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedWithoutPeriod;
+            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.AbbreviatedPlain;
           }
           else if (dayOfWeekNamingStyleDeuAbbreviatedPeriodRadioBtn.IsChecked == true)
           {
-            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedWithPeriod;
+            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.AbbreviatedPeriod;
           }
           else if (dayOfWeekNamingStyleDeuAbbreviatedUppercaseRadioBtn.IsChecked == true)
           {
-            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedUppercased;
+            dayOfWeekNamingStyleDeu = DayOfWeekNamingStyleDeu.AbbreviatedUppercase;
           }
           else
           {
@@ -220,31 +220,46 @@ namespace AlraVia.GuiTier.Settings
       {
         switch (value.NoDateStyleDeu)
         {
-          case NoDateStyleDeu.ShowNoSpecialDateUsageTagsAtAll:
+          case NoDateStyleDeu.Blank:
             noDateStyleDeuBlankRadioBtn.IsChecked = true;
             break;
-          case NoDateStyleDeu.UseCompactNiceTagAsAlternative:
+          case NoDateStyleDeu.Abbreviated:
             noDateStyleDeuAbbreviatedRadioBtn.IsChecked = true;
             break;
-          case NoDateStyleDeu.UseNamedEquivalentsVerbatim:
+          case NoDateStyleDeu.Verbatim:
             noDateStyleDeuVerbatimRadioBtn.IsChecked = true;
             break;
           default:
             throw new NotImplementedException("Missing code for NoDateStyleDeu.");
         }
 
+        switch (value.EraDesignationDeu)
+        {
+          case EraDesignationSystemDeu.Sacral:
+            eraDesignationDeuSacralRadioBtn.IsChecked = true;
+            break;
+          case EraDesignationSystemDeu.ProfaneUZ:
+            eraDesignationDeuProfaneUZRadioBtn.IsChecked = true;
+            break;
+          case EraDesignationSystemDeu.ProfaneDZ:
+            eraDesignationDeuProfaneDZRadioBtn.IsChecked = true;
+            break;
+          default:
+            throw new NotImplementedException("Missing code for EraDesignationDeu.");
+        }
+
         switch (value.EraDesignatorWhitespaceDeu)
         {
-          case EraDesignatorWhitespaceDeu.DoNotSeparateWithWhitespace:
+          case EraDesignatorWhitespaceDeu.None:
             eraDesignatorWhitespaceDeuNoneRadioBtn.IsChecked = true;
             break;
-          case EraDesignatorWhitespaceDeu.SeparateWithSpace:
+          case EraDesignatorWhitespaceDeu.Space:
             eraDesignatorWhitespaceDeuSpaceRadioBtn.IsChecked = true;
             break;
-          case EraDesignatorWhitespaceDeu.SeparateWithNonBreakingSpace:
+          case EraDesignatorWhitespaceDeu.NoBreakSpace:
             eraDesignatorWhitespaceDeuNoBreakSpaceRadioBtn.IsChecked = true;
             break;
-          case EraDesignatorWhitespaceDeu.SeparateWithNarrowNonBreakingSpace:
+          case EraDesignatorWhitespaceDeu.NarrowNoBreakSpace:
             eraDesignatorWhitespaceDeuNarrowNoBreakSpaceRadioBtn.IsChecked = true;
             break;
           default:
@@ -288,16 +303,16 @@ namespace AlraVia.GuiTier.Settings
 
         switch (value.MonthNamingStyleDeu)
         {
-          case MonthNamingStyleDeu.MonthNamesUnabbreviated:
+          case MonthNamingStyleDeu.Unabbreviated:
             monthNamingStyleDeuUnabbreviatedRadioBtn.IsChecked = true;
             break;
-          case MonthNamingStyleDeu.MonthNamesAbbreviatedWithoutPeriod:
+          case MonthNamingStyleDeu.AbbreviatedPlain:
             monthNamingStyleDeuAbbreviatedPlainRadioBtn.IsChecked = true;
             break;
-          case MonthNamingStyleDeu.MonthNamesAbbreviatedWithPeriod:
+          case MonthNamingStyleDeu.AbbreviatedPeriod:
             monthNamingStyleDeuAbbreviatedPeriodRadioBtn.IsChecked = true;
             break;
-          case MonthNamingStyleDeu.MonthNamesAbbreviatedUppercased:
+          case MonthNamingStyleDeu.AbbreviatedUppercase:
             monthNamingStyleDeuAbbreviatedUppercaseRadioBtn.IsChecked = true;
             break;
           default:
@@ -305,10 +320,10 @@ namespace AlraVia.GuiTier.Settings
         }
 
         // Unlike the other switches, this one has no throwing default. Any value other than
-        // Titlecased checks the lowercase button.
+        // Uppercase checks the lowercase button.
         switch (value.FirstLetterCaseDeu)
         {
-          case CasingStyleDeu.Titlecased:
+          case CasingStyleDeu.Uppercase:
             titlecaseDeuUppercaseRadioBtn.IsChecked = true;
             break;
           default:
@@ -321,16 +336,16 @@ namespace AlraVia.GuiTier.Settings
 
         switch (value.DayOfWeekNamingStyleDeu)
         {
-          case DayOfWeekNamingStyleDeu.DayOfWeekNamesUnabbreviated:
+          case DayOfWeekNamingStyleDeu.Unabbreviated:
             dayOfWeekNamingStyleDeuUnabbreviatedRadioBtn.IsChecked = true;
             break;
-          case DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedWithoutPeriod:
+          case DayOfWeekNamingStyleDeu.AbbreviatedPlain:
             dayOfWeekNamingStyleDeuAbbreviatedPlainRadioBtn.IsChecked = true;
             break;
-          case DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedWithPeriod:
+          case DayOfWeekNamingStyleDeu.AbbreviatedPeriod:
             dayOfWeekNamingStyleDeuAbbreviatedPeriodRadioBtn.IsChecked = true;
             break;
-          case DayOfWeekNamingStyleDeu.DayOfWeekNamesAbbreviatedUppercased:
+          case DayOfWeekNamingStyleDeu.AbbreviatedUppercase:
             dayOfWeekNamingStyleDeuAbbreviatedUppercaseRadioBtn.IsChecked = true;
             break;
           default:

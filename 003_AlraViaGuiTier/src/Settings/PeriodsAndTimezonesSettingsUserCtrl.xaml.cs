@@ -89,7 +89,7 @@ namespace AlraVia.GuiTier.Settings
                     }
                     else if (showTimeZoneNonStandardRadioBtn.IsChecked == true)
                     {
-                        showTimezone = DisplayOption.NonStandardOnly;
+                        showTimezone = DisplayOption.NonStandard;
                     }
                     else if (showTimeZoneNeverRadioBtn.IsChecked == true)
                     {
@@ -179,7 +179,7 @@ namespace AlraVia.GuiTier.Settings
                     case DisplayOption.Always:
                         showTimeZoneAlwaysRadioBtn.IsChecked = true;
                         break;
-                    case DisplayOption.NonStandardOnly:
+                    case DisplayOption.NonStandard:
                         showTimeZoneNonStandardRadioBtn.IsChecked = true;
                         break;
                     case DisplayOption.Never:

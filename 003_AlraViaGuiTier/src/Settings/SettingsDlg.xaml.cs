@@ -163,40 +163,40 @@ namespace AlraVia.GuiTier.Settings
 				);
 
 			dateFormatEnglishSettingsUserCtrl.Settings = new DateFormatEnglishConfigs(
-				noDateStyle: UserData.NoDateStyleEng,
-				dateOrder: UserData.DateOrderEng,
-				eraDesignation: UserData.EraDesignationEng,
-				eraDesignatorLimit: UserData.EraDesignatorLimitEng,
-				abbreviateCentury: UserData.AbbreviateCenturyEng,
-				monthNamingStyle: UserData.MonthNamingStyleEng,
-				dayNumberingStyle: UserData.DayNumberingStyleEng,
-				hourDesignation: UserData.HourDesignationEng,
-				firstLetterCase: UserData.FirstLetterCaseEng,
-				showDayOfWeek: UserData.ShowDayOfWeekEng,
-				showArticleWithDayOfWeek: UserData.ShowArticleWithDayOfWeekEng,
-				dayOfWeekNamingStyle: UserData.DayOfWeekNamingStyleEng
+				noDateStyleEng: UserData.NoDateStyleEng,
+				dateOrderEng: UserData.DateOrderEng,
+				eraDesignationEng: UserData.EraDesignationEng,
+				eraDesignatorLimitEng: UserData.EraDesignatorLimitEng,
+				abbreviateCenturyEng: UserData.AbbreviateCenturyEng,
+				monthNamingStyleEng: UserData.MonthNamingStyleEng,
+				dayNumberingStyleEng: UserData.DayNumberingStyleEng,
+				hourDesignationEng: UserData.HourDesignationEng,
+				firstLetterCaseEng: UserData.FirstLetterCaseEng,
+				showDayOfWeekEng: UserData.ShowDayOfWeekEng,
+				showArticleWithDayOfWeekEng: UserData.ShowArticleWithDayOfWeekEng,
+				dayOfWeekNamingStyleEng: UserData.DayOfWeekNamingStyleEng
 				);
 
 			dateFormatGermanSettingsUserCtrl.Settings = new DateFormatGermanConfigs(
-				noDateStyle: UserData.NoDateStyleDeu,
-				eraDesignation: UserData.EraDesignationDeu,
-				eraDesignatorWhitespace: UserData.EraDesignatorWhitespaceDeu,
-				eraDesignatorLimit: UserData.EraDesignatorLimitDeu,
-				abbreviateDecagigennium: UserData.AbbreviateDecagigenniumDeu,
-				abbreviateGigennium: UserData.AbbreviateGigenniumDeu,
-				abbreviateHectomegennium: UserData.AbbreviateHectomegenniumDeu,
-				abbreviateDecamegennium: UserData.AbbreviateDecamegenniumDeu,
-				abbreviateMegennium: UserData.AbbreviateMegenniumDeu,
-				abbreviateHectomillennium: UserData.AbbreviateHectomillenniumDeu,
-				abbreviateDecamillennium: UserData.AbbreviateDecamillenniumDeu,
-				abbreviateMillennium: UserData.AbbreviateMillenniumDeu,
-				abbreviateCentury: UserData.AbbreviateCenturyDeu,
-				abbreviateDecade: UserData.AbbreviateDecadeDeu,
-				monthNamingStyle: UserData.MonthNamingStyleDeu,
-				firstLetterCase: UserData.FirstLetterCaseDeu,
-				showDayOfWeek: UserData.ShowDayOfWeekDeu,
-				showArticleWithDayOfWeek: UserData.ShowArticleWithDayOfWeekDeu,
-				dayOfWeekNamingStyle: UserData.DayOfWeekNamingStyleDeu
+				noDateStyleDeu: UserData.NoDateStyleDeu,
+				eraDesignationDeu: UserData.EraDesignationDeu,
+				eraDesignatorWhitespaceDeu: UserData.EraDesignatorWhitespaceDeu,
+				eraDesignatorLimitDeu: UserData.EraDesignatorLimitDeu,
+				abbreviateDecagigenniumDeu: UserData.AbbreviateDecagigenniumDeu,
+				abbreviateGigenniumDeu: UserData.AbbreviateGigenniumDeu,
+				abbreviateHectomegenniumDeu: UserData.AbbreviateHectomegenniumDeu,
+				abbreviateDecamegenniumDeu: UserData.AbbreviateDecamegenniumDeu,
+				abbreviateMegenniumDeu: UserData.AbbreviateMegenniumDeu,
+				abbreviateHectomillenniumDeu: UserData.AbbreviateHectomillenniumDeu,
+				abbreviateDecamillenniumDeu: UserData.AbbreviateDecamillenniumDeu,
+				abbreviateMillenniumDeu: UserData.AbbreviateMillenniumDeu,
+				abbreviateCenturyDeu: UserData.AbbreviateCenturyDeu,
+				abbreviateDecadeDeu: UserData.AbbreviateDecadeDeu,
+				monthNamingStyleDeu: UserData.MonthNamingStyleDeu,
+				firstLetterCaseDeu: UserData.FirstLetterCaseDeu,
+				showDayOfWeekDeu: UserData.ShowDayOfWeekDeu,
+				showArticleWithDayOfWeekDeu: UserData.ShowArticleWithDayOfWeekDeu,
+				dayOfWeekNamingStyleDeu: UserData.DayOfWeekNamingStyleDeu
 				);
 
 			toolsSettingsUserCtrl.Settings = new ToolsConfigs(
