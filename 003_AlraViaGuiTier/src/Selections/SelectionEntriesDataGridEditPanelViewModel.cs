@@ -294,6 +294,9 @@ namespace AlraVia.GuiTier.Selections
 
         void ISelectionEntryObserver.OnSelectionEntryInserted(object sender, SelectionEntryInsertedArgs e)
         {
+            // Entries added to another selection do not belong in this table.
+            if (e.SelectionId != this.selectionId) return;
+
             // The insert notification carries only IDs. The event is fetched again to fill in the
             // language, label and date columns.
             EventData ed = this.controller.FetchEvent(e.EventId);
@@ -305,6 +308,8 @@ namespace AlraVia.GuiTier.Selections
 
         void ISelectionEntryObserver.OnSelectionEntryDeleted(object sender, SelectionEntryDeletedArgs e)
         {
+            if (e.SelectionId != this.selectionId) return;
+
             this.iEventTableViewPresenterEventRemoved?.Invoke(this, new EventTableViewDeletedEventArgs(e.EventId));
         }
 

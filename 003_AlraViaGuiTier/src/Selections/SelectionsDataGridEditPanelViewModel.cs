@@ -531,7 +531,7 @@ namespace AlraVia.GuiTier.Selections
 				// settings.
 				if (hasChronologyColumn)
 				{
-					msg += "The selection is contained in at least chronology column. If you delete the selection "
+					msg += "The selection is contained in at least one chronology column. If you delete the selection "
 						+ "all columns that refer to it will be automatically deleted, too.\n\n";
 				}
 

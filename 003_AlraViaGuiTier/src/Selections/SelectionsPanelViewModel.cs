@@ -167,8 +167,11 @@ namespace AlraVia.GuiTier.Selections
             if (!(r1 && r2))
             {
                 // The old selection is restored first so that its entries are loaded again before
-                // the old event is looked up.
-                this.SelectionsDataGridEditPanelViewModel.SetCurrentItemToSelectionId(selectionIdOld);
+                // the old event is looked up. If none was current before, none is current again.
+                if (selectionIdOld != null)
+                    this.SelectionsDataGridEditPanelViewModel.SetCurrentItemToSelectionId(selectionIdOld);
+                else
+                    this.SelectionsDataGridEditPanelViewModel.CurrentSelectionRecord = null;
                 // If no row was current before, no row is restored.
                 if (eventIdOld != null)
                 {
