@@ -135,7 +135,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // Both sides before the era: the begin side is rendered with limit 0 and the end side
             // carries the designator, e.g. "300 – 200 v. Chr.".
-            if (beginUnit.EraSign == EraSign.Historic && endUnit.EraSign == EraSign.Historic)
+            if (beginUnit.EraSign == EraSign.Negative && endUnit.EraSign == EraSign.Negative)
             {
                 return (RenderAbsShortDeu(beginUnit, 0) + beginCalendarStr, Owner.GetSpacedDashOrVerbatimToPhrase(true, true), RenderLongDeu(endUnit, Owner.EraDesignatorLimit) + endCalendarStr);
             }
@@ -226,7 +226,7 @@ namespace SellaTo.Utils.Formatters.Deu
             // The begin is before the era and the end inside it, so each side spells out its own
             // century and writes its designator directly instead of going through
             // GetEraDateStrings.
-            if (beginUnit.EraSign == EraSign.Historic && endUnit.EraSign == EraSign.Positive)
+            if (beginUnit.EraSign == EraSign.Negative && endUnit.EraSign == EraSign.Positive)
             {
                 return (BeginDecadeOfCenturyToStr() + " " + decade + " des " + (Math.Abs(beginUnit.Century).ToStringOrd(OrdLanguages.German)) + " " + century + Owner.SpecialSpatium + Owner.DesignatorBCStr + beginCalendarStr, " " + Owner.GetDashOrVerbatimToPhrase(false) + " ", EndDecadeOfCenturyToStr() + " " + decade + " des " + (Math.Abs(endUnit.Century).ToStringOrd(OrdLanguages.German)) + " " + century + Owner.SpecialSpatium + Owner.DesignatorADStr + endCalendarStr);
             }
@@ -290,7 +290,7 @@ namespace SellaTo.Utils.Formatters.Deu
             var beginCentury = Math.Sign(beginYear) * ((Math.Abs(beginYear) - 1) / 100 + 1);
             var endCentury = Math.Sign(endYear) * ((Math.Abs(endYear) - 1) / 100 + 1);
 
-            if (beginEraSign == EraSign.Historic && endEraSign == EraSign.Historic)
+            if (beginEraSign == EraSign.Negative && endEraSign == EraSign.Negative)
             {
                 return (ToStringAbs(beginYear) + Owner.SpecialSpatium + Owner.DesignatorBCStr + beginCalendarStr, Owner.GetSpacedDashOrVerbatimToPhrase(true, true), ToStringAbs(endYear) + Owner.SpecialSpatium + Owner.DesignatorBCStr + endCalendarStr);
             }
@@ -365,7 +365,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // A range across the era boundary always repeats both years, since dropping the begin
             // year would leave the begin month with no era.
-            if (beginEraSign == EraSign.Historic && endEraSign == EraSign.Positive)
+            if (beginEraSign == EraSign.Negative && endEraSign == EraSign.Positive)
             {
                 return (Owner.MonthTerm(beginMonthOfYear) + " " + yearBeginDateStr, Owner.GetSpacedDashOrVerbatimToPhrase(false, true), Owner.MonthTerm(endMonthOfYear) + " " + yearEndDateStr);
             }
@@ -409,7 +409,7 @@ namespace SellaTo.Utils.Formatters.Deu
 
             // Dates before the era are never shortened, so each side keeps its year and
             // designator.
-            if (abridgeDateIfPossible && beginYearMonthDay.EraSign != EraSign.Historic && endYearMonthDay.EraSign != EraSign.Historic)
+            if (abridgeDateIfPossible && beginYearMonthDay.EraSign != EraSign.Negative && endYearMonthDay.EraSign != EraSign.Negative)
             {
 
                 // Same year and month: the begin side keeps only its day, e.g. "3. – 7. Mai 1920".
@@ -458,14 +458,14 @@ namespace SellaTo.Utils.Formatters.Deu
             // code falls through to full dates on both sides.
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                // The begin instant is rebuilt at day magnitude so that RenderMoment prints only
-                // the date, with its own era designator and calendar note. The time is appended
+                // The begin's day is taken at day magnitude so that RenderMoment prints only the
+                // date, with its own era designator and calendar note. The time is appended
                 // separately.
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // The begin hour is written without its unit because the end hour's unit covers
                 // both. abridgeTimeIfPossible is not read in this method.
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourToStringSimpleDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourToStringSimpleWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourToStringSimpleDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourToStringSimpleWithUnitDeu());
             }
 
             // Different days: both dates are written in full, with abridging turned off so each
@@ -502,18 +502,17 @@ namespace SellaTo.Utils.Formatters.Deu
 
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                // Same conversion as for hours: the shared day is rendered once as a day-magnitude
-                // moment.
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                // As for hours: the shared day is rendered once as a day-magnitude moment.
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // Only here does abridgeTimeIfPossible decide whether the begin time drops its
                 // unit.
                 if (abridgeTimeIfPossible)
                 {
-                    return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
+                    return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
                 }
 
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr + ", " + beginUnit.HourMinuteToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteToStringTwoDigitsWithUnitDeu());
             }
 
             var (beginYearMonthDayHourStr, _, endYearMonthDayHourStr) = GetYearMonthDayEraDateStrings(beginUnit, beginUnit, beginCalendarPartition, beginCalendarStr, endUnit, endUnit, endCalendarPartition, endCalendarStr, abridgeDateIfPossible: false);
@@ -549,11 +548,11 @@ namespace SellaTo.Utils.Formatters.Deu
 
             if (abridgeDateIfPossible && beginYear == endYear && beginMonthOfYear == endMonthOfYear && beginDayOfMonth == endDayOfMonth && beginEraSign == endEraSign && beginCalendarPartition == endCalendarPartition)
             {
-                var beginCalendarDay = new VagueLocalJulianSecond(beginUnit.CentralJulianSecond, new DateTimePartitionUnit(magnitude: DateTimeMagnitude.Day, calendarPartition: beginCalendarPartition));
+                var beginCalendarDay = YearMonthDayUnit.DayOf(beginUnit);
 
                 // For seconds the begin time always keeps its unit; there is no time-abridging
                 // flag.
-                return (RenderMoment(beginCalendarDay.GetYearMonthDayUnit()) + beginCalendarStr  + ", " + beginUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu());
+                return (RenderMoment(beginCalendarDay) + beginCalendarStr  + ", " + beginUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu(), Owner.GetSpacedDashOrVerbatimToPhrase(true, true), endUnit.HourMinuteSecondToStringTwoDigitsWithUnitDeu());
 
             }
 
