@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AlbeRix.GuiTier;
+using SellaTo.Engine;
+using SellaTo.Info.Data;
+using SellaTo.LogicTier;
+using SellaTo.Output.Pdf;
+using SellaTo.Settings;
+using SellaTo.Utils;
+using SellaTo.Utils.Datetime.Calendar;
+using SellaTo.Utils.Formatters;
+using Xunit;
+
+namespace Tests.Publication
+{
+    /// <summary>
+    /// A chronology of two columns, a selection and all events, published as the main window does
+    /// it: the publication dialog's Next calls the engine, whose request opens the generator
+    /// dialog. The test plays the main window's part of handling the request.
+    /// </summary>
+    public class PublicationTests
+    {
+        static PublicationTests()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+            UserData.LoadSettings();
+        }
+
+        static VagueLocalJulianSecondInterval Year(long year)
+        {
+            var moment = CalendarTransposition.GetVagueLocalJulianSecondForHighMagnitude(year, null, DateTimeMagnitude.Year, CalendarPartition.Gregorian);
+            return new VagueLocalJulianSecondInterval(moment, moment);
+        }
+
+        /// <summary>
+        /// A new knowledge base with three events, inserted out of order; the selection holds the
+        /// first and the last, the German one is only in "All events".
+        /// </summary>
+        static SolteniaEngine NewChronology()
+        {
+            string kbFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fcntkb");
+            var engine = new SolteniaEngine();
+            engine.KbNew(Language.English, kbFile, false);
+            engine.KbOpen(kbFile);
+            engine.ActivateKb(kbFile);
+            var ww1 = engine.InsertEvent(new EventData(Language.English, "Outbreak of the First World War", "", "", Year(1914)));
+            engine.InsertEvent(new EventData(Language.German, "Kolumbus erreicht Amerika", "", "", Year(1492)));
+            var hastings = engine.InsertEvent(new EventData(Language.English, "Battle of Hastings & after", "", "", Year(1066)));
+            var selection = engine.TryInsertSelection(new SelectionCoreData("Turning points"));
+            engine.AddToSelection(selection, new[] { ww1, hastings });
+            var chronology = engine.InsertChronology(new ChronologyData(Language.English, "Chronology", "Three events"));
+            engine.InsertChronologyColumn(chronology, new ChronologyColumnData(selection, "Turning points", false, false));
+            engine.InsertChronologyColumn(chronology, new ChronologyColumnData(null, "All events", false, false));
+            return engine;
+        }
+
+        /// <summary>
+        /// Shows the dialog modally and clicks its Next button. A watchdog closes every open form
+        /// after five minutes, so that a stray message box cannot hang the run.
+        /// </summary>
+        static void ClickNext(Form publicationDlg)
+        {
+            var watchdog = new Timer { Interval = 300000 };
+            watchdog.Tick += (s, e) =>
+            {
+                watchdog.Stop();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Close();
+            };
+            watchdog.Start();
+            publicationDlg.Shown += (s, e) => ((Button)publicationDlg.Controls.Find("OkBtn", true)[0]).PerformClick();
+            publicationDlg.ShowDialog();
+            watchdog.Dispose();
+        }
+
+        static string[] NewFiles(string pattern, Action action)
+        {
+            var before = Directory.GetFiles(UserData.TempPath, pattern);
+            action();
+            return Directory.GetFiles(UserData.TempPath, pattern).Except(before).ToArray();
+        }
+
+        [Fact]
+        public void HtmlPageListsTheEventsOfEachColumnInOrderWithTheirDates()
+        {
+            using (var engine = NewChronology())
+            {
+                DateTimeFormatter formatter = null;
+                engine.GenerateHtmlRequest += (s, e) =>
+                {
+                    formatter = e.HtmlOutputModel.DateTimeFormatter;
+                    using (var generatorDlg = new HtmlGeneratorDlg(e.HtmlOutputModel))
+                    {
+                        // Subscribed after the dialog's own handler, which renders and writes the page.
+                        generatorDlg.Shown += (s2, e2) => generatorDlg.BeginInvoke(new Action(generatorDlg.Close));
+                        generatorDlg.ShowDialog();
+                    }
+                };
+
+                string[] pages = NewFiles("*.html", () => ClickNext(new HtmlPublicationDlg(engine, engine.GetActiveChronologyOutline())));
+
+                string page = Regex.Replace(File.ReadAllText(Assert.Single(pages)), " style='[^']*'", "");
+                Assert.Contains("<meta charset=\"utf-8\">", page);
+                Assert.Contains("<h1>Three events</h1>", page);
+                Assert.Contains(
+                    "<tr><th></th><th>Turning points</th><th>All events</th></tr>\n" +
+                    $"<tr><td><p>{formatter.PeriodStr(Year(1066))}</p></td><td><p>Battle of Hastings &amp; after</p></td><td><p>Battle of Hastings &amp; after</p></td></tr>\n" +
+                    $"<tr><td><p>{formatter.PeriodStr(Year(1492))}</p></td><td></td><td><p>Kolumbus erreicht Amerika</p></td></tr>\n" +
+                    $"<tr><td><p>{formatter.PeriodStr(Year(1914))}</p></td><td><p>Outbreak of the First World War</p></td><td><p>Outbreak of the First World War</p></td></tr>\n",
+                    page);
+                Assert.Contains("Generated with Soltenia", page);
+            }
+        }
+
+        [Fact]
+        public void LualatexTurnsTheChronologyIntoAPdf()
+        {
+            UserData.LualatexPath = Environment.GetEnvironmentVariable("PATH").Split(Path.PathSeparator)
+                .Select(dir => Path.Combine(dir, "lualatex")).First(File.Exists);
+            using (var engine = NewChronology())
+            {
+                string result = null, output = null;
+                engine.GeneratePdfRequest += (s, e) =>
+                {
+                    using (var generatorDlg = new PdfGeneratorDlg(e.PdfOutputModel))
+                    {
+                        // The dialog runs lualatex through GuiProcessWrapper; its events arrive in
+                        // this modal loop. Shows the result label once the process has exited.
+                        var resultLabel = generatorDlg.Controls.Find("resultLabel", true)[0];
+                        var poll = new Timer { Interval = 200 };
+                        poll.Tick += (s2, e2) =>
+                        {
+                            if (!resultLabel.Visible)
+                                return;
+                            poll.Stop();
+                            result = resultLabel.Text;
+                            output = generatorDlg.Controls.Find("stdOutTextBox", true)[0].Text;
+                            generatorDlg.Close();
+                        };
+                        generatorDlg.Shown += (s2, e2) => poll.Start();
+                        generatorDlg.ShowDialog();
+                        poll.Dispose();
+                    }
+                };
+
+                string[] sources = NewFiles("*.tex", () => ClickNext(new PdfPublicationDlg(engine, engine.GetActiveChronologyOutline())));
+
+                Assert.Contains("successful", result);
+                Assert.Contains("Output written on", output);
+                string source = Assert.Single(sources);
+                Assert.Contains(@"Battle of Hastings \& after", File.ReadAllText(source));
+                Assert.True(File.Exists(Path.ChangeExtension(source, ".pdf")));
+            }
+        }
+
+        [Fact]
+        public void MissingLualatexIsRefused()
+        {
+            UserData.LualatexPath = "";
+            using (var engine = NewChronology())
+            {
+                engine.GeneratePdfRequest += (s, e) => new PdfGeneratorDlg(e.PdfOutputModel).Dispose();
+                var outline = engine.GetActiveChronologyOutline();
+
+                Assert.Throws<InvalidOperationException>(() =>
+                    engine.GeneratePdf(outline, DateTimeFormatterFactory.CreateFormatter(outline.Language), new PdfRendererOptions()));
+            }
+        }
+    }
+}
