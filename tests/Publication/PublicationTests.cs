@@ -48,9 +48,9 @@ namespace Tests.Publication
             engine.ActivateKb(kbFile);
             var ww1 = engine.InsertEvent(new EventData(Language.English, "Outbreak of the First World War", "", "", Year(1914)));
             engine.InsertEvent(new EventData(Language.German, "Kolumbus erreicht Amerika", "", "", Year(1492)));
-            var hastings = engine.InsertEvent(new EventData(Language.English, "Battle of Hastings & after", "", "", Year(1066)));
+            var marathon = engine.InsertEvent(new EventData(Language.English, "Greeks & Persians at Marathon", "", "", Year(-490)));
             var selection = engine.TryInsertSelection(new SelectionCoreData("Turning points"));
-            engine.AddToSelection(selection, new[] { ww1, hastings });
+            engine.AddToSelection(selection, new[] { ww1, marathon });
             var chronology = engine.InsertChronology(new ChronologyData(Language.English, "Chronology", "Three events"));
             engine.InsertChronologyColumn(chronology, new ChronologyColumnData(selection, "Turning points", false, false));
             engine.InsertChronologyColumn(chronology, new ChronologyColumnData(null, "All events", false, false));
@@ -107,7 +107,7 @@ namespace Tests.Publication
                 Assert.Contains("<h1>Three events</h1>", page);
                 Assert.Contains(
                     "<tr><th></th><th>Turning points</th><th>All events</th></tr>\n" +
-                    $"<tr><td><p>{formatter.PeriodStr(Year(1066))}</p></td><td><p>Battle of Hastings &amp; after</p></td><td><p>Battle of Hastings &amp; after</p></td></tr>\n" +
+                    $"<tr><td><p>{formatter.PeriodStr(Year(-490))}</p></td><td><p>Greeks &amp; Persians at Marathon</p></td><td><p>Greeks &amp; Persians at Marathon</p></td></tr>\n" +
                     $"<tr><td><p>{formatter.PeriodStr(Year(1492))}</p></td><td></td><td><p>Kolumbus erreicht Amerika</p></td></tr>\n" +
                     $"<tr><td><p>{formatter.PeriodStr(Year(1914))}</p></td><td><p>Outbreak of the First World War</p></td><td><p>Outbreak of the First World War</p></td></tr>\n",
                     page);
@@ -151,8 +151,10 @@ namespace Tests.Publication
                 Assert.Contains("successful", result);
                 Assert.Contains("Output written on", output);
                 string source = Assert.Single(sources);
-                Assert.Contains(@"Battle of Hastings \& after", File.ReadAllText(source));
+                Assert.Contains(@"Greeks \& Persians at Marathon", File.ReadAllText(source));
                 Assert.True(File.Exists(Path.ChangeExtension(source, ".pdf")));
+                // The thin spaces of the dates ("490 BC") are printed, not dropped for want of a glyph.
+                Assert.DoesNotContain("Missing character", File.ReadAllText(Path.ChangeExtension(source, ".log")));
             }
         }
 
