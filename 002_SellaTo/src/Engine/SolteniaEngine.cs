@@ -10,6 +10,7 @@ using SellaTo.Output.Html;
 using SellaTo.Output.Pdf;
 using SellaTo.Presenters.Events;
 using SellaTo.Presenters.Guids;
+using SellaTo.Presenters.Orchestration;
 using SellaTo.Presenters.Selections;
 using SellaTo.Presenters.Tags;
 using SellaTo.Utils;
@@ -27,7 +28,7 @@ namespace SellaTo.Engine
   /**
    * @brief A class that encapsulates the complete business logic.
    */
-  public class SolteniaEngine : ISolteniaKbQueries, ISelectionPanelController, ISelectionController, ISelectionEntryController, IPeriodFormatter, IEventPresenter, ISelectionPresenter, ISelectionEntryPresenter, IGuidPresenter, ITagPresenter, IDisposable, INotifyPropertyChanged
+  public class SolteniaEngine : ISolteniaKbQueries, ISelectionPanelController, ISelectionController, ISelectionEntryController, IPeriodFormatter, IEventPresenter, ISelectionPresenter, ISelectionEntryPresenter, IGuidPresenter, ITagPresenter, IEventFinderPresenter, IDisposable, INotifyPropertyChanged
   {
     public const string KnowledgebaseFileExtension = "fcntkb";
 
@@ -1621,7 +1622,10 @@ namespace SellaTo.Engine
 
       // The whole deletion runs as one command sequence. The finally block ends it on both the
       // normal and the exception path.
-      this.ActiveSolteniaKbManager.BeginCmdSequence("delete events");
+      // held in a local: an emergency shutdown below closes this knowledgebase, after which
+      // ActiveSolteniaKbManager is another one or null
+      var solteniaKbManager = this.ActiveSolteniaKbManager;
+      solteniaKbManager.BeginCmdSequence("delete events");
       try
       {
         // NOTE we delete events one by one instead of relying on the cascade
@@ -1681,7 +1685,7 @@ namespace SellaTo.Engine
       }
       finally
       {
-        this.ActiveSolteniaKbManager.EndCmdSequence();
+        solteniaKbManager.EndCmdSequence();
       }
     }
 
@@ -2096,7 +2100,9 @@ namespace SellaTo.Engine
       // path is the same as the knowledgebase impacting code path, which is
       // always executed as a consequence
 
-      this.ActiveSolteniaKbManager.BeginCmdSequence("delete selection");
+      // held in a local, as in DeleteEvents
+      var solteniaKbManager = this.ActiveSolteniaKbManager;
+      solteniaKbManager.BeginCmdSequence("delete selection");
       try
       {
         // NOTE we delete selection entries and the chronology column one by
@@ -2139,7 +2145,7 @@ namespace SellaTo.Engine
       }
       finally
       {
-        this.ActiveSolteniaKbManager.EndCmdSequence();
+        solteniaKbManager.EndCmdSequence();
       }
     }
 
@@ -2241,7 +2247,9 @@ namespace SellaTo.Engine
 
       #endregion
       
-      this.ActiveSolteniaKbManager.BeginCmdSequence("add events to selection");
+      // held in a local, as in DeleteEvents
+      var solteniaKbManager = this.ActiveSolteniaKbManager;
+      solteniaKbManager.BeginCmdSequence("add events to selection");
       try
       {
         long counter = 0;
@@ -2280,7 +2288,7 @@ namespace SellaTo.Engine
       }
       finally
       {
-        this.ActiveSolteniaKbManager.EndCmdSequence();
+        solteniaKbManager.EndCmdSequence();
       }
     }
 
@@ -2312,7 +2320,9 @@ namespace SellaTo.Engine
 
       #endregion
 
-      this.ActiveSolteniaKbManager.BeginCmdSequence("delete events from selection");
+      // held in a local, as in DeleteEvents
+      var solteniaKbManager = this.ActiveSolteniaKbManager;
+      solteniaKbManager.BeginCmdSequence("delete events from selection");
       try
       {
         // delete any matching selection entries from the database
@@ -2346,7 +2356,7 @@ namespace SellaTo.Engine
       }
       finally
       {
-        this.ActiveSolteniaKbManager.EndCmdSequence();
+        solteniaKbManager.EndCmdSequence();
       }
     }
 
@@ -2503,7 +2513,9 @@ namespace SellaTo.Engine
       // same as the knowledgebase impacting code path, which is always
       // executed as a consequence
 
-      this.ActiveSolteniaKbManager.BeginCmdSequence("delete chronology");
+      // held in a local, as in DeleteEvents
+      var solteniaKbManager = this.ActiveSolteniaKbManager;
+      solteniaKbManager.BeginCmdSequence("delete chronology");
       // ActiveChronologyId is read after the sequence has begun. The early return with false still
       // passes through finally, so the sequence is always ended.
       try
@@ -2548,7 +2560,7 @@ namespace SellaTo.Engine
       }
       finally
       {
-        this.ActiveSolteniaKbManager.EndCmdSequence();
+        solteniaKbManager.EndCmdSequence();
       }
     }
 
