@@ -353,8 +353,6 @@ namespace SellaTo.LogicTier
             // is DBNull while these are set, the unboxing casts below throw InvalidCastException.
             if (dateMagnitude == null
                 || beginCalendarRange == null
-                || beginCalendarRange == null
-                || endCalendarRange == null
                 || endCalendarRange == null)
             {
                 date = null;
