@@ -25,13 +25,17 @@ namespace SellaTo.Info.Compositions
 		public DATA Data { get; }
 
 		/// <summary>
-		/// Equal only when both key and data are equal. Object.Equals and GetHashCode are not
-		/// overridden here.
+		/// Equal only when both key and data are equal. Object.Equals and GetHashCode follow it,
+		/// as the set operations of LINQ (the selection wizard's union, intersection...) use them.
 		/// </summary>
 		public bool Equals(Composition<KEY, DATA> other)
 		{
 			if (other == null) { return false; }
 			return this.Key.Equals(other.Key) && this.Data.Equals(other.Data);
 		}
+
+		public override bool Equals(object obj) { return this.Equals(obj as Composition<KEY, DATA>); }
+
+		public override int GetHashCode() { return this.Key.GetHashCode(); }
 	}
 }
