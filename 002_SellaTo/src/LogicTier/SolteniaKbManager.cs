@@ -1126,10 +1126,11 @@ namespace SellaTo.LogicTier
             if (eventId_2 == null)
                 throw new ArgumentNullException(nameof(eventId_2));
 
-            // Both events are read from the cached table, which reflects earlier merges only if
-            // the cache has been refilled since those deletes.
-            var event_1 = GetEvent(eventId_1).Data;
-            var event_2 = GetEvent(eventId_2).Data;
+            // Both events are read from the knowledgebase, not from the cached table, which the
+            // merge's command sequence refills only at its end. An event already merged away by an
+            // earlier pair thus reads as null, and the pair is not merged again.
+            var event_1 = FetchEvent(eventId_1);
+            var event_2 = FetchEvent(eventId_2);
 
             if (event_1 == null || event_2 == null)
                 return false;
