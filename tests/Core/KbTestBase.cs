@@ -36,11 +36,11 @@ namespace Tests.Core
       return file;
     }
 
-    /// <summary>A Gregorian day that begins at the given Julian second.</summary>
+    /// <summary>The Gregorian day that holds the given Julian second.</summary>
     protected static VagueLocalJulianSecondInterval Day(long julianSecond)
     {
-      var unit = new DateTimePartitionUnit(DateTimeMagnitude.Day, CalendarPartition.Gregorian, null);
-      return new VagueLocalJulianSecondInterval(new VagueLocalJulianSecond(julianSecond, unit), new VagueLocalJulianSecond(julianSecond + 86399, unit));
+      var day = new VagueLocalJulianSecond(julianSecond, new DateTimePartitionUnit(DateTimeMagnitude.Day, CalendarPartition.Gregorian, null));
+      return new VagueLocalJulianSecondInterval(day, day);
     }
 
     protected EventId AddEvent(string label, VagueLocalJulianSecondInterval date = null, Language? language = null)

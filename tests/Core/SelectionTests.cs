@@ -55,7 +55,7 @@ namespace Tests.Core
       this.Engine.AddToSelection(s2, new[] { mid, late, undated, untagged });
 
       var union = new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionUnion, s1, s2, Language.English,
-        (JulianSecond)(150 * day), null, null, (JulianSecond)(300 * day + 86399), new[] { "x" });
+        (JulianSecond)(150 * day), null, null, (JulianSecond)(300 * day), new[] { "x" });
       Assert.Equal(new[] { mid, late }, this.Engine.GetFilteredEventIdsFromSelectionWizard(union).OrderBy(k => k.ID));
 
       var difference = new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionDifference, s1, s2, null, null, null, null, null, new string[0]);
