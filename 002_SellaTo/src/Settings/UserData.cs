@@ -485,6 +485,35 @@ namespace SellaTo.Settings {	/// <summary>
 			}
 		}
 
+		/// <summary>
+		/// The address of the plain-text list of versions that the update check downloads. A
+		/// missing value reads as the empty string, and the update check then keeps its own address.
+		/// </summary>
+		public static string SolteniaVersionsTxtUrl
+		{
+			get
+			{
+				using (var solteniaProductKey = OpenSolteniaRegistryKey()) {
+
+					try
+					{
+						return solteniaProductKey.GetValue("SolteniaVersionsTxtUrl").ToString();
+					}
+					catch
+					{
+						return String.Empty;
+					}
+				}
+			}
+			set
+			{
+				using (var solteniaProductKey = OpenSolteniaRegistryKey()) {
+
+					solteniaProductKey.SetValue("SolteniaVersionsTxtUrl", value);
+				}
+			}
+		}
+
 
 		/// <summary>
 		/// The properties from here to AppDefaultLanguage are held in memory only. They are filled

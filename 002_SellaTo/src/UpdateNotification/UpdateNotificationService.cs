@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Windows;
 using SellaTo.Engine;
+using SellaTo.Settings;
 using Microsoft.Win32;
 
 namespace SellaTo.UpdateNotification
@@ -188,16 +189,19 @@ namespace SellaTo.UpdateNotification
 
 
         /// <summary>
-        /// Only WebException is caught. Other failures reach the caller of CheckForUpdates.
+        /// Only WebException is caught. Other failures reach the caller of CheckForUpdates. The
+        /// setting UserData.SolteniaVersionsTxtUrl, when not empty, replaces the address.
         /// </summary>
         public static string DownloadSolteniaVersionsTxt()
         {
+            string url = UserData.SolteniaVersionsTxtUrl;
+
             using (WebClient wc = new WebClient())
             {
 
                 try
                 {
-                    return wc.DownloadString(SolteniaVersionsTxtUrl);
+                    return wc.DownloadString(String.IsNullOrEmpty(url) ? SolteniaVersionsTxtUrl : url);
                 }
                 catch (WebException)
                 {
@@ -245,7 +249,7 @@ namespace SellaTo.UpdateNotification
 
 
             // The web-site line is always appended, whichever branch built the text.
-            text += Environment.NewLine + Environment.NewLine + "For details und downloads visit the Soltenia Web-site at www.soltenia.example";
+            text += Environment.NewLine + Environment.NewLine + "For details and downloads visit the Soltenia Web-site at www.soltenia.example";
 
             System.Windows.MessageBox.Show(text, "Update available");
 
