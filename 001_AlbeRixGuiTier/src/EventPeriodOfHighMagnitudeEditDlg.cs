@@ -67,8 +67,9 @@ namespace AlbeRix.GuiTier
         }
 
         /// <summary>
-        /// Apply stays enabled when begin equals end. An ArgumentException from reading either
-        /// panel or from Compare disables Apply instead of escaping the event handler.
+        /// Apply stays enabled when begin equals end. A panel without a valid value returns null,
+        /// which disables Apply, as does an ArgumentException from reading either panel or from
+        /// Compare instead of escaping the event handler.
         /// </summary>
         private void UpdateOkBtn()
         {
@@ -77,7 +78,7 @@ namespace AlbeRix.GuiTier
                 var begin = this.beginMomentOfHighMagnitudeEditPanel.Value;
                 var end = this.endMomentOfHighMagnitudeEditPanel.Value;
 
-                this.applyBtn.Enabled = VagueLocalJulianSecond.Compare(begin, end) <= 0;
+                this.applyBtn.Enabled = begin != null && end != null && VagueLocalJulianSecond.Compare(begin, end) <= 0;
             }
             catch (ArgumentException)
             {

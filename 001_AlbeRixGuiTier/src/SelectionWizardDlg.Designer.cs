@@ -475,12 +475,11 @@ namespace AlbeRix.GuiTier
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, "Union.png");
-            this.imageList.Images.SetKeyName(1, "Intersection.png");
-            this.imageList.Images.SetKeyName(2, "Difference.png");
-            this.imageList.Images.SetKeyName(3, "SymmetricDifference.png");
+            this.imageList.Images.Add("Union.png", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("Intersection.png", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("Difference.png", new System.Drawing.Bitmap(16, 16));
+            this.imageList.Images.Add("SymmetricDifference.png", new System.Drawing.Bitmap(16, 16));
             // 
             // filterPanel
             // 

@@ -123,25 +123,25 @@ namespace AlbeRix.GuiTier
             get
             {
                 if (knowledgebaseRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.None, null, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.Universe, null, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else if (selectionRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.SelectionItself, SelectionSelectionId, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.SingleSelection, SelectionSelectionId, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else if (notSelectionRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.EventsNotInSelection, NotSelectionSelectionId, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.SingleSelectionComplement, NotSelectionSelectionId, null, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else if (unionRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.Union, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionUnion, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else if (intersectionRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.Intersection, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionIntersection, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else if (differenceRadioBtn.Checked)
-                    return new SelectionWizardParams(SelectionWizardBaseSet.Difference, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionDifference, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
 
                 else
-                    return new SelectionWizardParams(SelectionWizardBaseSet.SymmetricDifference, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
+                    return new SelectionWizardParams(SelectionWizardBaseSet.TwoSelectionSymmetricDifference, LeftSelectionId, RightSelectionId, Language, SortingJulianSecondBeginMin, SortingJulianSecondBeginMax, SortingJulianSecondEndMin, SortingJulianSecondEndMax, IncludeTagLabels);
             }
         }
 

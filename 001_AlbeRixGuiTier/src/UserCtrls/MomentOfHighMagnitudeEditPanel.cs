@@ -18,7 +18,7 @@ namespace AlbeRix.GuiTier.UserCtrls
     // private fields...
     #region Private fields...
 
-    DateTimeMagnitude magnitude = DateTimeMagnitude.YearMagnitude; // Type of datetime unit.
+    DateTimeMagnitude magnitude = DateTimeMagnitude.Year; // Type of datetime unit.
     CalendarPartition calendar = CalendarPartition.Gregorian; // Calendar partition to use.
 
     JulianGregorianConvertBtnViewModel convertBtnViewModel;
@@ -52,7 +52,7 @@ namespace AlbeRix.GuiTier.UserCtrls
         try
         {
           // Convert.ToInt64 rounds the decimal to the nearest whole number. Only ArgumentException
-          // turns into null; any other exception reaches the caller.
+          // and NotSupportedException turn into null; any other exception reaches the caller.
           return CalendarTransposition.GetVagueLocalJulianSecondForHighMagnitude(Convert.ToInt64(numericUpDown.Value),
             UtcOffset, magnitude, calendar);
         }
@@ -62,6 +62,11 @@ namespace AlbeRix.GuiTier.UserCtrls
           // current number, offset, magnitude and calendar are rejected with ArgumentException.
           return null;
         }
+        catch (NotSupportedException)
+        {
+          // The Julian and the Gregorian calendar differ for the number: no valid value either.
+          return null;
+        }
       }
       set
       {
@@ -69,9 +74,9 @@ namespace AlbeRix.GuiTier.UserCtrls
         {
           throw new ArgumentNullException(nameof(Value));
         }
-        // Only year-based magnitudes are shown here. YearMagnitude itself falls into the default
+        // Only year-based magnitudes are shown here. Year itself falls into the default
         // branch below.
-        if (value.Magnitude < DateTimeMagnitude.YearMagnitude)
+        if (value.Magnitude < DateTimeMagnitude.Year)
         {
           throw new ArgumentException("Magnitude not supported.");
         }
@@ -90,52 +95,52 @@ namespace AlbeRix.GuiTier.UserCtrls
           // clamp the current number and raise numericUpDown_ValueChanged, so one assignment can
           // raise ValueChanged several times. Wrap it in BeginUpdate/EndUpdate to mute those
           // events.
-          case DateTimeMagnitude.YearDecagigennium:
+          case DateTimeMagnitude.Decagigennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Decagigennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Decagigennium;
             numericUpDown.Value = convertedDateInfo.Decagigennium;
             break;
-          case DateTimeMagnitude.YearGigennium:
+          case DateTimeMagnitude.Gigennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Gigennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Gigennium;
             numericUpDown.Value = convertedDateInfo.Gigennium;
             break;
-          case DateTimeMagnitude.YearHectomegennium:
+          case DateTimeMagnitude.Hectomegennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Hectomegennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Hectomegennium;
             numericUpDown.Value = convertedDateInfo.Hectomegennium;
             break;
-          case DateTimeMagnitude.YearDecamegennium:
+          case DateTimeMagnitude.Decamegennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Decamegennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Decamegennium;
             numericUpDown.Value = convertedDateInfo.Decamegennium;
             break;
-          case DateTimeMagnitude.YearMegennium:
+          case DateTimeMagnitude.Megennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Megennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Megennium;
             numericUpDown.Value = convertedDateInfo.Megennium;
             break;
-          case DateTimeMagnitude.YearHectomillennium:
+          case DateTimeMagnitude.Hectomillennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Hectomillennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Hectomillennium;
             numericUpDown.Value = convertedDateInfo.Hectomillennium;
             break;
-          case DateTimeMagnitude.YearDecamillennium:
+          case DateTimeMagnitude.Decamillennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Decamillennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Decamillennium;
             numericUpDown.Value = convertedDateInfo.Decamillennium;
             break;
-          case DateTimeMagnitude.YearMillennium:
+          case DateTimeMagnitude.Millennium:
             numericUpDown.Minimum = value.Calendar.DateMin.Millennium;
             numericUpDown.Maximum = value.Calendar.DateMax.Millennium;
             numericUpDown.Value = convertedDateInfo.Millennium;
             break;
-          case DateTimeMagnitude.YearCentury:
+          case DateTimeMagnitude.Century:
             numericUpDown.Minimum = value.Calendar.DateMin.Century;
             numericUpDown.Maximum = value.Calendar.DateMax.Century;
             numericUpDown.Value = convertedDateInfo.Century;
             break;
-          case DateTimeMagnitude.YearDecade:
+          case DateTimeMagnitude.Decade:
             numericUpDown.Minimum = value.Calendar.DateMin.Decade;
             numericUpDown.Maximum = value.Calendar.DateMax.Decade;
             numericUpDown.Value = convertedDateInfo.Decade;

@@ -23,7 +23,7 @@ namespace AlbeRix.GuiTier.UserCtrls {
             // Reading Handle creates the window handle here so the view model gets a real one. The
             // view model must exist before UpdateCtrls, which calls UpdateButton on it.
             convertBtnViewModel = new JulianGregorianConvertBtnViewModel
-                (controller: this, hwnd: this.Handle);
+                (controller: this, ownerHandle: this.Handle);
             convertBtn.ViewModel = convertBtnViewModel;
 
             UpdateCtrls();
@@ -40,19 +40,20 @@ namespace AlbeRix.GuiTier.UserCtrls {
                 // midnight. Every read of a given month yields the same moment.
                 var dt = new YearMonthDayHourMinuteSecondNotation(
                         year: Convert.ToInt64(yearNumericUpDown.Value),
-                        month: Convert.ToInt32(monthNumericUpDown.Value),
-                        day: 14,
-                        hour: 0,
-                        minute: 0,
-                        second: 0);
+                        monthOfYear: Convert.ToInt32(monthNumericUpDown.Value),
+                        dayOfMonth: 14,
+                        hourOfDay: 0,
+                        minuteOfHour: 0,
+                        secondOfMinute: 0);
                 JulianSecond julianSecond;
                 if(calendar == CalendarPartition.Julian) {
-                    // The offset's seconds are added to the mean Julian second. With the checkbox
-                    // off, UtcOffset.Empty is added instead.
+                    // The mean is local wall-clock time; the offset's seconds are subtracted to
+                    // give the universal Julian second. With the checkbox off, UtcOffset.Empty is
+                    // subtracted instead.
                     julianSecond = (JulianSecond)(
                         new JulianCalendarWithoutYearZeroVagueDateTime
-                          (DateTimeMagnitude.Moment,
-                           new DateTimeJulianCalendarWithoutYearZero(dt: dt)).MeanJulianSecond +
+                          (DateTimeMagnitude.Month,
+                           new DateTimeJulianCalendarWithoutYearZero(date: dt)).MeanJulianSecond -
                         (UtcOffset ?? SellaTo.Utils.UtcOffset.Empty).SecondsTotal);
                 }
                 else if(calendar == CalendarPartition.JulianGregorian) {
@@ -61,18 +62,18 @@ namespace AlbeRix.GuiTier.UserCtrls {
                     julianSecond = (JulianSecond)(
                         MathUtils.Average(
                             new JulianCalendarWithoutYearZeroVagueDateTime
-                              (DateTimeMagnitude.Moment,
-                               new DateTimeJulianCalendarWithoutYearZero(dt: dt)).MeanJulianSecond,
+                              (DateTimeMagnitude.Month,
+                               new DateTimeJulianCalendarWithoutYearZero(date: dt)).MeanJulianSecond,
                             new GregorianCalendarWithoutYearZeroVagueDateTime
-                              (DateTimeMagnitude.Moment,
-                               new DateTimeGregorianCalendarWithoutYearZero(dt: dt)).MeanJulianSecond) +
+                              (DateTimeMagnitude.Month,
+                               new DateTimeGregorianCalendarWithoutYearZero(date: dt)).MeanJulianSecond) -
                         (UtcOffset ?? SellaTo.Utils.UtcOffset.Empty).SecondsTotal);
                 }
                 else if(calendar == CalendarPartition.Gregorian) {
                     julianSecond = (JulianSecond)(
                         new GregorianCalendarWithoutYearZeroVagueDateTime
-                          (DateTimeMagnitude.Moment,
-                           new DateTimeGregorianCalendarWithoutYearZero(dt: dt)).MeanJulianSecond +
+                          (DateTimeMagnitude.Month,
+                           new DateTimeGregorianCalendarWithoutYearZero(date: dt)).MeanJulianSecond -
                         (UtcOffset ?? SellaTo.Utils.UtcOffset.Empty).SecondsTotal);
                 }
                 else {
@@ -83,7 +84,7 @@ namespace AlbeRix.GuiTier.UserCtrls {
                 return new VagueLocalJulianSecond(
                     julianSecond: julianSecond,
                     partitionUnit: new DateTimePartitionUnit
-                        (DateTimeMagnitude.Moment,
+                        (DateTimeMagnitude.Month,
                          calendar,
                          UtcOffsets));
             }
@@ -91,7 +92,7 @@ namespace AlbeRix.GuiTier.UserCtrls {
                 if (value == null) {
                     throw new ArgumentNullException("Value");
                 }
-                if (value.Magnitude != DateTimeMagnitude.Moment) {
+                if (value.Magnitude != DateTimeMagnitude.Month) {
                     throw new ArgumentException("Magnitude not supported.");
                 }
 
@@ -100,7 +101,7 @@ namespace AlbeRix.GuiTier.UserCtrls {
                 calendar = value.Calendar;
                 var tzDate = value.GetDateTimeTimezoneCalendarUnitInfo();
 
-                monthNumericUpDown.Visible = value.Magnitude <= DateTimeMagnitude.Moment;
+                monthNumericUpDown.Visible = value.Magnitude <= DateTimeMagnitude.Month;
                 monthNumericUpDown.Value = tzDate.Month;
 
                 // The range is set before Value because NumericUpDown throws when Value falls
@@ -178,14 +179,15 @@ namespace AlbeRix.GuiTier.UserCtrls {
 
         /// <summary>
         /// Validity is probed by reading Value. Any ArgumentException, including its null and range
-        /// subtypes, marks the value invalid; other exceptions propagate.
+        /// subtypes, marks the value invalid; other exceptions propagate. The convert button reads
+        /// Value too, so it is only updated for a valid value; a click on it otherwise reports the
+        /// invalid date.
         /// </summary>
         void UpdateCtrls() {
-            convertBtnViewModel.UpdateButton();
-
             bool valid = true;
             try {
                 _ = Value;  // Trigger exception.
+                convertBtnViewModel.UpdateButton();
             }
             catch (ArgumentException) {
                 valid = false;

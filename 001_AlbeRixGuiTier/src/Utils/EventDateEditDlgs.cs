@@ -150,8 +150,8 @@ namespace AlbeRix.GuiTier.Utils
         }
 
         /// <summary>
-        /// The begin magnitude selects the editor: Day and finer use the high editor, Month the
-        /// month editor, and anything else the low editor.
+        /// The begin magnitude selects the editor: Year and coarser use the high editor, Month the
+        /// month editor, and Day and finer the low editor.
         /// </summary>
         private static (DialogResult, VagueLocalJulianSecondInterval) AskForEventDateValue(IWin32Window owner, DateTimeScope evtScope, VagueLocalJulianSecondInterval defaultDate)
         {
@@ -175,7 +175,7 @@ namespace AlbeRix.GuiTier.Utils
             // Moment
             if (evtScope == DateTimeScope.Moment)
             {
-                if (mgnt >= DateTimeMagnitude.Day)
+                if (mgnt >= DateTimeMagnitude.Year)
                 {
                     using (var hd = new EventMomentOfHighMagnitudeEditDlg(res.Begin))
                     {
@@ -214,7 +214,7 @@ namespace AlbeRix.GuiTier.Utils
                     }
                 }
 
-                // Reached for magnitudes coarser than Month, such as Year.
+                // Reached for Day and finer magnitudes.
                 using (var low = new EventMomentOfLowMagnitudeEditDlg(res.Begin))
                 {
                     var dlgRes = low.ShowDialog(owner);
@@ -233,7 +233,7 @@ namespace AlbeRix.GuiTier.Utils
             } // End of 'if' clause
 
             // Period
-            if (mgnt >= DateTimeMagnitude.Day)
+            if (mgnt >= DateTimeMagnitude.Year)
             {
                 using (var hd = new EventPeriodOfHighMagnitudeEditDlg(res))
                 {
@@ -270,7 +270,7 @@ namespace AlbeRix.GuiTier.Utils
                 }
             }
 
-            // Reached for magnitudes coarser than Month.
+            // Reached for Day and finer magnitudes.
             using (var low = new EventPeriodOfLowMagnitudeEditDlg(res))
             {
                 var dlgRes = low.ShowDialog(owner);
