@@ -1,14 +1,17 @@
 using System;
+using System.Windows.Forms;
+using AlbeRix.GuiTier.Base;
 using AlbeRix.GuiTier.UserCtrls;
+using SellaTo.LogicTier;
 using SellaTo.Utils;
 using Xunit;
 
 namespace Tests.WinForms
 {
     /// <summary>
-    /// The WinForms user controls of the date editors that run without WPF.
+    /// The parts of the WinForms date editors that run without WPF.
     /// </summary>
-    public class UserCtrlsTests
+    public class DateEditorTests
     {
         [Theory]
         [InlineData(-9, -30)]
@@ -91,6 +94,21 @@ namespace Tests.WinForms
 
                 Assert.Equal(new Language(tag), panel.Language);
                 Assert.True(changes > 0);
+            }
+        }
+
+        [Theory]
+        [InlineData("unknownDateBtn", DateTimeScope.UnknownDate)]
+        [InlineData("periodBtn", DateTimeScope.Period)]
+        public void EventDateScopeDlg_AChoiceClosesWithYesAndGivesItsScope(string button, DateTimeScope scope)
+        {
+            using (var dlg = new EventDateScopeDlg(DateTimeScope.Moment))
+            {
+                dlg.Show();
+                ((Button)dlg.Controls[button]).PerformClick();
+
+                Assert.Equal(DialogResult.Yes, dlg.DialogResult);
+                Assert.Equal(scope, dlg.Scope);
             }
         }
     }
