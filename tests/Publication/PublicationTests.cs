@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using AlbeRix.GuiTier;
 using SellaTo.Engine;
@@ -63,7 +64,7 @@ namespace Tests.Publication
         /// </summary>
         static void ClickNext(Form publicationDlg)
         {
-            var watchdog = new Timer { Interval = 300000 };
+            var watchdog = new System.Windows.Forms.Timer { Interval = 300000 };
             watchdog.Tick += (s, e) =>
             {
                 watchdog.Stop();
@@ -74,6 +75,26 @@ namespace Tests.Publication
             publicationDlg.Shown += (s, e) => ((Button)publicationDlg.Controls.Find("OkBtn", true)[0]).PerformClick();
             publicationDlg.ShowDialog();
             watchdog.Dispose();
+        }
+
+        /// <summary>
+        /// Posts to the thread of the given form. Mono's WindowsFormsSynchronizationContext posts
+        /// to the thread that made the process's first control, which in a test run may be
+        /// another test's thread.
+        /// </summary>
+        sealed class FormSynchronizationContext : SynchronizationContext
+        {
+            private readonly Control form;
+
+            public FormSynchronizationContext(Control form)
+            {
+                this.form = form;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                form.BeginInvoke(d, state);
+            }
         }
 
         static string[] NewFiles(string pattern, Action action)
@@ -130,7 +151,7 @@ namespace Tests.Publication
                         // The dialog runs lualatex through GuiProcessWrapper; its events arrive in
                         // this modal loop. Shows the result label once the process has exited.
                         var resultLabel = generatorDlg.Controls.Find("resultLabel", true)[0];
-                        var poll = new Timer { Interval = 200 };
+                        var poll = new System.Windows.Forms.Timer { Interval = 200 };
                         poll.Tick += (s2, e2) =>
                         {
                             if (!resultLabel.Visible)
@@ -141,7 +162,10 @@ namespace Tests.Publication
                             generatorDlg.Close();
                         };
                         generatorDlg.Shown += (s2, e2) => poll.Start();
+                        var previous = SynchronizationContext.Current;
+                        generatorDlg.Load += (s2, e2) => SynchronizationContext.SetSynchronizationContext(new FormSynchronizationContext(generatorDlg));
                         generatorDlg.ShowDialog();
+                        SynchronizationContext.SetSynchronizationContext(previous);
                         poll.Dispose();
                     }
                 };
