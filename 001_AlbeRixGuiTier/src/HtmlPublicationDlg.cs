@@ -158,59 +158,7 @@ namespace AlbeRix.GuiTier {
         /// FormClosing then saves the options.
         /// </summary>
         private void OkBtn_Click(object sender, EventArgs e) {
-            formatter.UseVerbatimToPhrase = UserData.UseVerbatimToPhrase;
-            formatter.UseDashSpacing = UserData.UseDashSpacing;
-            formatter.Dash = UserData.DashInDatesChar;
-            formatter.SpecialSpatium = UserData.SpecialSpatiumChar;
-            formatter.AllowShortYearPeriod = UserData.AllowShortYearPeriod;
-            formatter.UsePseudoDecade = UserData.UsePseudoDecade;
-            formatter.ShowTimezone = UserData.ShowTimezone;
-            formatter.UtcOffsetWhitelist.Add(UserData.StandardUtcOffset);
-            formatter.TimezoneStyle = UserData.TimezoneStyle;
-            // Shared settings are applied first, then the ones for the language subtype. Any
-            // subtype other than Eng or Deu throws here, before any page is generated.
-            switch (formatter) {
-                case DateTimeFormatterEng _:
-                    var formatterEng = formatter as DateTimeFormatterEng;
-                    formatterEng.DateOrder = UserData.DateOrderEng;
-                    formatterEng.EraDesignation = UserData.EraDesignationEng;
-                    formatterEng.EraDesignatorLimit = UserData.EraDesignatorLimitEng;
-                    formatterEng.AbbreviateCentury = UserData.AbbreviateCenturyEng;
-                    formatterEng.MonthNamingStyle = UserData.MonthNamingStyleEng;
-                    formatterEng.DayNumberingStyle = UserData.DayNumberingStyleEng;
-                    formatterEng.HourDesignation = UserData.HourDesignationEng;
-                    formatterEng.NoDateStyle = UserData.NoDateStyleEng;
-                    formatterEng.NoDateStyle = UserData.NoDateStyleEng;
-                    formatterEng.ShowDayOfWeek = UserData.ShowDayOfWeekEng;
-                    formatterEng.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekEng;
-                    formatterEng.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleEng;
-                    formatterEng.FirstLetterCase = UserData.FirstLetterCaseEng;
-                    break;
-                case DateTimeFormatterDeu _:
-                    var formatterDeu = formatter as DateTimeFormatterDeu;
-                    formatterDeu.EraDesignation = UserData.EraDesignationDeu;
-                    formatterDeu.EraDesignatorWhitespace = UserData.EraDesignatorWhitespaceDeu;
-                    formatterDeu.EraDesignatorLimit = UserData.EraDesignatorLimitDeu;
-                    formatterDeu.AbbreviateDecagigennium = UserData.AbbreviateDecagigenniumDeu;
-                    formatterDeu.AbbreviateGigennium = UserData.AbbreviateGigenniumDeu;
-                    formatterDeu.AbbreviateHectomegennium = UserData.AbbreviateHectomegenniumDeu;
-                    formatterDeu.AbbreviateDecamegennium = UserData.AbbreviateDecamegenniumDeu;
-                    formatterDeu.AbbreviateMegennium = UserData.AbbreviateMegenniumDeu;
-                    formatterDeu.AbbreviateHectomillennium = UserData.AbbreviateHectomillenniumDeu;
-                    formatterDeu.AbbreviateDecamillennium = UserData.AbbreviateDecamillenniumDeu;
-                    formatterDeu.AbbreviateMillennium = UserData.AbbreviateMillenniumDeu;
-                    formatterDeu.AbbreviateCentury = UserData.AbbreviateCenturyDeu;
-                    formatterDeu.AbbreviateDecade = UserData.AbbreviateDecadeDeu;
-                    formatterDeu.MonthNamingStyle = UserData.MonthNamingStyleDeu;
-                    formatterDeu.NoDateStyle = UserData.NoDateStyleDeu;
-                    formatterDeu.ShowDayOfWeek = UserData.ShowDayOfWeekDeu;
-                    formatterDeu.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekDeu;
-                    formatterDeu.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleDeu;
-                    formatterDeu.FirstLetterCase = UserData.FirstLetterCaseDeu;
-                    break;
-                default:
-                    throw new NotImplementedException("Missing implementation for specific DateTimeFormatter subtype.");
-            }
+            UserData.ApplyDateTimeFormatSettings(formatter);
             // OK is only enabled while the width pair is valid, so the options read here never
             // have min greater than max.
             solteniaEngine.GenerateHtml(chronologyOutline, formatter, HtmlRendererOptions);

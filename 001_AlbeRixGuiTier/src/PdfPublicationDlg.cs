@@ -152,62 +152,7 @@ namespace AlbeRix.GuiTier
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            formatter.UseVerbatimToPhrase = UserData.UseVerbatimToPhrase;
-            formatter.UseDashSpacing = UserData.UseDashSpacing;
-            formatter.Dash = UserData.DashInDatesChar;
-            formatter.SpecialSpatium = UserData.SpecialSpatiumChar;
-            formatter.AllowShortYearPeriod = UserData.AllowShortYearPeriod;
-            formatter.UsePseudoDecade = UserData.UsePseudoDecade;
-            formatter.ShowTimezone = UserData.ShowTimezone;
-            // The offset is added to the list the formatter already holds, and the list is not
-            // cleared first.
-            formatter.UtcOffsetWhitelist.Add(UserData.StandardUtcOffset);
-            formatter.TimezoneStyle = UserData.TimezoneStyle;
-
-            // Only the settings for the formatter's own language apply. An unknown subtype throws
-            // before any PDF is generated.
-            switch (formatter)
-            {
-                case DateTimeFormatterEng dtfEng:
-                    dtfEng.DateOrder = UserData.DateOrderEng;
-                    dtfEng.EraDesignation = UserData.EraDesignationEng;
-                    dtfEng.EraDesignatorLimit = UserData.EraDesignatorLimitEng;
-                    dtfEng.AbbreviateCentury = UserData.AbbreviateCenturyEng;
-                    dtfEng.MonthNamingStyle = UserData.MonthNamingStyleEng;
-                    dtfEng.DayNumberingStyle = UserData.DayNumberingStyleEng;
-                    dtfEng.HourDesignation = UserData.HourDesignationEng;
-                    dtfEng.NoDateStyle = UserData.NoDateStyleEng;
-                    dtfEng.NoDateStyle = UserData.NoDateStyleEng;
-                    dtfEng.ShowDayOfWeek = UserData.ShowDayOfWeekEng;
-                    dtfEng.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekEng;
-                    dtfEng.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleEng;
-                    dtfEng.FirstLetterCase = UserData.FirstLetterCaseEng;
-                    break;
-                case DateTimeFormatterDeu dtfDeu:
-                    dtfDeu.EraDesignation = UserData.EraDesignationDeu;
-                    dtfDeu.EraDesignatorWhitespace = UserData.EraDesignatorWhitespaceDeu;
-                    dtfDeu.EraDesignatorLimit = UserData.EraDesignatorLimitDeu;
-                    dtfDeu.AbbreviateDecagigennium = UserData.AbbreviateDecagigenniumDeu;
-                    dtfDeu.AbbreviateGigennium = UserData.AbbreviateGigenniumDeu;
-                    dtfDeu.AbbreviateHectomegennium = UserData.AbbreviateHectomegenniumDeu;
-                    dtfDeu.AbbreviateDecamegennium = UserData.AbbreviateDecamegenniumDeu;
-                    dtfDeu.AbbreviateMegennium = UserData.AbbreviateMegenniumDeu;
-                    dtfDeu.AbbreviateHectomillennium = UserData.AbbreviateHectomillenniumDeu;
-                    dtfDeu.AbbreviateDecamillennium = UserData.AbbreviateDecamillenniumDeu;
-                    dtfDeu.AbbreviateMillennium = UserData.AbbreviateMillenniumDeu;
-                    dtfDeu.AbbreviateCentury = UserData.AbbreviateCenturyDeu;
-                    dtfDeu.AbbreviateDecade = UserData.AbbreviateDecadeDeu;
-                    dtfDeu.MonthNamingStyle = UserData.MonthNamingStyleDeu;
-                    dtfDeu.NoDateStyle = UserData.NoDateStyleDeu;
-                    dtfDeu.ShowDayOfWeek = UserData.ShowDayOfWeekDeu;
-                    dtfDeu.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekDeu;
-                    dtfDeu.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleDeu;
-                    dtfDeu.FirstLetterCase = UserData.FirstLetterCaseDeu;
-                    break;
-                default:
-                    throw new NotImplementedException(
-                        "Missing implementation for specific DateTimeFormatter subtype.");
-            }
+            UserData.ApplyDateTimeFormatSettings(formatter);
 
             // The property getter builds a new options object from the controls at this moment.
             // Close() then saves the same choices through FormClosing.

@@ -31,53 +31,7 @@ namespace Tests.DateTime
         static DateTimeFormatter Formatter(string language)
         {
             var formatter = DateTimeFormatterFactory.CreateFormatter(new Language(language));
-            formatter.UseVerbatimToPhrase = UserData.UseVerbatimToPhrase;
-            formatter.UseDashSpacing = UserData.UseDashSpacing;
-            formatter.Dash = UserData.DashInDatesChar;
-            formatter.SpecialSpatium = UserData.SpecialSpatiumChar;
-            formatter.AllowShortYearPeriod = UserData.AllowShortYearPeriod;
-            formatter.UsePseudoDecade = UserData.UsePseudoDecade;
-            formatter.ShowTimezone = UserData.ShowTimezone;
-            formatter.UtcOffsetWhitelist.Add(UserData.StandardUtcOffset);
-            formatter.TimezoneStyle = UserData.TimezoneStyle;
-            if (formatter is DateTimeFormatterEng eng)
-            {
-                eng.DateOrder = UserData.DateOrderEng;
-                eng.EraDesignation = UserData.EraDesignationEng;
-                eng.EraDesignatorLimit = UserData.EraDesignatorLimitEng;
-                eng.AbbreviateCentury = UserData.AbbreviateCenturyEng;
-                eng.MonthNamingStyle = UserData.MonthNamingStyleEng;
-                eng.DayNumberingStyle = UserData.DayNumberingStyleEng;
-                eng.HourDesignation = UserData.HourDesignationEng;
-                eng.NoDateStyle = UserData.NoDateStyleEng;
-                eng.ShowDayOfWeek = UserData.ShowDayOfWeekEng;
-                eng.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekEng;
-                eng.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleEng;
-                eng.FirstLetterCase = UserData.FirstLetterCaseEng;
-            }
-            else
-            {
-                var deu = (DateTimeFormatterDeu)formatter;
-                deu.EraDesignation = UserData.EraDesignationDeu;
-                deu.EraDesignatorWhitespace = UserData.EraDesignatorWhitespaceDeu;
-                deu.EraDesignatorLimit = UserData.EraDesignatorLimitDeu;
-                deu.AbbreviateDecagigennium = UserData.AbbreviateDecagigenniumDeu;
-                deu.AbbreviateGigennium = UserData.AbbreviateGigenniumDeu;
-                deu.AbbreviateHectomegennium = UserData.AbbreviateHectomegenniumDeu;
-                deu.AbbreviateDecamegennium = UserData.AbbreviateDecamegenniumDeu;
-                deu.AbbreviateMegennium = UserData.AbbreviateMegenniumDeu;
-                deu.AbbreviateHectomillennium = UserData.AbbreviateHectomillenniumDeu;
-                deu.AbbreviateDecamillennium = UserData.AbbreviateDecamillenniumDeu;
-                deu.AbbreviateMillennium = UserData.AbbreviateMillenniumDeu;
-                deu.AbbreviateCentury = UserData.AbbreviateCenturyDeu;
-                deu.AbbreviateDecade = UserData.AbbreviateDecadeDeu;
-                deu.MonthNamingStyle = UserData.MonthNamingStyleDeu;
-                deu.NoDateStyle = UserData.NoDateStyleDeu;
-                deu.ShowDayOfWeek = UserData.ShowDayOfWeekDeu;
-                deu.ShowArticleWithDayOfWeek = UserData.ShowArticleWithDayOfWeekDeu;
-                deu.DayOfWeekNamingStyle = UserData.DayOfWeekNamingStyleDeu;
-                deu.FirstLetterCase = UserData.FirstLetterCaseDeu;
-            }
+            UserData.ApplyDateTimeFormatSettings(formatter);
             return formatter;
         }
 
@@ -145,10 +99,10 @@ namespace Tests.DateTime
         }
 
         /// <summary>
-        /// The event lists go through the engine, which formats with the formatter's own presets.
+        /// The event lists go through the engine, which formats with the settings as the publications do.
         /// </summary>
         [Theory]
-        [InlineData("eng", DateTimeMagnitude.Day, 0, "Jan 1st, 2000")]
+        [InlineData("eng", DateTimeMagnitude.Day, 0, "1 January 2000")]
         [InlineData("deu", DateTimeMagnitude.Day, 0, "1. Januar 2000")]
         [InlineData("eng", DateTimeMagnitude.Century, -5, "5th c._BC")]
         [InlineData("deu", DateTimeMagnitude.Century, -5, "5. Jh._v.^Chr.")]

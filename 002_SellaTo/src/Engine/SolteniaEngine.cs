@@ -1794,7 +1794,9 @@ namespace SellaTo.Engine
           throw new NotImplementedException("Missing code for formatting source in SolteniaEngine.GetEventPeriodStr().");
       }
 
-      return DateTimeFormatterFactory.CreateFormatter(applyLanguage).PeriodStr(period);
+      var formatter = DateTimeFormatterFactory.CreateFormatter(applyLanguage);
+      Settings.UserData.ApplyDateTimeFormatSettings(formatter);
+      return formatter.PeriodStr(period);
     }
 
     // Inherited from interface, no need to document it further.

@@ -1499,5 +1499,61 @@ namespace SellaTo.Settings {	/// <summary>
 				solteniaProductKey.SetValue("SettingsTabCtrlSelectedIndex", settings.SettingsTabCtrlSelectedIndex);
 			}
 		}
+
+		/// <summary>
+		/// Copies the date and time format settings into a formatter: the shared ones first, then
+		/// those of the formatter's language. Any subtype other than Eng or Deu throws.
+		/// </summary>
+		public static void ApplyDateTimeFormatSettings(DateTimeFormatter formatter)
+		{
+			formatter.UseVerbatimToPhrase = UseVerbatimToPhrase;
+			formatter.UseDashSpacing = UseDashSpacing;
+			formatter.Dash = DashInDatesChar;
+			formatter.SpecialSpatium = SpecialSpatiumChar;
+			formatter.AllowShortYearPeriod = AllowShortYearPeriod;
+			formatter.UsePseudoDecade = UsePseudoDecade;
+			formatter.ShowTimezone = ShowTimezone;
+			formatter.UtcOffsetWhitelist.Add(StandardUtcOffset);
+			formatter.TimezoneStyle = TimezoneStyle;
+			switch (formatter) {
+				case DateTimeFormatterEng formatterEng:
+					formatterEng.DateOrder = DateOrderEng;
+					formatterEng.EraDesignation = EraDesignationEng;
+					formatterEng.EraDesignatorLimit = EraDesignatorLimitEng;
+					formatterEng.AbbreviateCentury = AbbreviateCenturyEng;
+					formatterEng.MonthNamingStyle = MonthNamingStyleEng;
+					formatterEng.DayNumberingStyle = DayNumberingStyleEng;
+					formatterEng.HourDesignation = HourDesignationEng;
+					formatterEng.NoDateStyle = NoDateStyleEng;
+					formatterEng.ShowDayOfWeek = ShowDayOfWeekEng;
+					formatterEng.ShowArticleWithDayOfWeek = ShowArticleWithDayOfWeekEng;
+					formatterEng.DayOfWeekNamingStyle = DayOfWeekNamingStyleEng;
+					formatterEng.FirstLetterCase = FirstLetterCaseEng;
+					break;
+				case DateTimeFormatterDeu formatterDeu:
+					formatterDeu.EraDesignation = EraDesignationDeu;
+					formatterDeu.EraDesignatorWhitespace = EraDesignatorWhitespaceDeu;
+					formatterDeu.EraDesignatorLimit = EraDesignatorLimitDeu;
+					formatterDeu.AbbreviateDecagigennium = AbbreviateDecagigenniumDeu;
+					formatterDeu.AbbreviateGigennium = AbbreviateGigenniumDeu;
+					formatterDeu.AbbreviateHectomegennium = AbbreviateHectomegenniumDeu;
+					formatterDeu.AbbreviateDecamegennium = AbbreviateDecamegenniumDeu;
+					formatterDeu.AbbreviateMegennium = AbbreviateMegenniumDeu;
+					formatterDeu.AbbreviateHectomillennium = AbbreviateHectomillenniumDeu;
+					formatterDeu.AbbreviateDecamillennium = AbbreviateDecamillenniumDeu;
+					formatterDeu.AbbreviateMillennium = AbbreviateMillenniumDeu;
+					formatterDeu.AbbreviateCentury = AbbreviateCenturyDeu;
+					formatterDeu.AbbreviateDecade = AbbreviateDecadeDeu;
+					formatterDeu.MonthNamingStyle = MonthNamingStyleDeu;
+					formatterDeu.NoDateStyle = NoDateStyleDeu;
+					formatterDeu.ShowDayOfWeek = ShowDayOfWeekDeu;
+					formatterDeu.ShowArticleWithDayOfWeek = ShowArticleWithDayOfWeekDeu;
+					formatterDeu.DayOfWeekNamingStyle = DayOfWeekNamingStyleDeu;
+					formatterDeu.FirstLetterCase = FirstLetterCaseDeu;
+					break;
+				default:
+					throw new NotImplementedException("Missing implementation for specific DateTimeFormatter subtype.");
+			}
+		}
 	}
 }
