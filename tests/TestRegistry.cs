@@ -41,4 +41,8 @@ namespace Tests
   /// <summary>Tests that write settings run alone, as other tests read the same settings.</summary>
   [CollectionDefinition("Registry", DisableParallelization = true)]
   public class RegistryCollection { }
+
+  /// <summary>Tests that show WinForms controls run alone: Mono's WinForms serves one thread at a time.</summary>
+  [CollectionDefinition("WinForms", DisableParallelization = true)]
+  public class WinFormsCollection { }
 }

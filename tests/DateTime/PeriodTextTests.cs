@@ -21,7 +21,6 @@ namespace Tests.DateTime
     {
         static PeriodTextTests()
         {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
             UserData.LoadSettings();
         }
 

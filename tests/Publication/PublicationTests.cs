@@ -22,11 +22,11 @@ namespace Tests.Publication
     /// it: the publication dialog's Next calls the engine, whose request opens the generator
     /// dialog. The test plays the main window's part of handling the request.
     /// </summary>
+    [Collection("WinForms")]
     public class PublicationTests
     {
         static PublicationTests()
         {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
             UserData.LoadSettings();
         }
 

@@ -11,6 +11,7 @@ namespace Tests.WinForms
     /// <summary>
     /// The parts of the WinForms date editors that run without WPF.
     /// </summary>
+    [Collection("WinForms")]
     public class DateEditorTests
     {
         [Theory]

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.WinForms
 {
+  [Collection("WinForms")]
   public class MainFrmControllerTests : KbTestBase
   {
     [Fact]
