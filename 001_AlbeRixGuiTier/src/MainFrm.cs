@@ -251,6 +251,11 @@ namespace AlbeRix.GuiTier
                 MessageBox.Show(this, "Choose a chronology to publish first.", "Publish");
                 return;
             }
+            if (!outline.Columns.Any())
+            {
+                MessageBox.Show(this, "Add a column to the chronology first.", "Publish");
+                return;
+            }
             if (outline.Columns.Count() > columnLimit())
             {
                 this.OfferEditionComparisonChart($"Your edition publishes chronologies of at most {columnLimit()} columns.");

@@ -65,14 +65,14 @@ namespace SellaTo.Output.Pdf.LatexRenderer {
     }
 
     private IEnumerable<Language> AllLanguages {
-      // The period language goes last, so if an event language has the same tag, the event's
-      // Language object is the one kept.
+      // The period language goes last.
       get { return eventLanguages.Concat(new[] {periodLanguage}); }
     }
 
     private IEnumerable<Language> DistinctLanguages {
-      // Unique by IETF tag, keeping the first object seen in each group.
-      get { return (AllLanguages.GroupBy(lang => lang.IetfLanguageTag).Select(grp => grp.First())); }
+      // Unique by IETF tag, each at its last place, so the period language stays last and babel
+      // takes it as the main language.
+      get { return (AllLanguages.Reverse().GroupBy(lang => lang.IetfLanguageTag).Select(grp => grp.First()).Reverse()); }
     }
 
     #region LatexRenderer Members
