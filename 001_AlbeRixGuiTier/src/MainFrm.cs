@@ -387,8 +387,17 @@ namespace AlbeRix.GuiTier
             return (WpfMessageBoxResult)MessageBox.Show(this, vm.MessageBoxText, vm.Caption, (MessageBoxButtons)vm.Button, (MessageBoxIcon)vm.Icon, defaultButton, (MessageBoxOptions)vm.Options);
         }
 
+        /// <summary>
+        /// Shows the error; where the edition refuses an action, the comparison of the editions is
+        /// offered.
+        /// </summary>
         public void HandleException(Exception ex)
         {
+            if (ex.GetBaseException() is SolteniaLicenseException)
+            {
+                this.OfferEditionComparisonChart($"Your edition does not allow this. The Basic edition holds at most {LicenseAdministrator.EventLimitForLicenseplanBasic} events in a knowledge base.");
+                return;
+            }
             MessageBox.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
