@@ -91,13 +91,9 @@ namespace AlbeRix.GuiTier
                 this.engine.ActivateKb(filename);
                 UserData.LastKnowledgebaseFolder = Path.GetDirectoryName(filename);
             }
-            catch (SolteniaLicenseException)
+            catch (Exception ex) when (ex is SolteniaLicenseException || ex is NotSupportedException || ex is SolteniaKbException || ex is System.Data.Common.DbException)
             {
-                this.OfferEditionComparisonChart($"The knowledge base holds more than {LicenseAdministrator.EventLimitForLicenseplanBasic} events, the limit of the Basic edition.");
-            }
-            catch (Exception ex) when (ex is NotSupportedException || ex is SolteniaKbException || ex is System.Data.Common.DbException)
-            {
-                MessageBox.Show(this, ex.Message, "Open Knowledge Base", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.HandleException(ex);
             }
         }
 
@@ -152,8 +148,8 @@ namespace AlbeRix.GuiTier
             this.Text = active == "" ? Application.ProductName : $"{Path.GetFileName(active)} - {Application.ProductName}";
             this.kbStatusLabel.Text = active;
             this.elementHost.Enabled = active != "";
-            this.eventsDataPanelViewModel?.Refresh();
-            if (this.engine.PrimaryEventView.HasValue && this.eventsDataPanelViewModel != null)
+            this.eventsDataPanelViewModel.Refresh();
+            if (this.engine.PrimaryEventView.HasValue)
             {
                 this.eventsDataPanelViewModel.SelectedEventView = this.engine.PrimaryEventView.Value;
             }
@@ -251,14 +247,16 @@ namespace AlbeRix.GuiTier
                 MessageBox.Show(this, "Choose a chronology to publish first.", "Publish");
                 return;
             }
-            if (!outline.Columns.Any())
+            var columnCount = outline.Columns.Count();
+            var limit = columnLimit();
+            if (columnCount == 0)
             {
                 MessageBox.Show(this, "Add a column to the chronology first.", "Publish");
                 return;
             }
-            if (outline.Columns.Count() > columnLimit())
+            if (columnCount > limit)
             {
-                this.OfferEditionComparisonChart($"Your edition publishes chronologies of at most {columnLimit()} columns.");
+                this.OfferEditionComparisonChart($"Your edition publishes chronologies of at most {limit} columns.");
                 return;
             }
             using (var dlg = publicationDlg(outline))
@@ -348,21 +346,12 @@ namespace AlbeRix.GuiTier
         }
 
         /// <summary>
-        /// Runs a menu command; what it throws is shown to the user.
+        /// A menu item's handler for a command; what it throws reaches HandleException through
+        /// Application.ThreadException.
         /// </summary>
         private EventHandler Command(Action action)
         {
-            return (s, e) =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    this.HandleException(ex);
-                }
-            };
+            return (s, e) => action();
         }
         #endregion
 
