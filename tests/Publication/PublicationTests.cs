@@ -23,7 +23,7 @@ namespace Tests.Publication
     /// dialog. The test plays the main window's part of handling the request.
     /// </summary>
     [Collection("WinForms")]
-    public class PublicationTests
+    public class PublicationTests : Core.KbTestBase
     {
         static PublicationTests()
         {
@@ -37,19 +37,15 @@ namespace Tests.Publication
         }
 
         /// <summary>
-        /// A new knowledge base with three events, inserted out of order; the selection holds the
-        /// first and the last, the German one is only in "All events".
+        /// Three events in the test's knowledge base, inserted out of order; the selection holds
+        /// the first and the last, the German one is only in "All events".
         /// </summary>
-        static SolteniaEngine NewChronology()
+        SolteniaEngine NewChronology()
         {
-            string kbFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fcntkb");
-            var engine = new SolteniaEngine();
-            engine.KbNew(Language.English, kbFile, false);
-            engine.KbOpen(kbFile);
-            engine.ActivateKb(kbFile);
-            var ww1 = engine.InsertEvent(new EventData(Language.English, "Outbreak of the First World War", "", "", Year(1914)));
-            engine.InsertEvent(new EventData(Language.German, "Kolumbus erreicht Amerika", "", "", Year(1492)));
-            var marathon = engine.InsertEvent(new EventData(Language.English, "Greeks & Persians at Marathon", "", "", Year(-490)));
+            var engine = this.Engine;
+            var ww1 = this.AddEvent("Outbreak of the First World War", Year(1914));
+            this.AddEvent("Kolumbus erreicht Amerika", Year(1492), Language.German);
+            var marathon = this.AddEvent("Greeks & Persians at Marathon", Year(-490));
             var selection = engine.TryInsertSelection(new SelectionCoreData("Turning points"));
             engine.AddToSelection(selection, new[] { ww1, marathon });
             var chronology = engine.InsertChronology(new ChronologyData(Language.English, "Chronology", "Three events"));
@@ -107,33 +103,31 @@ namespace Tests.Publication
         [Fact]
         public void HtmlPageListsTheEventsOfEachColumnInOrderWithTheirDates()
         {
-            using (var engine = NewChronology())
+            var engine = NewChronology();
+            DateTimeFormatter formatter = null;
+            engine.GenerateHtmlRequest += (s, e) =>
             {
-                DateTimeFormatter formatter = null;
-                engine.GenerateHtmlRequest += (s, e) =>
+                formatter = e.HtmlOutputModel.DateTimeFormatter;
+                using (var generatorDlg = new HtmlGeneratorDlg(e.HtmlOutputModel))
                 {
-                    formatter = e.HtmlOutputModel.DateTimeFormatter;
-                    using (var generatorDlg = new HtmlGeneratorDlg(e.HtmlOutputModel))
-                    {
-                        // Subscribed after the dialog's own handler, which renders and writes the page.
-                        generatorDlg.Shown += (s2, e2) => generatorDlg.BeginInvoke(new Action(generatorDlg.Close));
-                        generatorDlg.ShowDialog();
-                    }
-                };
+                    // Subscribed after the dialog's own handler, which renders and writes the page.
+                    generatorDlg.Shown += (s2, e2) => generatorDlg.BeginInvoke(new Action(generatorDlg.Close));
+                    generatorDlg.ShowDialog();
+                }
+            };
 
-                string[] pages = NewFiles("*.html", () => ClickNext(new HtmlPublicationDlg(engine, engine.GetActiveChronologyOutline())));
+            string[] pages = NewFiles("*.html", () => ClickNext(new HtmlPublicationDlg(engine, engine.GetActiveChronologyOutline())));
 
-                string page = Regex.Replace(File.ReadAllText(Assert.Single(pages)), " style='[^']*'", "");
-                Assert.Contains("<meta charset=\"utf-8\">", page);
-                Assert.Contains("<h1>Three events</h1>", page);
-                Assert.Contains(
-                    "<tr><th></th><th>Turning points</th><th>All events</th></tr>\n" +
-                    $"<tr><td><p>{formatter.PeriodStr(Year(-490))}</p></td><td><p>Greeks &amp; Persians at Marathon</p></td><td><p>Greeks &amp; Persians at Marathon</p></td></tr>\n" +
-                    $"<tr><td><p>{formatter.PeriodStr(Year(1492))}</p></td><td></td><td><p>Kolumbus erreicht Amerika</p></td></tr>\n" +
-                    $"<tr><td><p>{formatter.PeriodStr(Year(1914))}</p></td><td><p>Outbreak of the First World War</p></td><td><p>Outbreak of the First World War</p></td></tr>\n",
-                    page);
-                Assert.Contains("Generated with Soltenia", page);
-            }
+            string page = Regex.Replace(File.ReadAllText(Assert.Single(pages)), " style='[^']*'", "");
+            Assert.Contains("<meta charset=\"utf-8\">", page);
+            Assert.Contains("<h1>Three events</h1>", page);
+            Assert.Contains(
+                "<tr><th></th><th>Turning points</th><th>All events</th></tr>\n" +
+                $"<tr><td><p>{formatter.PeriodStr(Year(-490))}</p></td><td><p>Greeks &amp; Persians at Marathon</p></td><td><p>Greeks &amp; Persians at Marathon</p></td></tr>\n" +
+                $"<tr><td><p>{formatter.PeriodStr(Year(1492))}</p></td><td></td><td><p>Kolumbus erreicht Amerika</p></td></tr>\n" +
+                $"<tr><td><p>{formatter.PeriodStr(Year(1914))}</p></td><td><p>Outbreak of the First World War</p></td><td><p>Outbreak of the First World War</p></td></tr>\n",
+                page);
+            Assert.Contains("Generated with Soltenia", page);
         }
 
         [Fact]
@@ -141,59 +135,55 @@ namespace Tests.Publication
         {
             UserData.LualatexPath = Environment.GetEnvironmentVariable("PATH").Split(Path.PathSeparator)
                 .Select(dir => Path.Combine(dir, "lualatex")).First(File.Exists);
-            using (var engine = NewChronology())
+            var engine = NewChronology();
+            string result = null, output = null;
+            engine.GeneratePdfRequest += (s, e) =>
             {
-                string result = null, output = null;
-                engine.GeneratePdfRequest += (s, e) =>
+                using (var generatorDlg = new PdfGeneratorDlg(e.PdfOutputModel))
                 {
-                    using (var generatorDlg = new PdfGeneratorDlg(e.PdfOutputModel))
+                    // The dialog runs lualatex through GuiProcessWrapper; its events arrive in
+                    // this modal loop. Shows the result label once the process has exited.
+                    var resultLabel = generatorDlg.Controls.Find("resultLabel", true)[0];
+                    var poll = new System.Windows.Forms.Timer { Interval = 200 };
+                    poll.Tick += (s2, e2) =>
                     {
-                        // The dialog runs lualatex through GuiProcessWrapper; its events arrive in
-                        // this modal loop. Shows the result label once the process has exited.
-                        var resultLabel = generatorDlg.Controls.Find("resultLabel", true)[0];
-                        var poll = new System.Windows.Forms.Timer { Interval = 200 };
-                        poll.Tick += (s2, e2) =>
-                        {
-                            if (!resultLabel.Visible)
-                                return;
-                            poll.Stop();
-                            result = resultLabel.Text;
-                            output = generatorDlg.Controls.Find("stdOutTextBox", true)[0].Text;
-                            generatorDlg.Close();
-                        };
-                        generatorDlg.Shown += (s2, e2) => poll.Start();
-                        var previous = SynchronizationContext.Current;
-                        generatorDlg.Load += (s2, e2) => SynchronizationContext.SetSynchronizationContext(new FormSynchronizationContext(generatorDlg));
-                        generatorDlg.ShowDialog();
-                        SynchronizationContext.SetSynchronizationContext(previous);
-                        poll.Dispose();
-                    }
-                };
+                        if (!resultLabel.Visible)
+                            return;
+                        poll.Stop();
+                        result = resultLabel.Text;
+                        output = generatorDlg.Controls.Find("stdOutTextBox", true)[0].Text;
+                        generatorDlg.Close();
+                    };
+                    generatorDlg.Shown += (s2, e2) => poll.Start();
+                    var previous = SynchronizationContext.Current;
+                    generatorDlg.Load += (s2, e2) => SynchronizationContext.SetSynchronizationContext(new FormSynchronizationContext(generatorDlg));
+                    generatorDlg.ShowDialog();
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                    poll.Dispose();
+                }
+            };
 
-                string[] sources = NewFiles("*.tex", () => ClickNext(new PdfPublicationDlg(engine, engine.GetActiveChronologyOutline())));
+            string[] sources = NewFiles("*.tex", () => ClickNext(new PdfPublicationDlg(engine, engine.GetActiveChronologyOutline())));
 
-                Assert.Contains("successful", result);
-                Assert.Contains("Output written on", output);
-                string source = Assert.Single(sources);
-                Assert.Contains(@"Greeks \& Persians at Marathon", File.ReadAllText(source));
-                Assert.True(File.Exists(Path.ChangeExtension(source, ".pdf")));
-                // The thin spaces of the dates ("490 BC") are printed, not dropped for want of a glyph.
-                Assert.DoesNotContain("Missing character", File.ReadAllText(Path.ChangeExtension(source, ".log")));
-            }
+            Assert.Contains("successful", result);
+            Assert.Contains("Output written on", output);
+            string source = Assert.Single(sources);
+            Assert.Contains(@"Greeks \& Persians at Marathon", File.ReadAllText(source));
+            Assert.True(File.Exists(Path.ChangeExtension(source, ".pdf")));
+            // The thin spaces of the dates ("490 BC") are printed, not dropped for want of a glyph.
+            Assert.DoesNotContain("Missing character", File.ReadAllText(Path.ChangeExtension(source, ".log")));
         }
 
         [Fact]
         public void MissingLualatexIsRefused()
         {
             UserData.LualatexPath = "";
-            using (var engine = NewChronology())
-            {
-                engine.GeneratePdfRequest += (s, e) => new PdfGeneratorDlg(e.PdfOutputModel).Dispose();
-                var outline = engine.GetActiveChronologyOutline();
+            var engine = NewChronology();
+            engine.GeneratePdfRequest += (s, e) => new PdfGeneratorDlg(e.PdfOutputModel).Dispose();
+            var outline = engine.GetActiveChronologyOutline();
 
-                Assert.Throws<InvalidOperationException>(() =>
-                    engine.GeneratePdf(outline, DateTimeFormatterFactory.CreateFormatter(outline.Language), new PdfRendererOptions()));
-            }
+            Assert.Throws<InvalidOperationException>(() =>
+                engine.GeneratePdf(outline, DateTimeFormatterFactory.CreateFormatter(outline.Language), new PdfRendererOptions()));
         }
     }
 }
