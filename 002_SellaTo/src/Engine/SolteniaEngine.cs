@@ -1534,7 +1534,8 @@ namespace SellaTo.Engine
 
     /// <summary>
     /// Copies the given events, with their GUIDs and tags, from the active knowledgebase into
-    /// another open one. It returns the result of the target's InsertEvents.
+    /// another open one. It returns the result of the target's InsertEvents. On the Basic plan, a
+    /// copy that would take the target past the event limit is refused before anything is written.
     /// </summary>
     public long CopyEvents(IEnumerable<EventId> ids, string targetKbFilename)
     {
@@ -1549,6 +1550,11 @@ namespace SellaTo.Engine
       SolteniaKbManager targetSolteniaKbManager = this.solteniaKbManagerDictionary[targetKbFilename];
       if (targetSolteniaKbManager == null)
         throw new InvalidOperationException("Internal fatal error: Target knowledgebase does not exist");
+
+      // enforce limitation on number of events stored, before anything is written
+      ids = ids as IReadOnlyCollection<EventId> ?? ids.ToList();
+      if (this.licenseplan == Licenseplan.Basic && targetSolteniaKbManager.GetEventCount() + ids.Count() > LicenseAdministrator.EventLimitForLicenseplanBasic)
+        throw new SolteniaLicenseException("Event limit for licenseplan reached.");
 
       #endregion
 
