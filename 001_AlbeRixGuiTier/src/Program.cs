@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Interop;
+using System.Windows.Threading;
 using AlraVia.GuiTier.AppInfo;
 using SellaTo.Auth;
 using SellaTo.DataTier.SQLite.lib;
@@ -41,9 +42,16 @@ namespace AlbeRix.GuiTier
                 using (var mainFrm = new MainFrm(engine))
                 {
                     Application.ThreadException += (s, e) => mainFrm.HandleException(e.Exception);
+                    // What a handler of the WPF panel throws leaves through its dispatcher, not ThreadException.
+                    Dispatcher.CurrentDispatcher.UnhandledException += (s, e) =>
+                    {
+                        mainFrm.HandleException(e.Exception);
+                        e.Handled = true;
+                    };
                     if (args.Length > 0)
                     {
-                        mainFrm.OpenKb(args[0]);
+                        // Opened once the window is shown, as File > Open does: the panel's tabs exist only after its first layout.
+                        mainFrm.Shown += (s, e) => mainFrm.OpenKb(args[0]);
                     }
                     Application.Run(mainFrm);
                 }
