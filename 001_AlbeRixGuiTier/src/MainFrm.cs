@@ -184,10 +184,16 @@ namespace AlbeRix.GuiTier
         private void NewChronology()
         {
             var dlg = new ChronologyEditDlg(this.engine.ActiveKbLanguage ?? UserData.AppDefaultLanguage, "", "") { Title = "New Chronology" };
-            if (this.ShowWpfDialog(dlg) == true)
+            if (this.ShowWpfDialog(dlg) != true)
             {
-                this.engine.InsertChronology(dlg.ChronologyData);
+                return;
             }
+            if (this.engine.FindChronologyIdByLabel(dlg.ChronologyData.ChronologyLabel) != null)
+            {
+                MessageBox.Show(this, "Another chronology with this label already exists.", dlg.Title);
+                return;
+            }
+            this.engine.InsertChronology(dlg.ChronologyData);
         }
 
         private void EditChronology()
