@@ -77,7 +77,7 @@ namespace AlbeRix.GuiTier
 
         private void InitializeComponent()
         {
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             this.labelTextBox = new TextBox { Dock = DockStyle.Fill };
@@ -89,7 +89,7 @@ namespace AlbeRix.GuiTier
             this.dateTextBox = new TextBox { ReadOnly = true, Width = 330 };
             var dateBtn = new Button { Text = "Date...", AutoSize = true };
             dateBtn.Click += this.DateBtn_Click;
-            var datePanel = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Fill, Margin = Padding.Empty };
+            var datePanel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Fill, Margin = Padding.Empty };
             datePanel.Controls.AddRange(new Control[] { this.dateTextBox, dateBtn });
             this.AddRow(table, "Label:", this.labelTextBox);
             this.AddRow(table, "Date:", datePanel);
@@ -101,6 +101,7 @@ namespace AlbeRix.GuiTier
 
             this.Controls.Add(table);
             DynamicInputBox.InitializeOkCancelDialog(this, this.okBtn, new Size(480, 300));
+            this.AutoSize = true;
         }
 
         private void AddRow(TableLayoutPanel table, string caption, Control control)
