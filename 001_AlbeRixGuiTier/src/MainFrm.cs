@@ -188,12 +188,13 @@ namespace AlbeRix.GuiTier
             {
                 return;
             }
-            if (this.engine.FindChronologyIdByLabel(dlg.ChronologyData.ChronologyLabel) != null)
+            var data = dlg.ChronologyData;
+            if (this.engine.FindChronologyIdByLabel(data.ChronologyLabel) != null)
             {
                 MessageBox.Show(this, "Another chronology with this label already exists.", dlg.Title);
                 return;
             }
-            this.engine.InsertChronology(dlg.ChronologyData);
+            this.engine.InsertChronology(data);
         }
 
         private void EditChronology()
