@@ -93,6 +93,8 @@ namespace SellaTo.DataTier {
 					return internalApply(cmd);
 				} catch {
 					InternalClear();
+					// The sequence stays open, so it needs a fresh top entry for later commands.
+					undoStack.Push(new Tuple<string, List<SolteniaKbCmd>>(CmdSequenceLabel, new List<SolteniaKbCmd>()));
 					throw;
 				}
 			} else {
