@@ -42,11 +42,10 @@ namespace SellaTo.Info.Data
                 return false;
             }
 
-            // A null Language or Headline on this instance throws here rather than comparing as
-            // equal.
+            // Headline may be null, so it is compared null-safely.
             if (this.Language.Equals(((ChronologyData) obj).Language)
                 && this.ChronologyLabel.Equals(((ChronologyData) obj).ChronologyLabel)
-                && this.Headline.Equals(((ChronologyData) obj).Headline)
+                && string.Equals(this.Headline, ((ChronologyData) obj).Headline)
                 )
             {
                 return true;
@@ -57,11 +56,11 @@ namespace SellaTo.Info.Data
 
         public override int GetHashCode()
         {
-            // XOR of the three hashes throws if Language or Headline is null, and it is symmetric
-            // in its parts, so swapped values collide.
+            // XOR of the three hashes is symmetric in its parts, so swapped values collide; a null
+            // Headline adds 0.
             return this.Language.GetHashCode()
                 ^ this.ChronologyLabel.GetHashCode()
-                ^ this.Headline.GetHashCode();
+                ^ (this.Headline?.GetHashCode() ?? 0);
         }
 
         public override string ToString() => this.ChronologyLabel;
