@@ -62,12 +62,11 @@ namespace SellaTo.Info.Data
                 return false;
             }
 
-            // A null Language, Description or Note on this instance throws; only Date is compared
-            // null-safely.
+            // Description, Note and Date may be null, so they are compared null-safely.
             if (this.Language.Equals(((EventData) obj).Language)
                 && this.EventLabel.Equals(((EventData) obj).EventLabel)
-                && this.Description.Equals(((EventData) obj).Description)
-                && this.Note.Equals(((EventData) obj).Note)
+                && string.Equals(this.Description, ((EventData) obj).Description)
+                && string.Equals(this.Note, ((EventData) obj).Note)
                 && (this.Date != null
                     ? this.Date.Equals(((EventData) obj).Date)
                     : ((EventData) obj).Date == null)

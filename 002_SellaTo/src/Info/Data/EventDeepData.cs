@@ -51,12 +51,11 @@ namespace SellaTo.Info.Data
 				return false;
 			}
 			if (obj == null) { return false; }
-			// Guids and tags must match in the same order. Description and Note are dereferenced,
-			// so a null in either throws here.
+			// Guids and tags must match in the same order.
 			return this.Language.Equals(((EventDeepData)obj).Language)
 			    && this.EventLabel.Equals(((EventDeepData)obj).EventLabel)
-			    && this.Description.Equals(((EventDeepData)obj).Description)
-			    && this.Note.Equals(((EventDeepData)obj).Note)
+			    && string.Equals(this.Description, ((EventDeepData)obj).Description)
+			    && string.Equals(this.Note, ((EventDeepData)obj).Note)
 			    && ((this.Date == null) ? ((EventDeepData)obj).Date == null : this.Date.Equals(((EventDeepData)obj).Date))
 			    && this.Guids.SequenceEqual(((EventDeepData)obj).Guids)
 			    && this.Tags.SequenceEqual(((EventDeepData)obj).Tags);
