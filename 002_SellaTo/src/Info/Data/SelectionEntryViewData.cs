@@ -11,8 +11,8 @@ namespace SellaTo.Info.Data
 	public sealed class SelectionEntryViewData : DataObject, IComparable, IComparable<SelectionEntryViewData>, IPeriodLanguageTuple, IEventTableView
 	{
 		/// <summary>
-		/// Label and date are not checked, so either may be null. The date is compared null-aware
-		/// in Equals, but a null label makes Equals throw.
+		/// Label and date are not checked, so either may be null. Both are compared null-aware in
+		/// Equals.
 		/// </summary>
 		public SelectionEntryViewData(SelectionId selectionId, EventId eventId, Language eventLanguage, string eventLabel, VagueLocalJulianSecondInterval eventDate)
 		{
@@ -43,7 +43,7 @@ namespace SellaTo.Info.Data
 			return this.SelectionId.Equals(((SelectionEntryViewData)obj).SelectionId) 
 				&& this.EventId.Equals(((SelectionEntryViewData)obj).EventId)
 				&& this.EventLanguage.Equals(((SelectionEntryViewData)obj).EventLanguage)
-				&& this.EventLabel.Equals(((SelectionEntryViewData)obj).EventLabel)
+				&& string.Equals(this.EventLabel, ((SelectionEntryViewData)obj).EventLabel)
 				&& ((this.EventDate == null) ? ((SelectionEntryViewData) obj).EventDate == null : this.EventDate.Equals(((SelectionEntryViewData)obj).EventDate));
 		}
 

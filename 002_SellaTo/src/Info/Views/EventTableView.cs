@@ -52,11 +52,10 @@ namespace SellaTo.Info.Views
                 return false;
             }
 
-            // A null EventLanguage or EventLabel on this side throws; EventDate is null-safe on
-            // both sides.
+            // EventLabel and EventDate are null-safe on both sides.
             if (this.EventId.Equals(((EventTableView) obj).EventId)
                 && this.EventLanguage.Equals(((EventTableView) obj).EventLanguage)
-                && this.EventLabel.Equals(((EventTableView) obj).EventLabel)
+                && string.Equals(this.EventLabel, ((EventTableView) obj).EventLabel)
                 && (this.EventDate != null
                     ? this.EventDate.Equals(((EventTableView) obj).EventDate)
                     : ((EventTableView) obj).EventDate == null)
