@@ -68,7 +68,7 @@ namespace SellaTo.Output {
         // A cell always exists for every column, even if it holds no events, so every row has as
         // many cells as there are columns.
         var cells = new List<ChronologyCell>(Columns.Select(evtCol => new ChronologyCell(evtCol.IncludeDescription, evtCol.IncludeNote,
-            evtCol.Events.Where(evt => evt.Data.Date == null && period == null
+            evtCol.Events.Where(evt => period == null && (evt.Data.Date == null || partition.GetStandardVagueDateRange(evt.Data.Date, evt.Data.Date.Magnitude) == null)
                 || evt.Data.Date != null && period != null && partition.IsDirectlyAssignedTo(evt.Data.Date, period)).ToArray())).ToArray());
         rows.Add(new ChronologyRow(period, cells.ToArray()));
       }
