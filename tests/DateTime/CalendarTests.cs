@@ -65,22 +65,23 @@ namespace Tests.DateTime
         }
 
         // The stored second is universal time; local fields = universal + offset. Switch keeps
-        // the written local date, Convert keeps the instant.
+        // the written local date and time, Convert keeps the instant.
         [Theory]
-        [InlineData(CalendarTranspositionMode.Switch, 1582, 10, 5)]
-        [InlineData(CalendarTranspositionMode.Convert, 1582, 10, 15)]
-        public void JulianDateWithOffsetIsSwitchedOrConvertedToGregorian(CalendarTranspositionMode mode, long year, int month, int day)
+        [InlineData(CalendarTranspositionMode.Switch, DateTimeMagnitude.Day, 0, 1582, 10, 5)]
+        [InlineData(CalendarTranspositionMode.Switch, DateTimeMagnitude.Minute, 14, 1582, 10, 5)]
+        [InlineData(CalendarTranspositionMode.Convert, DateTimeMagnitude.Day, 0, 1582, 10, 15)]
+        public void JulianDateWithOffsetIsSwitchedOrConvertedToGregorian(CalendarTranspositionMode mode, DateTimeMagnitude magnitude, int hour, long year, int month, int day)
         {
             var offset = new UtcOffset(-9, -30);
-            var local = JulianSecondOf(Date('J', 1582, 10, 5));
-            var vljs = new VagueLocalJulianSecond(local - offset.SecondsTotal, new DateTimePartitionUnit(DateTimeMagnitude.Day, CalendarPartition.Julian, new UtcOffsetPair(offset, offset)));
-            Assert.Equal((1582L, 10, 5, 0), Fields(vljs.GetDateTimeTimezoneCalendarUnitInfo()));
+            var local = JulianSecondOf(Date('J', 1582, 10, 5, hour));
+            var vljs = new VagueLocalJulianSecond(local - offset.SecondsTotal, new DateTimePartitionUnit(magnitude, CalendarPartition.Julian, new UtcOffsetPair(offset, offset)));
+            Assert.Equal((1582L, 10, 5, hour), Fields(vljs.GetDateTimeTimezoneCalendarUnitInfo()));
 
             var result = CalendarTransposition.Transpose(vljs, new CalendarTransposition(CalendarPartition.Gregorian, mode));
 
             Assert.Same(CalendarPartition.Gregorian, result.Calendar);
-            Assert.Equal((year, month, day, 0), Fields(result.GetDateTimeTimezoneCalendarUnitInfo()));
-            Assert.Equal(JulianSecondOf(Date('G', year, month, day)) - offset.SecondsTotal, (long)result.DefaultMagnitudeInterval.Begin);
+            Assert.Equal((year, month, day, hour), Fields(result.GetDateTimeTimezoneCalendarUnitInfo()));
+            Assert.Equal(JulianSecondOf(Date('G', year, month, day, hour)) - offset.SecondsTotal, (long)result.DefaultMagnitudeInterval.Begin);
         }
 
         static (long, int, int, int) Fields(IDateTimeUnitInfo info) => (info.Year, info.Month, info.Day, info.Hour);

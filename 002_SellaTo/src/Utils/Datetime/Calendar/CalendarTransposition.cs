@@ -41,8 +41,9 @@ namespace SellaTo.Utils.Datetime.Calendar
         }
 
         /// <summary>
-        /// Keeps the written calendar fields (year, month, day) and finds the instant those fields
-        /// denote in the target calendar, so the underlying Julian second generally changes.
+        /// Keeps the written calendar fields (year, month, day, time of day) and finds the instant
+        /// those fields denote in the target calendar, so the underlying Julian second generally
+        /// changes.
         /// </summary>
         public static VagueLocalJulianSecond SwitchVagueLocalJulianSecond(VagueLocalJulianSecond vljs, CalendarPartition targetPartition)
         {
@@ -95,20 +96,22 @@ namespace SellaTo.Utils.Datetime.Calendar
 
             JulianSecond js;
 
-            // Only year, month and day are read below, so the time of day of the source is dropped
-            // and the new value starts at the target calendar's day boundary.
-            IDateUnitInfo dateUnitInfo = vljs.GetDateTimeTimezoneCalendarUnitInfo();
+            // Year, month, day and time of day are read below, so the written date and time of the
+            // source are kept in the target calendar.
+            IDateTimeUnitInfo dateUnitInfo = vljs.GetDateTimeTimezoneCalendarUnitInfo();
+            YearMonthDayHourMinuteSecondNotation writtenDate = new YearMonthDayHourMinuteSecondNotation(
+                dateUnitInfo.Year, dateUnitInfo.Month, dateUnitInfo.Day, dateUnitInfo.Hour, dateUnitInfo.Minute, dateUnitInfo.Second);
 
             if (targetPartition == CalendarPartition.Julian)
             {
-                js = new JulianSecond(new DateTimeJulianCalendarWithoutYearZero(dateUnitInfo.Year, dateUnitInfo.Month, dateUnitInfo.Day).JulianSecond);
+                js = new JulianSecond(new DateTimeJulianCalendarWithoutYearZero(writtenDate).JulianSecond);
             }
             else if (targetPartition == CalendarPartition.JulianGregorian)
             {
 
                 // The combined partition is stored as a Julian-calendar instant but is accepted
                 // only where both calendars give the same value at this magnitude.
-                js = new JulianSecond(new DateTimeJulianCalendarWithoutYearZero(dateUnitInfo.Year, dateUnitInfo.Month, dateUnitInfo.Day).JulianSecond);
+                js = new JulianSecond(new DateTimeJulianCalendarWithoutYearZero(writtenDate).JulianSecond);
 
                 if (!new DateTimeTimezoneJulianGregorianCalendarWithoutYearZeroUnitInfo(js).CalendarsAreMatching(vljs.Magnitude))
                     throw new NotSupportedException("The Julian and the Gregorian calendar have different values for the specified date.");
@@ -116,14 +119,14 @@ namespace SellaTo.Utils.Datetime.Calendar
             }
             else if (targetPartition == CalendarPartition.Gregorian)
             {
-                js = new JulianSecond(new DateTimeGregorianCalendarWithoutYearZero(dateUnitInfo.Year, dateUnitInfo.Month, dateUnitInfo.Day).JulianSecond);
+                js = new JulianSecond(new DateTimeGregorianCalendarWithoutYearZero(writtenDate).JulianSecond);
             }
             else
             {
                 throw new NotImplementedException($"Missing implementation for target parition {targetPartition}.");
             }
 
-            // js is the local midnight of the date; the stored second is universal time.
+            // js is the local date and time; the stored second is universal time.
             return new VagueLocalJulianSecond(js - (vljs.UtcOffsets?.FirstEntry.SecondsTotal ?? 0), new DateTimePartitionUnit(vljs.Magnitude, targetPartition, vljs.UtcOffsets));
 
         }
