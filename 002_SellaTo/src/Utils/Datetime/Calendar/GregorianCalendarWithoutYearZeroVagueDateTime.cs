@@ -330,9 +330,11 @@ namespace SellaTo.Utils.Datetime.Calendar
                     this.minJulianSecond = (JulianSecond)((long)this.meanJulianSecond - 30);
                     this.maxJulianSecond = (JulianSecond)((long)this.meanJulianSecond + 29);
                     break;
-                // Only the mean is set for this magnitude.
+                // The window is the date's own second: min, max and mean are all equal.
                 case DateTimeMagnitude.Second:
                     this.meanJulianSecond = date.JulianSecond;
+                    this.minJulianSecond = this.meanJulianSecond;
+                    this.maxJulianSecond = this.meanJulianSecond;
                     break;
             }
         }

@@ -201,9 +201,10 @@ namespace SellaTo.Utils.Datetime.Calendar {
 					maxJulianSecond = (JulianSecond)((long)meanJulianSecond + 29);
 					break;
 				case DateTimeMagnitude.Second:
-					// Min and max are not assigned here, so they keep the default JulianSecond
-					// value and do not equal the mean.
+					// The window is the date's own second: min, max and mean are all equal.
 					this.meanJulianSecond = date.JulianSecond;
+					minJulianSecond = meanJulianSecond;
+					maxJulianSecond = meanJulianSecond;
 					break;
 			}
 		}
