@@ -302,10 +302,10 @@ namespace SellaTo.Utils.Formatters.Deu
                 // limit hides the designator here, unlike in GetDefaultEraDateStrings.
                 var showDesignator = Owner.EraDesignatorLimit == 0 || beginYear <= Owner.EraDesignatorLimit;
 
-                // The non-short-circuit & evaluates both sides, which is harmless for two bools.
+                // The non-short-circuit & evaluates every operand, which is harmless for bools.
                 // Ranges inside one century shorten to the last two digits of the end year, e.g.
-                // 1914 and 1918 become "1914–18".
-                if (beginCentury == endCentury & abridgeIfPossible)
+                // 1914 and 1918 become "1914–18". An end year ending in 00 keeps the full form.
+                if (beginCentury == endCentury & abridgeIfPossible & endYear % 100 != 0)
                 {
                     var beginDateStr = ToStringAbs(beginYear);
                     var separatorStr = Owner.Dash.ToString();
