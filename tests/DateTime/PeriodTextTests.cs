@@ -63,6 +63,7 @@ namespace Tests.DateTime
         [InlineData("eng", DateTimeMagnitude.Month, "1066-10-1", "1066-12-1", 'J', null, "October to December 1066_(J)")]
         [InlineData("deu", DateTimeMagnitude.Month, "1066-10-1", "1066-12-1", 'J', null, "Oktober bis Dezember 1066_(J)")]
         [InlineData("eng", DateTimeMagnitude.Year, "1914-6-1", "1918-6-1", 'G', null, "1914–18")]
+        [InlineData("eng", DateTimeMagnitude.Year, "1950-6-1", "2000-6-1", 'G', null, "1950_–_2000")]
         [InlineData("deu", DateTimeMagnitude.Year, "1950-6-1", "2000-6-1", 'G', null, "1950_–_2000")]
         [InlineData("deu", DateTimeMagnitude.Year, "-100-6-1", "300-6-1", 'G', null, "100_v.^Chr._–_300_n.^Chr.")]
         [InlineData("eng", DateTimeMagnitude.Day, "2000-1-1 0:30:00", "2000-1-1 0:30:00", 'G', 345, "1 January 2000, +05:45")]

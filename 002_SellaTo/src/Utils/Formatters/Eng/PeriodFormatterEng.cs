@@ -273,10 +273,11 @@ namespace SellaTo.Utils.Formatters.Eng
                 bool isAfterEpoch = this.Owner.EraDesignatorLimit == 0 || beginYear <= this.Owner.EraDesignatorLimit ? true : false;
 
                 // The short "1914–18" form is used only when both years fall in the same century
-                // and the caller allows it. 1999 and 2000 are both in century 20 and would render
-                // as "1999–0", because the end keeps only year % 100.
+                // and the caller allows it. 1999 and 2000 are both in century 20, but an end year
+                // ending in 00 keeps the full form, because the short end keeps only year % 100.
                 if (beginCentury == endCentury
                     && abridgeIfPossible
+                    && endYear % 100 != 0
                 )
                 {
                     string intervalStr = ToStringAbs(beginYear);
