@@ -457,18 +457,21 @@ namespace AlraVia.Ctrls
 			{
 				// A new template adds its handlers to the new boxes. Nothing here removes the
 				// handlers from the boxes of an earlier template.
+				this.hourDigitBox.Value = this.Time.Hour;
 				this.hourDigitBox.ValueChanged += new RoutedPropertyChangedEventHandler<long>(this.hourDigitBox_ValueChanged);
 			}
 
 			this.minuteDigitBox = this.GetTemplateChild("PART_MinuteDigitBox") as DigitBox;
 			if (this.minuteDigitBox != null)
 			{
+				this.minuteDigitBox.Value = this.Time.Minute;
 				this.minuteDigitBox.ValueChanged += new RoutedPropertyChangedEventHandler<long>(this.minuteDigitBox_ValueChanged);
 			}
 
 			this.secondDigitBox = this.GetTemplateChild("PART_SecondDigitBox") as DigitBox;
 			if (this.secondDigitBox != null)
 			{
+				this.secondDigitBox.Value = this.Time.Second;
 				this.secondDigitBox.ValueChanged += new RoutedPropertyChangedEventHandler<long>(this.secondDigitBox_ValueChanged);
 			}
 
