@@ -103,7 +103,7 @@ namespace AlraVia.GuiTier.Events
 
         private void addToSelectionBtn_Click(object sender, RoutedEventArgs e)
         {
-            var msgDto = viewModel.AddToSelection(eventsDataGridPanel.SelectedItems.Select(x => x.EventId));
+            var msgDto = viewModel?.AddToSelection(eventsDataGridPanel.SelectedItems.Select(x => x.EventId));
             // A null result means there is nothing to report.
             if (msgDto != null)
                 MessageBoxService?.ShowMessage(msgDto);
