@@ -188,9 +188,7 @@ public sealed class EventsDataGridPanelViewModel : BaseViewModel, IEventTableVie
         if (item is null)
             return false;
 
-        ItemsView.MoveCurrentTo(item);
-
-        return true;
+        return ItemsView.MoveCurrentTo(item);
     }
 
     /// <summary>   Occures when the value of the DisplayEventId property has changed. </summary>
@@ -285,7 +283,7 @@ public sealed class EventsDataGridPanelViewModel : BaseViewModel, IEventTableVie
         // index. With five rows and the fifth removed, position 4 becomes min(4, 3) = 3. An
         // emptied list gives -1, so no row is current.
         if (item == null)
-            ItemsView.MoveCurrentToPosition(Math.Min(backupPosition, ((ObservableCollection<EventTableView>)ItemsView.SourceCollection).Count - 1));
+            ItemsView.MoveCurrentToPosition(Math.Min(backupPosition, ItemsView.Cast<EventTableView>().Count() - 1));
         else
             ItemsView.MoveCurrentTo(item);
     }
