@@ -149,9 +149,8 @@ namespace AlraVia.GuiTier.Events
             get { return selectedEventView; }
             set
             {
-                // Changing the view only raises SelectedEventViewChanged. It does not recompute
-                // DisplayEventId, so RefreshDisplayEventId must be called afterwards for the shown
-                // id to follow the new tab.
+                // Changing the view recomputes DisplayEventId and raises SelectedEventViewChanged,
+                // so the shown id follows the new tab.
                 SetProperty(ref selectedEventView, value, nameof(SelectedEventView), null, OnSelectedEventViewChanged);
             }
         }
@@ -159,6 +158,7 @@ namespace AlraVia.GuiTier.Events
         private void
         OnSelectedEventViewChanged(EventView newValue)
         {
+            RefreshDisplayEventId();
             SelectedEventViewChanged?.Invoke(this, EventArgs.Empty);
         }
 
