@@ -318,6 +318,9 @@ namespace AlraVia.GuiTier.Orchestration
             // args, so the sorted view re-places it by its possibly changed label.
             var selection = selections.Where(x => x.Id == ((Composition<SelectionId, SelectionData>)e.Record).Key).FirstOrDefault();
             selections.Remove(selection);
+            if (!queries.GetSolteniaKbQueries().FetchSelectionsContainingEventId(EventId)
+                .Any(s => s.Id == e.ID))
+                return;
             var sel = new Selection(e.ID, e.SelectionLabel, e.CreationTime, e.LastModifiedTime);
             selections.Add(sel);
         }
