@@ -32,7 +32,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 return this.Owner.NoDatePeriodStr();
             }
 
-            TimescaleUnit beginAndEndUnits;
+            TimescaleUnit momentUnit;
 
             string momentStr;
 
@@ -40,8 +40,8 @@ namespace SellaTo.Utils.Formatters.Eng
 
             if (period.Scope == DateTimeScope.Moment)
             {
-                beginAndEndUnits = period.Magnitude.GetTimescaleUnit(period.Begin);
-                momentStr = this.RenderMoment(beginAndEndUnits);
+                momentUnit = period.Magnitude.GetTimescaleUnit(period.Begin);
+                momentStr = this.RenderMoment(momentUnit);
                 // A moment has a single begin, so only the begin offsets are added.
                 return momentStr + this.Owner.RenderUtcOffsets(period.Begin.UtcOffsets);
             }
@@ -184,15 +184,15 @@ namespace SellaTo.Utils.Formatters.Eng
 
             this.Owner.GetCalendarStrs(periodUnits, out string beginCalendarStr, out string endCalendarStr);
 
-            string eraDesignatorFullStr = TimescaleUnitEngExt.GetEraDesignatorEng(periodBeginUnit, this.Owner.EraDesignation);
+            string beginEraDesignatorStr = TimescaleUnitEngExt.GetEraDesignatorEng(periodBeginUnit, this.Owner.EraDesignation);
 
-            string eraDesignatorFullStr2 = TimescaleUnitEngExt.GetEraDesignatorEng(periodEndUnit, this.Owner.EraDesignation);
+            string endEraDesignatorStr = TimescaleUnitEngExt.GetEraDesignatorEng(periodEndUnit, this.Owner.EraDesignation);
 
             // Only the begin label is capitalised, because it starts the phrase. The end label
             // stays lower case, since it follows the separator.
-            string beginCenturyAsString = (periodBeginUnit.IsLastDecadeInCentury ? (this.Owner.FirstLetterCase == CasingStyleEng.Uppercase ? "Last" : "last") : periodBeginUnit.DecadeInCentury.ToStringOrd(OrdLanguages.English));
+            string beginDecadeOrdinalStr = (periodBeginUnit.IsLastDecadeInCentury ? (this.Owner.FirstLetterCase == CasingStyleEng.Uppercase ? "Last" : "last") : periodBeginUnit.DecadeInCentury.ToStringOrd(OrdLanguages.English));
 
-            string endCenturyAsString = periodEndUnit.IsLastDecadeInCentury ? "last" : periodEndUnit.DecadeInCentury.ToStringOrd(OrdLanguages.English);
+            string endDecadeOrdinalStr = periodEndUnit.IsLastDecadeInCentury ? "last" : periodEndUnit.DecadeInCentury.ToStringOrd(OrdLanguages.English);
 
             string decadeStr = "decade";
 
@@ -205,7 +205,7 @@ namespace SellaTo.Utils.Formatters.Eng
             )
             {
                 // The Trim removes the trailing space left when the era designator is empty.
-                return (beginCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr).Trim() + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                return (beginDecadeOrdinalStr + " " + decadeStr + " of the " + (Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + beginEraDesignatorStr).Trim() + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endDecadeOrdinalStr + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + endEraDesignatorStr).Trim() + endCalendarStr);
             }
             else if (periodBeginUnit.Century == periodEndUnit.Century
                           && periodBeginUnit.Calendar == periodEndUnit.Calendar
@@ -215,18 +215,18 @@ namespace SellaTo.Utils.Formatters.Eng
                 // is then the spelled-out "to" form, not the dash.
                 if (periodEndUnit.IsLastDecadeInCentury)
                 {
-                    return (beginCenturyAsString, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                    return (beginDecadeOrdinalStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endDecadeOrdinalStr + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + endEraDesignatorStr).Trim() + endCalendarStr);
                 }
                 else
                 {
-                    return (beginCenturyAsString, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                    return (beginDecadeOrdinalStr, this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), endDecadeOrdinalStr + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + endEraDesignatorStr).Trim() + endCalendarStr);
                 }
             }
             else
             {
                 // When the centuries differ with no change of sign, both ends show their century.
                 // Only the end carries the era designator.
-                return (beginCenturyAsString + " " + decadeStr + " of the " + Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endCenturyAsString + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + eraDesignatorFullStr2).Trim() + endCalendarStr);
+                return (beginDecadeOrdinalStr + " " + decadeStr + " of the " + Math.Abs(periodBeginUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + beginCalendarStr, " " + this.Owner.GetDashOrVerbatimToPhrase(dashIsDefault: false) + " ", endDecadeOrdinalStr + " " + decadeStr + " of the " + (Math.Abs(periodEndUnit.Century).ToStringOrd(OrdLanguages.English) + " " + centuryAbbr + " " + endEraDesignatorStr).Trim() + endCalendarStr);
             }
         }
 
@@ -270,7 +270,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 // or below the limit. With a limit of 1000, the period 800–900 gets AD and
                 // 1200–1300 gets none. A negative limit always counts as a later year, so no AD is
                 // added.
-                bool isAfterEpoch = this.Owner.EraDesignatorLimit == 0 || beginYear <= this.Owner.EraDesignatorLimit ? true : false;
+                bool isAfterEpoch = this.Owner.EraDesignatorLimit == 0 || beginYear <= this.Owner.EraDesignatorLimit;
 
                 // The short "1914–18" form is used only when both years fall in the same century
                 // and the caller allows it. 1999 and 2000 are both in century 20, but an end year
@@ -280,14 +280,14 @@ namespace SellaTo.Utils.Formatters.Eng
                     && endYear % 100 != 0
                 )
                 {
-                    string intervalStr = ToStringAbs(beginYear);
+                    string beginYearStr = ToStringAbs(beginYear);
                     // The abridged form joins the two parts with the bare dash and no spacing, in
                     // contrast to the spaced separator used in the unabridged branch.
                     string spacedDashOrVerbatimToPhrase = this.Owner.Dash.ToString();
                     // Only the last two digits of the end year survive, so 1918 becomes 18 and
                     // 1905 becomes 5. No zero padding is added.
-                    long iy2 = endYear % 100;
-                    string endYearMinorStr = iy2.ToString();
+                    long endYearLastTwoDigits = endYear % 100;
+                    string endYearMinorStr = endYearLastTwoDigits.ToString();
                     if (isAfterEpoch)
                     {
                         if (this.Owner.EraDesignation.PrefixYearsIfAfterEpoch)
@@ -300,7 +300,7 @@ namespace SellaTo.Utils.Formatters.Eng
                         }
                     }
 
-                    return (intervalStr + beginCalendarStr, spacedDashOrVerbatimToPhrase, endYearMinorStr + endCalendarStr);
+                    return (beginYearStr + beginCalendarStr, spacedDashOrVerbatimToPhrase, endYearMinorStr + endCalendarStr);
                 }
                 else
                 {
@@ -470,20 +470,18 @@ namespace SellaTo.Utils.Formatters.Eng
             YearMonthDayHourUnit periodBeginUnit = periodUnits.BeginUnit;
             YearMonthDayHourUnit periodEndUnit = periodUnits.EndUnit;
 
-            long iy = periodBeginUnit.Year;
-            int im = periodBeginUnit.MonthOfYear;
-            int id = periodBeginUnit.DayOfMonth;
-            var ie = periodBeginUnit.EraSign;
-            CalendarPartition bib = periodBeginUnit.Calendar;
-            int hr = periodBeginUnit.HourOfDay;
-            string intervalHourDesignator = periodBeginUnit.HourDesignator(this.Owner.HourDesignation);
+            long beginYear = periodBeginUnit.Year;
+            int beginMonthOfYear = periodBeginUnit.MonthOfYear;
+            int beginDayOfMonth = periodBeginUnit.DayOfMonth;
+            var beginEraSign = periodBeginUnit.EraSign;
+            CalendarPartition beginCalendar = periodBeginUnit.Calendar;
+            string beginHourDesignator = periodBeginUnit.HourDesignator(this.Owner.HourDesignation);
 
-            long ey = periodEndUnit.Year;
-            int em = periodEndUnit.MonthOfYear;
-            int ed = periodEndUnit.DayOfMonth;
-            var ee = periodEndUnit.EraSign;
-            CalendarPartition eib = periodEndUnit.Calendar;
-            int eh = periodEndUnit.HourOfDay;
+            long endYear = periodEndUnit.Year;
+            int endMonthOfYear = periodEndUnit.MonthOfYear;
+            int endDayOfMonth = periodEndUnit.DayOfMonth;
+            var endEraSign = periodEndUnit.EraSign;
+            CalendarPartition endCalendar = periodEndUnit.Calendar;
             string endHourDesignator = periodEndUnit.HourDesignator(this.Owner.HourDesignation);
 
             this.Owner.GetCalendarStrs(periodUnits, out string beginCalendarStr, out string endCalendarStr);
@@ -491,17 +489,17 @@ namespace SellaTo.Utils.Formatters.Eng
             // Date abridging needs the same year, month, day, era sign and calendar on both ends.
             // When they match, the date is written once and only the times differ.
             if (abridgeDateIfPossible
-                 && iy == ey
-                 && im == em
-                 && id == ed
-                 && ie == ee
-                 && bib == eib
+                 && beginYear == endYear
+                 && beginMonthOfYear == endMonthOfYear
+                 && beginDayOfMonth == endDayOfMonth
+                 && beginEraSign == endEraSign
+                 && beginCalendar == endCalendar
                )
             {
                 // When both hours share the same designator, such as both AM, only the end shows
                 // it, as in "9–11 AM". Otherwise both ends carry their own designator.
                 if (abridgeTimeIfPossible
-                    && intervalHourDesignator == endHourDesignator
+                    && beginHourDesignator == endHourDesignator
                 )
                 {
                     // The begin's day is rendered as a day-level moment, so the date part renders
@@ -514,7 +512,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 }
             }
 
-            (string yearMonthDayHourSimpleEraDateStrBegin, string yearMonthDayHourSimpleEraDateStrSeparator, string yearMonthDayHourSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
+            (string yearMonthDayHourSimpleEraDateStrBegin, string yearMonthDayHourSimpleEraDateStrSeparator, string yearMonthDayHourSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, beginCalendar, beginCalendarStr, periodEndUnit, periodEndUnit, endCalendar, endCalendarStr, false);
 
             return (yearMonthDayHourSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortToStringSimpleWithDesignatorEng(this.Owner.HourDesignation));
         }
@@ -529,34 +527,32 @@ namespace SellaTo.Utils.Formatters.Eng
             YearMonthDayHourMinuteUnit periodBeginUnit = periodUnits.BeginUnit;
             YearMonthDayHourMinuteUnit periodEndUnit = periodUnits.EndUnit;
             
-            long iy = periodBeginUnit.Year;
-            int im = periodBeginUnit.MonthOfYear;
-            int id = periodBeginUnit.DayOfMonth;
-            var ie = periodBeginUnit.EraSign;
-            CalendarPartition bib = periodBeginUnit.Calendar;
-            int hr = periodBeginUnit.HourOfDay;
-            string intervalHourDesignator = periodBeginUnit.HourDesignator(this.Owner.HourDesignation);
+            long beginYear = periodBeginUnit.Year;
+            int beginMonthOfYear = periodBeginUnit.MonthOfYear;
+            int beginDayOfMonth = periodBeginUnit.DayOfMonth;
+            var beginEraSign = periodBeginUnit.EraSign;
+            CalendarPartition beginCalendar = periodBeginUnit.Calendar;
+            string beginHourDesignator = periodBeginUnit.HourDesignator(this.Owner.HourDesignation);
 
-            long ey = periodEndUnit.Year;
-            int em = periodEndUnit.MonthOfYear;
-            int ed = periodEndUnit.DayOfMonth;
-            var ee = periodEndUnit.EraSign;
-            CalendarPartition eib = periodEndUnit.Calendar;
-            int eh = periodEndUnit.HourOfDay;
+            long endYear = periodEndUnit.Year;
+            int endMonthOfYear = periodEndUnit.MonthOfYear;
+            int endDayOfMonth = periodEndUnit.DayOfMonth;
+            var endEraSign = periodEndUnit.EraSign;
+            CalendarPartition endCalendar = periodEndUnit.Calendar;
             string endHourDesignator = periodEndUnit.HourDesignator(this.Owner.HourDesignation);
 
             this.Owner.GetCalendarStrs(periodUnits, out string beginCalendarStr, out string endCalendarStr);
 
             if (abridgeDateIfPossible
-                 && iy == ey
-                 && im == em
-                 && id == ed
-                 && ie == ee
-                 && bib == eib
+                 && beginYear == endYear
+                 && beginMonthOfYear == endMonthOfYear
+                 && beginDayOfMonth == endDayOfMonth
+                 && beginEraSign == endEraSign
+                 && beginCalendar == endCalendar
                )
             {
                 if (abridgeTimeIfPossible
-                    && intervalHourDesignator == endHourDesignator
+                    && beginHourDesignator == endHourDesignator
                 )
                 {
                     return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteToStringMixedEng(), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
@@ -567,7 +563,7 @@ namespace SellaTo.Utils.Formatters.Eng
                 }
             }
 
-            (string yearMonthDayHourMinuteSimpleEraDateStrBegin, string yearMonthDayHourMinuteSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
+            (string yearMonthDayHourMinuteSimpleEraDateStrBegin, string yearMonthDayHourMinuteSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, beginCalendar, beginCalendarStr, periodEndUnit, periodEndUnit, endCalendar, endCalendarStr, false);
 
             return (yearMonthDayHourMinuteSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourMinuteSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteToStringMixedWithDesignatorEng(this.Owner.HourDesignation));
         }
@@ -582,36 +578,34 @@ namespace SellaTo.Utils.Formatters.Eng
             YearMonthDayHourMinuteSecondUnit periodBeginUnit = periodUnits.BeginUnit;
             YearMonthDayHourMinuteSecondUnit periodEndUnit = periodUnits.EndUnit;
 
-            long iy = periodBeginUnit.Year;
-            int im = periodBeginUnit.MonthOfYear;
-            int id = periodBeginUnit.DayOfMonth;
-            var ie = periodBeginUnit.EraSign;
-            CalendarPartition bib = periodBeginUnit.Calendar;
-            int hr = periodBeginUnit.HourOfDay;
+            long beginYear = periodBeginUnit.Year;
+            int beginMonthOfYear = periodBeginUnit.MonthOfYear;
+            int beginDayOfMonth = periodBeginUnit.DayOfMonth;
+            var beginEraSign = periodBeginUnit.EraSign;
+            CalendarPartition beginCalendar = periodBeginUnit.Calendar;
 
-            long ey = periodEndUnit.Year;
-            int em = periodEndUnit.MonthOfYear;
-            int ed = periodEndUnit.DayOfMonth;
-            var ee = periodEndUnit.EraSign;
-            CalendarPartition eib = periodEndUnit.Calendar;
-            int eh = periodEndUnit.HourOfDay;
+            long endYear = periodEndUnit.Year;
+            int endMonthOfYear = periodEndUnit.MonthOfYear;
+            int endDayOfMonth = periodEndUnit.DayOfMonth;
+            var endEraSign = periodEndUnit.EraSign;
+            CalendarPartition endCalendar = periodEndUnit.Calendar;
 
             this.Owner.GetCalendarStrs(periodUnits, out string beginCalendarStr, out string endCalendarStr);
 
             // At second precision there is no shared-designator shortcut, so both ends always show
             // their designator.
             if (abridgeDateIfPossible
-                 && iy == ey
-                 && im == em
-                 && id == ed
-                 && ie == ee
-                 && bib == eib
+                 && beginYear == endYear
+                 && beginMonthOfYear == endMonthOfYear
+                 && beginDayOfMonth == endDayOfMonth
+                 && beginEraSign == endEraSign
+                 && beginCalendar == endCalendar
                )
             {
                 return (this.RenderMoment(YearMonthDayUnit.DayOf(periodBeginUnit)) + beginCalendarStr + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: true, spacingIsDefault: true), periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
             }
 
-            (string yearMonthDayHourMinuteSecondSimpleEraDateStrBegin, string yearMonthDayHourMinuteSecondSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSecondSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, bib, beginCalendarStr, periodEndUnit, periodEndUnit, eib, endCalendarStr, false);
+            (string yearMonthDayHourMinuteSecondSimpleEraDateStrBegin, string yearMonthDayHourMinuteSecondSimpleEraDateStrSeparator, string yearMonthDayHourMinuteSecondSimpleEraDateStrEnd) = GetYearMonthDayEraDateStrings(periodBeginUnit, periodBeginUnit, beginCalendar, beginCalendarStr, periodEndUnit, periodEndUnit, endCalendar, endCalendarStr, false);
 
             return (yearMonthDayHourMinuteSecondSimpleEraDateStrBegin + ", " + periodBeginUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation), this.Owner.GetSpacedDashOrVerbatimToPhrase(dashIsDefault: false, spacingIsDefault: true), yearMonthDayHourMinuteSecondSimpleEraDateStrEnd + ", " + periodEndUnit.HourShortMinuteSecondToStringTwoDigitsWithDesignatorEng(this.Owner.HourDesignation));
         }
