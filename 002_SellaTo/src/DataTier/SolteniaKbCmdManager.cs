@@ -90,7 +90,7 @@ namespace SellaTo.DataTier {
 			// leaves the sequence open.
 			if (inCmdSequence) {
 				try {
-					return internalApply(cmd);
+					return InternalApply(cmd);
 				} catch {
 					InternalClear();
 					// The sequence stays open, so it needs a fresh top entry for later commands.
@@ -102,7 +102,7 @@ namespace SellaTo.DataTier {
 					// A lone command gets its own sequence, labelled with the command's label.
 					BeginCmdSequence(cmd.CmdLabel);
 					try {
-						return internalApply(cmd);
+						return InternalApply(cmd);
 					} finally {
 						// Closes the sequence even when the apply throws, so the Clear below is
 						// allowed to run.
@@ -115,7 +115,7 @@ namespace SellaTo.DataTier {
 			}
 		}
 
-		private bool internalApply(SolteniaKbCmd cmd) {
+		private bool InternalApply(SolteniaKbCmd cmd) {
 			if (cmd == null) { throw new ArgumentNullException(nameof(cmd)); }
 
 			DoApplyingCmd(cmd);

@@ -2662,11 +2662,11 @@ namespace SellaTo.Engine
       // return without exceptions instead of failing, since in this case it
       // is understandable that no such label exists if there are no entries
       // at all
-      var labelDrv = (DataRowView)this.ChronologyBS.Current;
-      if (labelDrv == null)
+      var chronologyDrv = (DataRowView)this.ChronologyBS.Current;
+      if (chronologyDrv == null)
         return null;
 
-      object language = labelDrv["language"];
+      object language = chronologyDrv["language"];
 
       if (Convert.IsDBNull(language) == true)
         return null;
@@ -2679,11 +2679,11 @@ namespace SellaTo.Engine
     {
       // returning an empty string is consistent with the assumption that no
       // label is assigned to the currently active chronology
-      var labelDrv = (DataRowView)this.ChronologyBS.Current;
-      if (labelDrv == null)
+      var chronologyDrv = (DataRowView)this.ChronologyBS.Current;
+      if (chronologyDrv == null)
         return "";
 
-      object label = labelDrv["label"];
+      object label = chronologyDrv["label"];
 
       if (Convert.IsDBNull(label) == true)
         return "";

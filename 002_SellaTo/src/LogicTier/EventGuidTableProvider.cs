@@ -101,8 +101,8 @@ namespace SellaTo.LogicTier
 			var guids_2 = this.GetCachedDistinctEventGuidsByEventId(eventId_2);
 			// SetEquals ignores order and duplicates. When both events have no guids, two empty
 			// sets compare equal and the result is true.
-			var guids_1_hs = new HashSet<string>(guids_1);
-			return guids_1_hs.SetEquals(guids_2);
+			var firstGuidSet = new HashSet<string>(guids_1);
+			return firstGuidSet.SetEquals(guids_2);
 		}
 
 		/// <summary>
@@ -120,11 +120,11 @@ namespace SellaTo.LogicTier
 			if (eventId_2 == null) throw new ArgumentNullException("eventId_2");
 			var guids_1 = this.GetCachedDistinctEventGuidsByEventId(eventId_1);
 			var guids_2 = this.GetCachedDistinctEventGuidsByEventId(eventId_2);
-			var guids_1_hs = new HashSet<string>(guids_1);
+			var firstGuidSet = new HashSet<string>(guids_1);
 			// An empty first set returns false here. If the first set is non-empty, SetEquals
 			// already rejects an empty second set, so two events without guids never match.
-			if (guids_1_hs.Count == 0) return false;
-			return guids_1_hs.SetEquals(guids_2);
+			if (firstGuidSet.Count == 0) return false;
+			return firstGuidSet.SetEquals(guids_2);
 		}
 
 		/// <summary>

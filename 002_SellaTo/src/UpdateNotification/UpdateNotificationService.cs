@@ -17,16 +17,16 @@ namespace SellaTo.UpdateNotification
 
 
         private static readonly String SolteniaVersionsTxtUrl = "http://www.soltenia.example/soltenia_versions.txt";
-        private readonly Version currentVrs;
+        private readonly Version currentVersion;
 
 
         /// <summary>
         /// The version passed here is the baseline. A candidate counts as newer only if it compares
         /// greater than this value.
         /// </summary>
-        public UpdateNotificationService(Version currentVrs)
+        public UpdateNotificationService(Version currentVersion)
         {
-            this.currentVrs = currentVrs;
+            this.currentVersion = currentVersion;
         }
 
 
@@ -66,11 +66,11 @@ namespace SellaTo.UpdateNotification
                     // Equal or older versions are ignored, and so are lines with a lower major
                     // number. For example, with the current version 2.3.0, the line 2.2.9 fails
                     // here.
-                    if (versionCandidate != null && versionCandidate.CompareTo(currentVrs) > 0)
+                    if (versionCandidate != null && versionCandidate.CompareTo(currentVersion) > 0)
                     {
                         // A higher major number goes to NewMajorVersion even when minor and build
                         // are lower. For example, 3.0 beats the current 2.5.
-                        if (versionCandidate.Major > currentVrs.Major)
+                        if (versionCandidate.Major > currentVersion.Major)
                         {
                             // neue Hauptversion in versionCandidate
 
@@ -82,7 +82,7 @@ namespace SellaTo.UpdateNotification
                                 NewMajorVersion = versionCandidate;
                             }
                         }
-                        else if (versionCandidate.Major == currentVrs.Major)
+                        else if (versionCandidate.Major == currentVersion.Major)
                         {
                             // neue Nebenversion (feature look up) in versionCandidate
 

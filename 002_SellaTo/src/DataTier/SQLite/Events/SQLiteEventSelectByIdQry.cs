@@ -69,11 +69,11 @@ namespace SellaTo.DataTier.SQLite.Events
     {
       get
       {
-        return RowToIEventInfo;
+        return RowToEventData;
       }
     }
 
-    private static EventData RowToIEventInfo(IDataRecord row)
+    private static EventData RowToEventData(IDataRecord row)
     {
       // SQLite returns integer columns as long, so "as long?" gives null for a NULL column instead
       // of throwing, and the value is then narrowed to int.

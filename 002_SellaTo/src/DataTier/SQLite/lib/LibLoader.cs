@@ -70,10 +70,10 @@ namespace SellaTo.DataTier.SQLite.lib
                 {
                     // Both hashes are turned into hex strings without dashes only so they can be
                     // compared as strings; byte-for-byte equality of the hashes decides.
-                    string localChecksum = BitConverter.ToString(sha1.ComputeHash(data)).Replace("-", string.Empty);
-                    byte[] tempData = File.ReadAllBytes(fileName);
-                    string writtenChecksum = BitConverter.ToString(sha1.ComputeHash(tempData)).Replace("-", string.Empty);
-                    isAlreadyEqual = localChecksum == writtenChecksum;
+                    string embeddedChecksum = BitConverter.ToString(sha1.ComputeHash(data)).Replace("-", string.Empty);
+                    byte[] fileBytes = File.ReadAllBytes(fileName);
+                    string fileChecksum = BitConverter.ToString(sha1.ComputeHash(fileBytes)).Replace("-", string.Empty);
+                    isAlreadyEqual = embeddedChecksum == fileChecksum;
                 }
             }
             
@@ -135,7 +135,7 @@ namespace SellaTo.DataTier.SQLite.lib
 
                 // Check the directory architecture of the DLL against the current process architecture.
                 ProcessorArchitecture libArch = AssemblyName.GetAssemblyName(fileName).ProcessorArchitecture;
-                bool bad = false;
+                bool architectureMismatch = false;
                 if (Environment.Is64BitProcess)
                 {
                     switch (libArch)
@@ -148,7 +148,7 @@ namespace SellaTo.DataTier.SQLite.lib
                             // Everything fine.
                             break;
                         default:
-                            bad = true;
+                            architectureMismatch = true;
                             break;
                     }
                 }
@@ -161,12 +161,12 @@ namespace SellaTo.DataTier.SQLite.lib
                             // Everything fine.
                             break;
                         default:
-                            bad = true;
+                            architectureMismatch = true;
                             break;
                     }
                 }
 
-                if (bad)
+                if (architectureMismatch)
                 {
                     MessageBox.Show("Processor architecture mismatch of " + shortName +
                             "\n\nA " + (Environment.Is64BitProcess ? "64" : "32") +

@@ -233,8 +233,8 @@ namespace SellaTo.Output.Pdf.LatexRenderer
 				throw new ArgumentNullException("s");
 			}
 			var latex = new LatexString();
-			string babel_lang = LanguageToBabel(language);
-			latex.LatexText += "\\begin{otherlanguage}{" + babel_lang + "}";
+			string babelLanguage = LanguageToBabel(language);
+			latex.LatexText += "\\begin{otherlanguage}{" + babelLanguage + "}";
 			if (separateByNewline)
 			{
 				latex.LatexText += Environment.NewLine;

@@ -195,11 +195,11 @@ namespace SellaTo.Utils.Datetime.Calendar {
 		/// result covers the magnitude as each calendar reads it.
 		/// </summary>
 		public JulianSecondInterval GetDefaultMagnitudeInterval(DateTimeMagnitude magnitude) {
-			JulianSecondInterval jsi = internalDateTimeJulian.GetDefaultMagnitudeInterval(magnitude);
-			JulianSecondInterval gsi = internalDateTimeGregorian.GetDefaultMagnitudeInterval(magnitude);
+			JulianSecondInterval julianInterval = internalDateTimeJulian.GetDefaultMagnitudeInterval(magnitude);
+			JulianSecondInterval gregorianInterval = internalDateTimeGregorian.GetDefaultMagnitudeInterval(magnitude);
 			// The offset is subtracted again from both ends, which undoes the addition made in the
 			// constructor.
-			return new JulianSecondInterval((JulianSecond)((long)jsi.Begin - UtcOffsetSecondsTotal), (JulianSecond)((long)gsi.End - UtcOffsetSecondsTotal));
+			return new JulianSecondInterval((JulianSecond)((long)julianInterval.Begin - UtcOffsetSecondsTotal), (JulianSecond)((long)gregorianInterval.End - UtcOffsetSecondsTotal));
 		}
 	}
 }

@@ -168,15 +168,15 @@ namespace SellaTo.Utils.Datetime.Calendar {
 					minJulianSecond = (JulianSecond)((long)(new DateTimeJulianCalendarWithoutYearZero(date.Year, date.Month, 1)).JulianSecond - 21600);
 
 					long actualNextMonthYear = date.Year;
-					int nexrMonth = date.Month + 1;
+					int nextMonth = date.Month + 1;
 					// December rolls over to January of the next year. Year 0 is skipped, so
 					// December of year -1 goes to January of year 1.
-					if (nexrMonth == 13) {
+					if (nextMonth == 13) {
 						actualNextMonthYear += 1;
 						if (actualNextMonthYear == 0) actualNextMonthYear += 1;
-						nexrMonth = 1;
+						nextMonth = 1;
 					}
-					maxJulianSecond = (JulianSecond)((long)(new DateTimeJulianCalendarWithoutYearZero(actualNextMonthYear, nexrMonth, 1)).JulianSecond - 21601);
+					maxJulianSecond = (JulianSecond)((long)(new DateTimeJulianCalendarWithoutYearZero(actualNextMonthYear, nextMonth, 1)).JulianSecond - 21601);
 					this.meanJulianSecond = JulianSecond.Mean(minJulianSecond, maxJulianSecond);
 					break;
 				case DateTimeMagnitude.Day:

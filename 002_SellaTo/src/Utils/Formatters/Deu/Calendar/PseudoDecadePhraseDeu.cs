@@ -38,10 +38,10 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         {
             get
             {
-                long tcObj = Decade.Decade;
-                if (tcObj < 0)
+                long decade = Decade.Decade;
+                if (decade < 0)
                     return EraSign.Negative;
-                if (tcObj > 0)
+                if (decade > 0)
                     return EraSign.Positive;
                 return EraSign.Neutral;
             }

@@ -31,19 +31,19 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         /// </summary>
         public static string MonthTerm(this int month, MonthNamingStyleDeu monthNamingStyle)
         {
-            var atomationCalendar = new System.Globalization.CultureInfo("de-de").DateTimeFormat;
+            var germanDateTimeFormat = new System.Globalization.CultureInfo("de-de").DateTimeFormat;
             switch (monthNamingStyle)
             {
                 case MonthNamingStyleDeu.AbbreviatedPlain:
-                    return atomationCalendar.GetAbbreviatedMonthName(month);
+                    return germanDateTimeFormat.GetAbbreviatedMonthName(month);
                 case MonthNamingStyleDeu.AbbreviatedPeriod:
-                    return atomationCalendar.GetAbbreviatedMonthName(month) + ".";
+                    return germanDateTimeFormat.GetAbbreviatedMonthName(month) + ".";
                 case MonthNamingStyleDeu.AbbreviatedUppercase:
                     // ToUpper uses the current thread culture, not de-DE.
-                    return atomationCalendar.GetAbbreviatedMonthName(month).ToUpper();
+                    return germanDateTimeFormat.GetAbbreviatedMonthName(month).ToUpper();
                 // Any unlisted style falls back to the full month name.
                 default:
-                    return atomationCalendar.GetMonthName(month);
+                    return germanDateTimeFormat.GetMonthName(month);
             }
         }
     }

@@ -36,10 +36,10 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         {
             get
             {
-                long tcObj = Year.Year;
-                if (tcObj < 0)
+                long year = Year.Year;
+                if (year < 0)
                     return EraSign.Negative;
-                if (tcObj > 0)
+                if (year > 0)
                     return EraSign.Positive;
                 return EraSign.Neutral;
             }

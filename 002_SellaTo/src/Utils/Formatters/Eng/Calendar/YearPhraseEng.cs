@@ -28,11 +28,11 @@ namespace SellaTo.Utils.Formatters.Eng.Calendar
         public EraSign EraSign {
             get
             {
-                var d = Year.Year;
-                if (d < 0) {
+                var year = Year.Year;
+                if (year < 0) {
                     return EraSign.Negative;
                 }
-                if (d > 0) {
+                if (year > 0) {
                     return EraSign.Positive;
                 }
                 return EraSign.Neutral;

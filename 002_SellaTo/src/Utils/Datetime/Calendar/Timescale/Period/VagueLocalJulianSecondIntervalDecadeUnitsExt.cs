@@ -8,18 +8,18 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Period
     public static class VagueLocalJulianSecondIntervalDecadeUnitsExt
     {
         public static DecadeUnits GetDecadeUnits(
-            this VagueLocalJulianSecondInterval intf)
+            this VagueLocalJulianSecondInterval interval)
         {
             // A null interval gives null, but a null end makes the base constructor throw.
-            if (intf == null)
+            if (interval == null)
             {
                 return null;
             }
             else
             {
                 return new DecadeUnits(
-                    intf.Begin.GetDecadeUnit(),
-                    intf.End.GetDecadeUnit());
+                    interval.Begin.GetDecadeUnit(),
+                    interval.End.GetDecadeUnit());
             }
         }
     }

@@ -8,18 +8,18 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Period
     public static class VagueLocalJulianSecondIntervalDecagigenniumUnitsExt
     {
         public static DecagigenniumUnits GetDecagigenniumUnits(
-            this VagueLocalJulianSecondInterval intf)
+            this VagueLocalJulianSecondInterval interval)
         {
             // A null interval gives null, but a null end makes the base constructor throw.
-            if (intf == null)
+            if (interval == null)
             {
                 return null;
             }
             else
             {
                 return new DecagigenniumUnits(
-                    intf.Begin.GetDecagigenniumUnit(),
-                    intf.End.GetDecagigenniumUnit());
+                    interval.Begin.GetDecagigenniumUnit(),
+                    interval.End.GetDecagigenniumUnit());
             }
         }
     }

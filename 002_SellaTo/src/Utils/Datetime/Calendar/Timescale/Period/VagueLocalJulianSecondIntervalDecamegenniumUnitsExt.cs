@@ -8,18 +8,18 @@ namespace SellaTo.Utils.Datetime.Calendar.Timescale.Period
     public static class VagueLocalJulianSecondIntervalDecamegenniumUnitsExt
     {
         public static DecamegenniumUnits GetDecamegenniumUnits(
-            this VagueLocalJulianSecondInterval intf)
+            this VagueLocalJulianSecondInterval interval)
         {
             // A null interval gives null, but a null end makes the base constructor throw.
-            if (intf == null)
+            if (interval == null)
             {
                 return null;
             }
             else
             {
                 return new DecamegenniumUnits(
-                    intf.Begin.GetDecamegenniumUnit(),
-                    intf.End.GetDecamegenniumUnit());
+                    interval.Begin.GetDecamegenniumUnit(),
+                    interval.End.GetDecamegenniumUnit());
             }
         }
     }
