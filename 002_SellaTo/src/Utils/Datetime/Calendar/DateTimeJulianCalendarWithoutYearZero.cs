@@ -211,7 +211,7 @@ namespace SellaTo.Utils.Datetime.Calendar
         public static int DaysInMonth( long year, int month )
         {
             // Only 1..12 is accepted, so the 13th entry of the tables below is never read.
-            if ( month < 1 || month > 12 )
+            if ( month < 1 || month > DateTimeMetricUnits.MonthsInYear )
                 throw new ArgumentOutOfRangeException( string.Format( "Invalid month specified: {0}.", month ) );
 
             return IsLeapYear( year ) ? DaysInMonthLeapYear[month - 1] : DaysInMonthNotLeapYear[month - 1];

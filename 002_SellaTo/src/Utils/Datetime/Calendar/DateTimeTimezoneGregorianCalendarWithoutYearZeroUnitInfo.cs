@@ -61,7 +61,7 @@ namespace SellaTo.Utils.Datetime.Calendar
         /// Integer division truncates toward zero, so negative seconds round up to the next day
         /// instead of down.
         /// </summary>
-        public JulianDay    JulianDay    { get { return new JulianDay(this.JulianSecond / 86400L); } }
+        public JulianDay    JulianDay    { get { return new JulianDay(this.JulianSecond / JulianSecond.SecondsPerDay); } }
 
         public long Decade              { get { return internalDateTime.Decade;              } }
         public long Century             { get { return internalDateTime.Century;             } }

@@ -106,7 +106,7 @@ namespace SellaTo.Utils.Datetime.Calendar
             {
                 // Integer division truncates toward zero, so seconds before zero that are not a
                 // whole number of days land on the day nearer zero.
-                return new JulianDay((long)this.JulianSecond / 86400); // Count of seconds in one day
+                return new JulianDay((long)this.JulianSecond / JulianSecond.SecondsPerDay);
             }
         }
 

@@ -35,7 +35,7 @@ namespace SellaTo.Utils.Datetime.Calendar {
 		/// Integer division truncates toward zero, so a negative second rounds toward day 0 and not
 		/// downward.
 		/// </summary>
-		public JulianDay JulianDay { get { return new JulianDay((long)JulianSecond / 86400); } }
+		public JulianDay JulianDay { get { return new JulianDay((long)JulianSecond / JulianSecond.SecondsPerDay); } }
 
 		public long Year {
 			get {
