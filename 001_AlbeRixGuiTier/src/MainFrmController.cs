@@ -51,7 +51,7 @@ namespace AlbeRix.GuiTier
         #region IAllEventsPanelController and IFilteredEventsPanelController
         public bool HasSelection() => engine.HasSelection();
 
-        public (SelectionId SelectionId, bool IsNewSelectionId) PromptForSelectionId(IEnumerable<EventId> eventIds)
+        public (SelectionId SelectionId, bool JumpToSelection) PromptForSelectionId(IEnumerable<EventId> eventIds)
         {
             using (var dlg = new ChoiceDlg("Add to Selection", "Add the events to the selection:",
                 engine.SelectionsNotContainingAllEventIds(eventIds).Cast<object>(), nameof(Selection.Label), "Show the events in the selection afterwards"))

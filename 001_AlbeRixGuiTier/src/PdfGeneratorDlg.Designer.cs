@@ -43,7 +43,7 @@ namespace AlbeRix.GuiTier
             this.saveAndShowBtn = new System.Windows.Forms.Button();
             this.saveBtn = new System.Windows.Forms.Button();
             this.showBtn = new System.Windows.Forms.Button();
-            this.saveLatexDialog = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.stdErrGroupBox.SuspendLayout();
             this.stdOutGroupBox.SuspendLayout();
             this.troubleshootingGroupBox.SuspendLayout();
@@ -311,7 +311,7 @@ namespace AlbeRix.GuiTier
         private System.Windows.Forms.Button saveBtn;
         private System.Windows.Forms.Button showBtn;
         private System.Windows.Forms.Label resultLabel;
-        private System.Windows.Forms.SaveFileDialog saveLatexDialog;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private System.Windows.Forms.CheckBox closeCheckBox;
         private System.Windows.Forms.Button saveLatexBtn;
     }

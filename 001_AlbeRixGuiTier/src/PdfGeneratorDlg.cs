@@ -262,18 +262,18 @@ namespace AlbeRix.GuiTier
         ///          or an empty string if the user has cancelled</returns>
         private string SaveLatex(string sourceLatexFilePath)
         {
-            this.saveLatexDialog.Filter = String.Format("LaTeX Files (*.{0})|*.{0}|All files (*.*)|*.*", "tex");
-            this.saveLatexDialog.DefaultExt = "tex";
-            this.saveLatexDialog.Title = "Save the LaTeX source file";
-            this.saveLatexDialog.OverwritePrompt = true;
-            this.saveLatexDialog.InitialDirectory = UserData.LatexOutputFolder;
+            this.saveFileDialog.Filter = String.Format("LaTeX Files (*.{0})|*.{0}|All files (*.*)|*.*", "tex");
+            this.saveFileDialog.DefaultExt = "tex";
+            this.saveFileDialog.Title = "Save the LaTeX source file";
+            this.saveFileDialog.OverwritePrompt = true;
+            this.saveFileDialog.InitialDirectory = UserData.LatexOutputFolder;
             bool titleIsValidName = (!String.IsNullOrEmpty(this.pdfOutputModel.Title)) && (this.pdfOutputModel.Title.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0);
-            this.saveLatexDialog.FileName = titleIsValidName ? (this.pdfOutputModel.Title + ".tex") : Path.GetFileNameWithoutExtension(this.pdfOutputModel.KbFilename) + ".tex";
+            this.saveFileDialog.FileName = titleIsValidName ? (this.pdfOutputModel.Title + ".tex") : Path.GetFileNameWithoutExtension(this.pdfOutputModel.KbFilename) + ".tex";
 
-            if (this.saveLatexDialog.ShowDialog() != DialogResult.OK)
+            if (this.saveFileDialog.ShowDialog() != DialogResult.OK)
                 return "";
 
-            string newLatexPath = this.saveLatexDialog.FileName;
+            string newLatexPath = this.saveFileDialog.FileName;
 
             if (newLatexPath != sourceLatexFilePath)
             {
@@ -301,18 +301,18 @@ namespace AlbeRix.GuiTier
         ///          or an empty string if the user has cancelled</returns>
         private string SavePdf(string sourcePdfFilePath)
         {
-            this.saveLatexDialog.Filter = String.Format("PDF Files (*.{0})|*.{0}|All files (*.*)|*.*", "pdf");
-            this.saveLatexDialog.DefaultExt = "pdf";
-            this.saveLatexDialog.Title = "Save the PDF document";
-            this.saveLatexDialog.OverwritePrompt = true;
-            this.saveLatexDialog.InitialDirectory = UserData.PdfOutputFolder;
+            this.saveFileDialog.Filter = String.Format("PDF Files (*.{0})|*.{0}|All files (*.*)|*.*", "pdf");
+            this.saveFileDialog.DefaultExt = "pdf";
+            this.saveFileDialog.Title = "Save the PDF document";
+            this.saveFileDialog.OverwritePrompt = true;
+            this.saveFileDialog.InitialDirectory = UserData.PdfOutputFolder;
             bool titleIsValidName = (!String.IsNullOrEmpty(this.pdfOutputModel.Title)) && (this.pdfOutputModel.Title.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0);
-            this.saveLatexDialog.FileName = titleIsValidName ? (this.pdfOutputModel.Title + ".pdf") : Path.GetFileNameWithoutExtension(this.pdfOutputModel.KbFilename) + ".pdf";
+            this.saveFileDialog.FileName = titleIsValidName ? (this.pdfOutputModel.Title + ".pdf") : Path.GetFileNameWithoutExtension(this.pdfOutputModel.KbFilename) + ".pdf";
 
-            if (this.saveLatexDialog.ShowDialog() != DialogResult.OK)
+            if (this.saveFileDialog.ShowDialog() != DialogResult.OK)
                 return "";
 
-            string newPdfDocPath = this.saveLatexDialog.FileName;
+            string newPdfDocPath = this.saveFileDialog.FileName;
 
             if (newPdfDocPath != sourcePdfFilePath)
             {

@@ -54,7 +54,7 @@ namespace AlbeRix.GuiTier
             this.label2 = new System.Windows.Forms.Label();
             this.marginTopNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.pageSizeGroupBox = new System.Windows.Forms.GroupBox();
-            this.pdfLetterSizteRadioBtn = new System.Windows.Forms.RadioButton();
+            this.pdfLetterSizeRadioBtn = new System.Windows.Forms.RadioButton();
             this.pdfA4SizeRadioBtn = new System.Windows.Forms.RadioButton();
             this.fontSizeGroupBox = new System.Windows.Forms.GroupBox();
             this.pdfFontsize12RadioBtn = new System.Windows.Forms.RadioButton();
@@ -435,7 +435,7 @@ namespace AlbeRix.GuiTier
             // 
             // pageSizeGroupBox
             // 
-            this.pageSizeGroupBox.Controls.Add(this.pdfLetterSizteRadioBtn);
+            this.pageSizeGroupBox.Controls.Add(this.pdfLetterSizeRadioBtn);
             this.pageSizeGroupBox.Controls.Add(this.pdfA4SizeRadioBtn);
             this.pageSizeGroupBox.Location = new System.Drawing.Point(6, 19);
             this.pageSizeGroupBox.Name = "pageSizeGroupBox";
@@ -444,15 +444,15 @@ namespace AlbeRix.GuiTier
             this.pageSizeGroupBox.TabStop = false;
             this.pageSizeGroupBox.Text = "Page size";
             // 
-            // pdfLetterSizteRadioBtn
+            // pdfLetterSizeRadioBtn
             // 
-            this.pdfLetterSizteRadioBtn.AutoSize = true;
-            this.pdfLetterSizteRadioBtn.Location = new System.Drawing.Point(50, 19);
-            this.pdfLetterSizteRadioBtn.Name = "pdfLetterSizteRadioBtn";
-            this.pdfLetterSizteRadioBtn.Size = new System.Drawing.Size(52, 17);
-            this.pdfLetterSizteRadioBtn.TabIndex = 1;
-            this.pdfLetterSizteRadioBtn.Text = "Letter";
-            this.pdfLetterSizteRadioBtn.UseVisualStyleBackColor = true;
+            this.pdfLetterSizeRadioBtn.AutoSize = true;
+            this.pdfLetterSizeRadioBtn.Location = new System.Drawing.Point(50, 19);
+            this.pdfLetterSizeRadioBtn.Name = "pdfLetterSizeRadioBtn";
+            this.pdfLetterSizeRadioBtn.Size = new System.Drawing.Size(52, 17);
+            this.pdfLetterSizeRadioBtn.TabIndex = 1;
+            this.pdfLetterSizeRadioBtn.Text = "Letter";
+            this.pdfLetterSizeRadioBtn.UseVisualStyleBackColor = true;
             // 
             // pdfA4SizeRadioBtn
             // 
@@ -550,7 +550,7 @@ namespace AlbeRix.GuiTier
         private System.Windows.Forms.Button OkBtn;
         private System.Windows.Forms.GroupBox optionsGroupBox;
         private System.Windows.Forms.GroupBox pageSizeGroupBox;
-        private System.Windows.Forms.RadioButton pdfLetterSizteRadioBtn;
+        private System.Windows.Forms.RadioButton pdfLetterSizeRadioBtn;
         private System.Windows.Forms.RadioButton pdfA4SizeRadioBtn;
         private System.Windows.Forms.GroupBox fontSizeGroupBox;
         private System.Windows.Forms.RadioButton pdfFontsize12RadioBtn;

@@ -53,7 +53,7 @@ namespace AlbeRix.GuiTier
                 PdfRendererOptions pdfRendererOptions = new PdfRendererOptions();
 
                 // With neither page size radio checked, the getter yields A4.
-                if (pdfLetterSizteRadioBtn.Checked)
+                if (pdfLetterSizeRadioBtn.Checked)
                 {
                     pdfRendererOptions.StandardPageSize = PageSize.letterpaper;
                 }
@@ -99,7 +99,7 @@ namespace AlbeRix.GuiTier
                 }
                 else
                 {
-                    pdfLetterSizteRadioBtn.Checked = true;
+                    pdfLetterSizeRadioBtn.Checked = true;
                 }
 
                 marginTopNumericUpDown.Value = value.MarginTop;

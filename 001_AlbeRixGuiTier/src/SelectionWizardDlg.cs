@@ -457,23 +457,23 @@ namespace AlbeRix.GuiTier
         /// </summary>
         private void UpdateOkBtn(int checkedItemsCount)
         {
-            bool julianSecondEuropeanValuesValid = true;
+            bool sortingDateBoundsValid = true;
             try
             {
-                var x = SortingJulianSecondBeginMin;
-                var y = SortingJulianSecondBeginMax;
-                var z = SortingJulianSecondEndMin;
-                var u = SortingJulianSecondEndMax;
+                _ = SortingJulianSecondBeginMin;
+                _ = SortingJulianSecondBeginMax;
+                _ = SortingJulianSecondEndMin;
+                _ = SortingJulianSecondEndMax;
             }
             catch (ArgumentException)
             {
-                julianSecondEuropeanValuesValid = false;
+                sortingDateBoundsValid = false;
             }
 
             // Left and right ids are null unless the combination mode is chosen, so the
             // two-different-selections rule only applies there. The tag rule only applies while
             // the tag filter is on.
-            OkBtn.Enabled = julianSecondEuropeanValuesValid
+            OkBtn.Enabled = sortingDateBoundsValid
                 && SelectionLabel != ""
                 && (LeftSelectionId == null || RightSelectionId == null || LeftSelectionId != RightSelectionId)
                 && (!filterEventTagsCheckBox.Checked || checkedItemsCount > 0);

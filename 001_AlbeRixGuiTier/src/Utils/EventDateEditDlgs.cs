@@ -39,7 +39,7 @@ namespace AlbeRix.GuiTier.Utils
             var magnitude = defaultDate?.Begin.Magnitude ?? DateTimeMagnitude.Year;
 
             VagueLocalJulianSecondInterval res = defaultDate;
-            DialogResult scopeMgntDlgRes;
+            DialogResult dateValueDlgRes;
             DialogResult mgntDlgRes;
             do
             {
@@ -77,8 +77,8 @@ namespace AlbeRix.GuiTier.Utils
                         new VagueLocalJulianSecond(defaultEndJd, new DateTimePartitionUnit(magnitude, defaultEndCalendar, defaultEndUtcOffsets))
                     );
 
-                    (scopeMgntDlgRes, res) = AskForEventDateValue(owner, scope.Value, res);
-                    if (scopeMgntDlgRes == DialogResult.Cancel)
+                    (dateValueDlgRes, res) = AskForEventDateValue(owner, scope.Value, res);
+                    if (dateValueDlgRes == DialogResult.Cancel)
                     {
                         return (DialogResult.Cancel, null);
                     }
@@ -94,8 +94,8 @@ namespace AlbeRix.GuiTier.Utils
                         defaultEndCalendar = res.End.Calendar;
                         defaultEndUtcOffsets = res.End.UtcOffsets;
                     }
-                } while (scopeMgntDlgRes == DialogResult.No); // End of do 'mgntDlgRes' loop
-            } while (mgntDlgRes == DialogResult.No); // End of do 'scopeMgntDlgRes' loop
+                } while (dateValueDlgRes == DialogResult.No); // End of the magnitude loop
+            } while (mgntDlgRes == DialogResult.No); // End of the scope loop
 
             // res can still be null here when the last editor's value raised ArgumentException.
             return (DialogResult.OK, res);

@@ -123,11 +123,11 @@ namespace AlraVia.GuiTier.Calendar
         /// <summary>
         /// Prompts the user to select a new calendar system, without allowing any conversion.
         /// </summary>
-        /// <param name="sourcePartitions">The source calendar partition</param>
-        private CalendarTransposition PromptForCalendarSwitch(CalendarPartition sourcePartitions)
+        /// <param name="sourcePartition">The source calendar partition</param>
+        private CalendarTransposition PromptForCalendarSwitch(CalendarPartition sourcePartition)
         {
             var dlg = new JulianGreogrianSwitchDlg();
-            dlg.ViewModel = new JulianGregorianSwitchDlgViewModel(sourcePartitions);
+            dlg.ViewModel = new JulianGregorianSwitchDlgViewModel(sourcePartition);
             var interopHelper = new WindowInteropHelper(dlg);
             // Setting the owner handle keeps the dialog modal over the host window and centred
             // against it.
@@ -143,11 +143,11 @@ namespace AlraVia.GuiTier.Calendar
         /// <summary>
         /// Prompts the user to select a new calendar system and / or conversion. 
         /// </summary>
-        /// <param name="sourcePartitions">The source calendar partition</param>
-        private CalendarTransposition PromptForCalendarSwitchOrConvert(CalendarPartition sourcePartitions)
+        /// <param name="sourcePartition">The source calendar partition</param>
+        private CalendarTransposition PromptForCalendarSwitchOrConvert(CalendarPartition sourcePartition)
         {
             var dlg = new JulianGregorianSwitchConvertDlg();
-            dlg.ViewModel = new JulianGregorianSwitchConvertDlgViewModel(sourcePartitions);
+            dlg.ViewModel = new JulianGregorianSwitchConvertDlgViewModel(sourcePartition);
             var interopHelper = new WindowInteropHelper(dlg);
             interopHelper.Owner = ownerHandle;
 

@@ -38,17 +38,17 @@ namespace AlraVia.GuiTier.Calendar
 
         #region Constructors
 
-        public JulianGregorianSwitchConvertDlgViewModel(CalendarPartition sourcePartitions)
+        public JulianGregorianSwitchConvertDlgViewModel(CalendarPartition sourcePartition)
         {
             Title = "New Calendar System?";
             // Each target equal to the source partition is disabled for both switching and
             // converting, leaving two targets of each kind enabled.
-            SwitchToJulianBtnIsEnabled = sourcePartitions != CalendarPartition.Julian;
-            SwitchToJulianGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.JulianGregorian;
-            SwitchToGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.Gregorian;
-            ConvertToJulianBtnIsEnabled = sourcePartitions != CalendarPartition.Julian;
-            ConvertToJulianGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.JulianGregorian;
-            ConvertToGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.Gregorian;
+            SwitchToJulianBtnIsEnabled = sourcePartition != CalendarPartition.Julian;
+            SwitchToJulianGregorianBtnIsEnabled = sourcePartition != CalendarPartition.JulianGregorian;
+            SwitchToGregorianBtnIsEnabled = sourcePartition != CalendarPartition.Gregorian;
+            ConvertToJulianBtnIsEnabled = sourcePartition != CalendarPartition.Julian;
+            ConvertToJulianGregorianBtnIsEnabled = sourcePartition != CalendarPartition.JulianGregorian;
+            ConvertToGregorianBtnIsEnabled = sourcePartition != CalendarPartition.Gregorian;
         }
 
         #endregion

@@ -30,14 +30,14 @@ namespace AlraVia.GuiTier.Calendar
 
         #region Constructors
 
-        public JulianGregorianSwitchDlgViewModel(CalendarPartition sourcePartitions)
+        public JulianGregorianSwitchDlgViewModel(CalendarPartition sourcePartition)
         {
             Title = "New Calendar System?";
             // The source partition's own button is disabled, so the user can only pick one of the
             // other two.
-            SwitchToJulianBtnIsEnabled = sourcePartitions != CalendarPartition.Julian;
-            SwitchToJulianGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.JulianGregorian;
-            SwitchToGregorianBtnIsEnabled = sourcePartitions != CalendarPartition.Gregorian;
+            SwitchToJulianBtnIsEnabled = sourcePartition != CalendarPartition.Julian;
+            SwitchToJulianGregorianBtnIsEnabled = sourcePartition != CalendarPartition.JulianGregorian;
+            SwitchToGregorianBtnIsEnabled = sourcePartition != CalendarPartition.Gregorian;
         }
 
         #endregion

@@ -271,15 +271,15 @@ namespace AlraVia.GuiTier.Events
         
         /// <summary>
         /// n is the number added and total the number requested. The rest were already in the
-        /// selection. Returns null when nothing was skipped (r &lt;= 0). Example: n = 3, total = 5
+        /// selection. Returns null when nothing was skipped (numberOfNotAdded &lt;= 0). Example: n = 3, total = 5
         /// gives "Only 3 of 5 entries have been added…" and "The remaining 2 entries were already
         /// included."
         /// </summary>
         public MessageBoxSimpleViewModel AddToToSelectionMessageBoxViewModel (long n, long total)
         {
-            long r = total - n;
+            long numberOfNotAdded = total - n;
 
-            if (r <= 0)
+            if (numberOfNotAdded <= 0)
             {
                 return null;
             }
@@ -303,13 +303,13 @@ namespace AlraVia.GuiTier.Events
                     info = $"Only {n:d} of {total:d} entries have been added to the selection.\n";
                 }
 
-                if (r == 1)
+                if (numberOfNotAdded == 1)
                 {
                     info += "The remaining entry was already included.";
                 }
                 else
                 {
-                    info += $"The remaining {r:d} entries were already included.";
+                    info += $"The remaining {numberOfNotAdded:d} entries were already included.";
                 }
             }
 
@@ -406,27 +406,27 @@ namespace AlraVia.GuiTier.Events
         /// </summary>
         event EventHandler<EventTableViewInsertedEventArgs> IEventTableViewPresenter.EventInserted
         {
-            add { lock (this.lock1) { this.iEventTableViewPresenterEventInserted += value; } }
-            remove { lock (this.lock1) { this.iEventTableViewPresenterEventInserted -= value; } }
+            add { lock (this.eventInsertedLock) { this.iEventTableViewPresenterEventInserted += value; } }
+            remove { lock (this.eventInsertedLock) { this.iEventTableViewPresenterEventInserted -= value; } }
         }
         private event EventHandler<EventTableViewInsertedEventArgs> iEventTableViewPresenterEventInserted;
-        private readonly object lock1 = new object ();
+        private readonly object eventInsertedLock = new object ();
 
         event EventHandler<EventTableViewDeletedEventArgs> IEventTableViewPresenter.EventRemoved
         {
-            add { lock (this.lock2) { this.iEventTableViewPresenterEventRemoved += value; } }
-            remove { lock (this.lock2) { this.iEventTableViewPresenterEventRemoved -= value; } }
+            add { lock (this.eventRemovedLock) { this.iEventTableViewPresenterEventRemoved += value; } }
+            remove { lock (this.eventRemovedLock) { this.iEventTableViewPresenterEventRemoved -= value; } }
         }
         private event EventHandler<EventTableViewDeletedEventArgs> iEventTableViewPresenterEventRemoved;
-        private readonly object lock2 = new object ();
+        private readonly object eventRemovedLock = new object ();
 
         event EventHandler<EventTableViewUpdatedEventArgs> IEventTableViewPresenter.EventUpdated
         {
-            add { lock (this.lock3) { this.iEventTableViewPresenterEventUpdated += value; } }
-            remove { lock (this.lock3) { this.iEventTableViewPresenterEventUpdated -= value; } }
+            add { lock (this.eventUpdatedLock) { this.iEventTableViewPresenterEventUpdated += value; } }
+            remove { lock (this.eventUpdatedLock) { this.iEventTableViewPresenterEventUpdated -= value; } }
         }
         private event EventHandler<EventTableViewUpdatedEventArgs> iEventTableViewPresenterEventUpdated;
-        private readonly object lock3 = new object ();
+        private readonly object eventUpdatedLock = new object ();
 
         #endregion
     }

@@ -37,9 +37,9 @@ namespace AlraVia.GuiTier.Events
         /// </summary>
         private static void OnDateChanged (DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var vm = d as DateTimeDebugInfoPanel;
+            var panel = d as DateTimeDebugInfoPanel;
 
-            (vm.DataContext as DateTimeDebugInfoPanelViewModel).Date = e.NewValue as VagueLocalJulianSecondInterval;
+            (panel.DataContext as DateTimeDebugInfoPanelViewModel).Date = e.NewValue as VagueLocalJulianSecondInterval;
         }
     }
 }

@@ -39,23 +39,23 @@ namespace AlraVia.GuiTier.Events
                     // Julian 'J' and the right (late) bound as Gregorian 'G'. Any other calendar
                     // char is shown unchanged on both sides, so for non-mixed input the two texts
                     // are always equal.
-                    char leftBoundCalendarChar0 = value.Begin.Calendar.CharValue == 'C' ? 'J' : value.Begin.Calendar.CharValue;
+                    char beginLeftBoundCalendarChar = value.Begin.Calendar.CharValue == 'C' ? 'J' : value.Begin.Calendar.CharValue;
                     // Same test as the line above but with the late-side substitute; keep the two
                     // in step if the mixed code changes.
-                    char leftBoundCalendarChar = value.Begin.Calendar.CharValue == 'C' ? 'G' : value.Begin.Calendar.CharValue;
+                    char beginRightBoundCalendarChar = value.Begin.Calendar.CharValue == 'C' ? 'G' : value.Begin.Calendar.CharValue;
 
                     // The end bound gets the same split as the begin bound, so a range may be
                     // mixed on one end only.
-                    char rightBoundCalendarChar0 = value.End.Calendar.CharValue == 'C' ? 'J' : value.End.Calendar.CharValue;
-                    char rightBoundCalendarChar = value.End.Calendar.CharValue == 'C' ? 'G' : value.End.Calendar.CharValue;
+                    char endLeftBoundCalendarChar = value.End.Calendar.CharValue == 'C' ? 'J' : value.End.Calendar.CharValue;
+                    char endRightBoundCalendarChar = value.End.Calendar.CharValue == 'C' ? 'G' : value.End.Calendar.CharValue;
 
                     BeginJulianSecondText = value.Begin.JulianSecond.ToString();
-                    BeginLeftBoundDefaultCalendarText = leftBoundCalendarChar0.ToString();
-                    BeginRightBoundDefaultCalendarText = leftBoundCalendarChar.ToString();
+                    BeginLeftBoundDefaultCalendarText = beginLeftBoundCalendarChar.ToString();
+                    BeginRightBoundDefaultCalendarText = beginRightBoundCalendarChar.ToString();
 
                     EndJulianSecondText = value.End.JulianSecond.ToString();
-                    EndLeftBoundDefaultCalendarText = rightBoundCalendarChar0.ToString();
-                    EndRightBoundDefaultCalendarText = rightBoundCalendarChar.ToString();
+                    EndLeftBoundDefaultCalendarText = endLeftBoundCalendarChar.ToString();
+                    EndRightBoundDefaultCalendarText = endRightBoundCalendarChar.ToString();
 
                     DateMagnitudeText = value.Magnitude.ToString();
                 }

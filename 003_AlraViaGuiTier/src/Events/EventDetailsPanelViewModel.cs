@@ -69,10 +69,10 @@ public sealed class EventDetailsPanelViewModel : BaseViewModel, IDisposable
     /// <param name="guidPresenter">           The GUID presenter. </param>
     /// <param name="tagPresenter">            The tag presenter.  </param>
     /// <param name="eventFinderPresenter">    The event finder presenter.   </param>
-    /// <param name="allEventsPanelViewModelPresenter"> The event finder panel viewmodel presenter. </param>
+    /// <param name="eventsTabPanelViewModelPresenter"> The events tab panel viewmodel presenter. </param>
     public EventDetailsPanelViewModel(IEventFinderQueries queries, IEventDetailsController controller,
         IEventFinderController eventFinderController, IGuidPresenter guidPresenter, ITagPresenter tagPresenter,
-        IEventFinderPresenter eventFinderPresenter, IEventsTabPanelViewModelPresenter allEventsPanelViewModelPresenter)
+        IEventFinderPresenter eventFinderPresenter, IEventsTabPanelViewModelPresenter eventsTabPanelViewModelPresenter)
     {
         // Every argument is checked before any field is set, so a null argument leaves no child
         // panel built.
@@ -94,8 +94,8 @@ public sealed class EventDetailsPanelViewModel : BaseViewModel, IDisposable
         if (eventFinderPresenter == null)
             throw new ArgumentNullException("eventFinderPresenter");
 
-        if (allEventsPanelViewModelPresenter == null)
-            throw new ArgumentNullException("allEventsPanelViewModelPresenter");
+        if (eventsTabPanelViewModelPresenter == null)
+            throw new ArgumentNullException("eventsTabPanelViewModelPresenter");
 
         this.queries = queries;
         this.controller = controller;
@@ -105,7 +105,7 @@ public sealed class EventDetailsPanelViewModel : BaseViewModel, IDisposable
         GuidDataGridEditPanelViewModel = new(controller, guidPresenter);
         TagDataGridEditPanelViewModel = new(controller, tagPresenter);
         EventFinderPanelViewModel = new(queries, eventFinderController, eventFinderPresenter,
-            allEventsPanelViewModelPresenter);
+            eventsTabPanelViewModelPresenter);
     }
 
     /// <summary>   Finaliser. </summary>

@@ -134,8 +134,8 @@ namespace AlraVia.GuiTier.Events
 
             // The count is passed on even when it is zero, so the view model hears about every
             // change.
-            var sel = ((MultiSelector)sender).SelectedItems.Count;
-            this.viewModel?.HandleViewSelectionChanged(sel);
+            var selectedCount = ((MultiSelector)sender).SelectedItems.Count;
+            this.viewModel?.HandleViewSelectionChanged(selectedCount);
         }
 
         private void dataGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)

@@ -22,7 +22,7 @@ namespace AlraVia.GuiTier.Events
     /// Serialises add and remove on the forwarded EditEventCommand so that concurrent subscribers
     /// cannot interleave.
     /// </summary>
-    private readonly object lock1 = new object();
+    private readonly object editEventCommandLock = new object();
     private EventsDataPanelViewModel viewModel;
     private IMessageBoxService messageBoxService;
     #endregion // Private Variables
@@ -66,12 +66,12 @@ namespace AlraVia.GuiTier.Events
     /// </summary>
     public event EventHandler<LongEventArgs> EditEventCommand {
       add {
-        lock (lock1) {
+        lock (editEventCommandLock) {
           eventsTabPanel.EditEventCommand += value;
         }
       }
       remove {
-        lock (lock1) {
+        lock (editEventCommandLock) {
           eventsTabPanel.EditEventCommand -= value;
         }
       }

@@ -23,7 +23,7 @@ namespace AlraVia.GuiTier.Events
     /// Serialises add and remove on EditEventCommand, because each call changes two child events
     /// and they must stay paired.
     /// </summary>
-    private readonly object lock1 = new object();
+    private readonly object editEventCommandLock = new object();
     private EventsTabPanelViewModel viewModel;
     private IMessageBoxService messageBoxService;
     #endregion // Private Variables
@@ -157,13 +157,13 @@ namespace AlraVia.GuiTier.Events
       add {
         // Both child events are added under one lock so a concurrent remove cannot leave the
         // handler attached to only one of them.
-        lock (lock1) {
+        lock (editEventCommandLock) {
           filteredEventsPanel.EditEventCommand += value;
           selectionsPanel.EditEventCommand += value;
         }
       }
       remove {
-        lock (lock1) {
+        lock (editEventCommandLock) {
           filteredEventsPanel.EditEventCommand -= value;
           selectionsPanel.EditEventCommand -= value;
         }

@@ -418,63 +418,63 @@ namespace AlraVia.GuiTier.Events
         /// Each event has its own lock for add and remove. Raising reads the field once through ?.
         /// and calls that delegate copy without locking.
         /// </summary>
-        private object lock1 = new object();
+        private object eventInsertedLock = new object();
         private EventHandler<EventTableViewInsertedEventArgs>
         iEventTableViewPresenterEventInserted;
         event EventHandler<EventTableViewInsertedEventArgs> IEventTableViewPresenter.EventInserted
         {
             add
             {
-                lock (lock1)
+                lock (eventInsertedLock)
                 {
                     iEventTableViewPresenterEventInserted += value;
                 }
             }
             remove
             {
-                lock (lock1)
+                lock (eventInsertedLock)
                 {
                     iEventTableViewPresenterEventInserted -= value;
                 }
             }
         }
 
-        private object lock2 = new object();
+        private object eventRemovedLock = new object();
         private EventHandler<EventTableViewDeletedEventArgs>
         iEventTableViewPresenterEventRemoved;
         event EventHandler<EventTableViewDeletedEventArgs> IEventTableViewPresenter.EventRemoved
         {
             add
             {
-                lock (lock2)
+                lock (eventRemovedLock)
                 {
                     iEventTableViewPresenterEventRemoved += value;
                 }
             }
             remove
             {
-                lock (lock2)
+                lock (eventRemovedLock)
                 {
                     iEventTableViewPresenterEventRemoved -= value;
                 }
             }
         }
 
-        private object lock3 = new object();
+        private object eventUpdatedLock = new object();
         private EventHandler<EventTableViewUpdatedEventArgs>
         iEventTableViewPresenterEventUpdated;
         event EventHandler<EventTableViewUpdatedEventArgs> IEventTableViewPresenter.EventUpdated
         {
             add
             {
-                lock (lock3)
+                lock (eventUpdatedLock)
                 {
                     iEventTableViewPresenterEventUpdated += value;
                 }
             }
             remove
             {
-                lock (lock3)
+                lock (eventUpdatedLock)
                 {
                     iEventTableViewPresenterEventUpdated -= value;
                 }

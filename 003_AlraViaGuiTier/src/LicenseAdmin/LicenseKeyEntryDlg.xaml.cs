@@ -85,10 +85,10 @@ namespace AlraVia.GuiTier.LicenseAdmin
                     {
                         // Replaces the clipboard payload with the trimmed text, so surrounding
                         // whitespace is not inserted. MaxLength still caps it at 4.
-                        var formatedText = new DataObject();
+                        var trimmedData = new DataObject();
 
-                        formatedText.SetData(DataFormats.Text, text);
-                        e.DataObject = formatedText;
+                        trimmedData.SetData(DataFormats.Text, text);
+                        e.DataObject = trimmedData;
                     }
                 }
             }

@@ -40,31 +40,31 @@ namespace AlraVia.GuiTier.Orchestration
         /// <param name="queries"><inheritdoc cref="EventFinderPanelViewModel" path="/param[@name='queries']"/></param>
         /// <param name="controller"><inheritdoc cref="EventFinderPanelViewModel" path="/param[@name='controller']"/></param>
         /// <param name="presenter"><inheritdoc cref="EventFinderPanelViewModel" path="/param[@name='presenter']"/></param>
-        /// <param name="allEventsPanelViewModelPresenter"><inheritdoc cref="EventFinderPanelViewModel" path="/param[@name='allEventsPanelViewModelPresenter']"/></param>
+        /// <param name="eventsTabPanelViewModelPresenter"><inheritdoc cref="EventFinderPanelViewModel" path="/param[@name='eventsTabPanelViewModelPresenter']"/></param>
         public EventFinderPanelViewModel
         (
             IEventFinderQueries queries, IEventFinderController controller, IEventFinderPresenter presenter,
-            IEventsTabPanelViewModelPresenter allEventsPanelViewModelPresenter
+            IEventsTabPanelViewModelPresenter eventsTabPanelViewModelPresenter
         )
         {
             /*<section name="EventFinderPanelViewModel">
             <param name="queries">Repository of named queries.</param>
             <param name="controller">Object that handles changes to models and thus to the GUI.</param>
             <param name="presenter">Object through which the Controller asks for notification about model events.</param>
-            <param name="allEventsPanelViewModelPresenter">Object through which this class listens to changes in the <see cref="AllEventsPanelViewModel"/>.</param>
+            <param name="eventsTabPanelViewModelPresenter">Object through which this class listens to changes in the <see cref="EventsTabPanelViewModel"/>.</param>
             </section>*/
             if (queries == null) throw new ArgumentNullException(nameof(queries));
             // All four dependencies are required. The object is never built half-connected.
             if (controller == null) throw new ArgumentNullException(nameof(controller));
             if (presenter == null) throw new ArgumentNullException(nameof(presenter));
-            if (allEventsPanelViewModelPresenter == null) throw new ArgumentNullException(nameof(allEventsPanelViewModelPresenter));
+            if (eventsTabPanelViewModelPresenter == null) throw new ArgumentNullException(nameof(eventsTabPanelViewModelPresenter));
 
             this.queries = queries;
             this.controller = controller;
             (this as IEventFinderObserver).Associate(presenter);
 
             // Used only to grey-out button "Find in “Filtered events”".
-            (this as IEventsTabPanelViewModelObserver).Associate(allEventsPanelViewModelPresenter);
+            (this as IEventsTabPanelViewModelObserver).Associate(eventsTabPanelViewModelPresenter);
 
             // This is the shared default view for the collection. Sorting by Label keeps items in
             // order even after the Remove and Add pairs done by the observer handlers.

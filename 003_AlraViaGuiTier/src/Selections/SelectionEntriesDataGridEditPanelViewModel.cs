@@ -40,9 +40,9 @@ namespace AlraVia.GuiTier.Selections
 
         private string removeBtnToolTip = "Remove";
 
-        private readonly object lock1 = new object();
-        private readonly object lock2 = new object();
-        private readonly object lock3 = new object();
+        private readonly object eventInsertedLock = new object();
+        private readonly object eventRemovedLock = new object();
+        private readonly object eventUpdatedLock = new object();
 
         public SelectionEntriesDataGridEditPanelViewModel(ISelectionEntryController controller, ISelectionEntryPresenter presenter)
         {
@@ -369,11 +369,11 @@ namespace AlraVia.GuiTier.Selections
         {
             add
             {
-                lock (this.lock1) { this.iEventTableViewPresenterEventInserted += value; }
+                lock (this.eventInsertedLock) { this.iEventTableViewPresenterEventInserted += value; }
             }
             remove
             {
-                lock (this.lock1) { this.iEventTableViewPresenterEventInserted -= value; }
+                lock (this.eventInsertedLock) { this.iEventTableViewPresenterEventInserted -= value; }
             }
         }
 
@@ -381,11 +381,11 @@ namespace AlraVia.GuiTier.Selections
         {
             add
             {
-                lock (this.lock2) { this.iEventTableViewPresenterEventRemoved += value; }
+                lock (this.eventRemovedLock) { this.iEventTableViewPresenterEventRemoved += value; }
             }
             remove
             {
-                lock (this.lock2) { this.iEventTableViewPresenterEventRemoved -= value; }
+                lock (this.eventRemovedLock) { this.iEventTableViewPresenterEventRemoved -= value; }
             }
         }
 
@@ -393,11 +393,11 @@ namespace AlraVia.GuiTier.Selections
         {
             add
             {
-                lock (this.lock3) { this.iEventTableViewPresenterEventUpdated += value; }
+                lock (this.eventUpdatedLock) { this.iEventTableViewPresenterEventUpdated += value; }
             }
             remove
             {
-                lock (this.lock3) { this.iEventTableViewPresenterEventUpdated -= value; }
+                lock (this.eventUpdatedLock) { this.iEventTableViewPresenterEventUpdated -= value; }
             }
         }
 

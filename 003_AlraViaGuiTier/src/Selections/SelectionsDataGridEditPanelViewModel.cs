@@ -393,12 +393,12 @@ namespace AlraVia.GuiTier.Selections
 										// message
 			}
 
-			long numberOfEntires = eventIds.Count();
+			long numberOfEntries = eventIds.Count();
 			// Events the controller did not insert are taken as already included. For example, 10
 			// events with 7 inserted give "Only 7 of 10 entries have been added..." followed by
 			// "The remaining 3 entries were already included." An empty event list or a full
 			// insert gives 0 here and an empty message.
-			long numberOfNotInserted = numberOfEntires - numberOfInserted;
+			long numberOfNotInserted = numberOfEntries - numberOfInserted;
 
 
 			string result = string.Empty;
@@ -406,7 +406,7 @@ namespace AlraVia.GuiTier.Selections
 			{
 				if (numberOfInserted == 0)
 				{
-					if (numberOfEntires == 1)
+					if (numberOfEntries == 1)
 						result = "The entry has not been added to the selection.\nIt was already included.";
 					else
 						result = "No entries have been added to the selection.\nThey were all already included.";
@@ -417,10 +417,10 @@ namespace AlraVia.GuiTier.Selections
 					// "The remaining 3 entries were already included."
 					if (numberOfInserted == 1)
 						result = string.Format("Only one of {0:d} entries has been added to the selection.\n",
-							numberOfEntires);
+							numberOfEntries);
 					else
 						result = string.Format("Only {0:d} of {1:d} entries have been added to the selection.\n",
-							numberOfInserted, numberOfEntires);
+							numberOfInserted, numberOfEntries);
 
 					if (numberOfNotInserted == 1)
 						result += "The remaining entry was already included.";
@@ -498,12 +498,12 @@ namespace AlraVia.GuiTier.Selections
 		/// <returns>The security prompt or <c>null</c>.</returns>
 		public MessageBoxSimpleViewModel NewDeleteSecurityPromptViewModel()
 		{
-			string caption = DeleteSecurityPromptMsg;
+			string prompt = DeleteSecurityPromptMsg;
 			// An empty or whitespace message means no prompt should be shown.
-			if (string.IsNullOrWhiteSpace(caption))
+			if (string.IsNullOrWhiteSpace(prompt))
 				return null;
 
-			return new MessageBoxSimpleViewModel(caption, "Security prompt",
+			return new MessageBoxSimpleViewModel(prompt, "Security prompt",
 				MessageBoxButton.OKCancel, MessageBoxImage.None);
 		}
 

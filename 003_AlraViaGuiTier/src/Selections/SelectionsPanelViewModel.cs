@@ -159,12 +159,12 @@ namespace AlraVia.GuiTier.Selections
             // reloads the entries.
             EventId? eventIdOld = this.SelectionEntriesDataGridEditPanelViewModel.CurrentItem?.EventId;
 
-            bool r1 = this.SelectionsDataGridEditPanelViewModel.SetCurrentItemToSelectionId(selectionId);
+            bool selectionFound = this.SelectionsDataGridEditPanelViewModel.SetCurrentItemToSelectionId(selectionId);
             // Both steps always run. A failure in either one triggers the rollback below.
-            bool r2 = this.SelectionEntriesDataGridEditPanelViewModel.TrySetCurrentItemToEventId(eventId);
+            bool eventFound = this.SelectionEntriesDataGridEditPanelViewModel.TrySetCurrentItemToEventId(eventId);
 
             // Attempt to roll back the selection IDs
-            if (!(r1 && r2))
+            if (!(selectionFound && eventFound))
             {
                 // The old selection is restored first so that its entries are loaded again before
                 // the old event is looked up. If none was current before, none is current again.

@@ -14,7 +14,7 @@ namespace SellaTo.Controllers.Events
     {
         bool HasSelection();
 
-        (SelectionId SelectionId, bool IsNewSelectionId) PromptForSelectionId(IEnumerable<EventId> eventIds);
+        (SelectionId SelectionId, bool JumpToSelection) PromptForSelectionId(IEnumerable<EventId> eventIds);
 
         EventId InsertEvent(EventData eventData);
 
