@@ -126,7 +126,7 @@ namespace AlraVia.GuiTier.Calendar
         /// <param name="sourcePartition">The source calendar partition</param>
         private CalendarTransposition PromptForCalendarSwitch(CalendarPartition sourcePartition)
         {
-            var dlg = new JulianGreogrianSwitchDlg();
+            var dlg = new JulianGregorianSwitchDlg();
             dlg.ViewModel = new JulianGregorianSwitchDlgViewModel(sourcePartition);
             var interopHelper = new WindowInteropHelper(dlg);
             // Setting the owner handle keeps the dialog modal over the host window and centred

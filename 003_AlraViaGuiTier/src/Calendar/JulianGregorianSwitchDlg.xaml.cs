@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace AlraVia.GuiTier.Calendar
 {
-    public partial class JulianGreogrianSwitchDlg : Window
+    public partial class JulianGregorianSwitchDlg : Window
     {
         /// <summary>
         /// Backing field for ViewModel; null is allowed, in which case the buttons still close the
@@ -12,7 +12,7 @@ namespace AlraVia.GuiTier.Calendar
         /// </summary>
         private JulianGregorianSwitchDlgViewModel viewModel;
         
-        public JulianGreogrianSwitchDlg() => InitializeComponent();
+        public JulianGregorianSwitchDlg() => InitializeComponent();
 
         [Browsable(false)]
         public JulianGregorianSwitchDlgViewModel ViewModel
