@@ -366,13 +366,9 @@ namespace AlraVia.GuiTier.Events
         #endregion
 
         #region IEventTableViewController Members
-        /// <summary>
-        /// Each event returned by the controller must implement IEventTableView, or Cast throws
-        /// InvalidCastException during enumeration.
-        /// </summary>
         IEnumerable<IEventTableView> IEventTableViewController.FetchEvents ()
         {
-            return this.controller.GetEvents ().Cast<IEventTableView> ();
+            return this.controller.GetEvents ();
         }
 
         /// <summary>

@@ -167,7 +167,7 @@ public sealed class EventDetailsPanelViewModel : BaseViewModel, IDisposable
             SellaTo.Settings.UserData.AppDefaultLanguage);
         EventLabel = eventData?.EventLabel ?? string.Empty;
         // Language stays empty, rather than showing a default, when no event is chosen.
-        Language = ((eventData is not null) ? eventData.Language.ToString() : null) ?? string.Empty;
+        Language = eventData?.Language.ToString() ?? string.Empty;
         Description = eventData?.Description ?? string.Empty;
         Note = eventData?.Note ?? string.Empty;
 

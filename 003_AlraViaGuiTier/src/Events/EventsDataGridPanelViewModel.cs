@@ -242,7 +242,7 @@ public sealed class EventsDataGridPanelViewModel : BaseViewModel, IEventTableVie
     private bool TryRemoveItem(EventTableView? item)
     {
         // Remove returns false when the item is no longer in the list.
-        return item is null ? false : items.Remove(item);
+        return item is not null && items.Remove(item);
     }
 
     /// <summary>   Gets or sets the event presenter. </summary>
@@ -276,7 +276,7 @@ public sealed class EventsDataGridPanelViewModel : BaseViewModel, IEventTableVie
 
         TryRemoveItem(items.Where(x => x.EventId == e.ID).FirstOrDefault());
 
-        EventTableView? item = ((ObservableCollection<EventTableView>)ItemsView.SourceCollection).Where(
+        EventTableView? item = items.Where(
             item => item.EventId == backupEventId).FirstOrDefault();
 
         // If the current row was the one removed, the same position is kept, clamped to the last

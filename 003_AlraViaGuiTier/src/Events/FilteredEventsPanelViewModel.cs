@@ -390,10 +390,8 @@ namespace AlraVia.GuiTier.Events
         void
         IEventObserver.OnEventInserted(object sender, EventInsertedEventArgs e)
         {
-            // The cast throws if the inserted record is not an IEventTableView. The same applies
-            // to updates.
             iEventTableViewPresenterEventInserted?.Invoke(this,
-                new EventTableViewInsertedEventArgs((IEventTableView)e.Record));
+                new EventTableViewInsertedEventArgs(e.Record));
         }
 
         void
@@ -407,7 +405,7 @@ namespace AlraVia.GuiTier.Events
         IEventObserver.OnEventUpdated(object sender, EventUpdatedEventArgs e)
         {
             iEventTableViewPresenterEventUpdated?.Invoke(this,
-                new EventTableViewUpdatedEventArgs((IEventTableView)e.Record));
+                new EventTableViewUpdatedEventArgs(e.Record));
         }
 
         #endregion
@@ -497,9 +495,7 @@ namespace AlraVia.GuiTier.Events
         IEnumerable<IEventTableView>
         IEventTableViewController.FetchEvents()
         {
-            // Cast is lazy and throws InvalidCastException during enumeration if an element is not
-            // an IEventTableView.
-            return controller.GetEvents().Cast<IEventTableView>();
+            return controller.GetEvents();
         }
 
         void

@@ -159,7 +159,7 @@ namespace AlraVia.GuiTier.Guids
                     // Matches on the GUID's default "D" string form, the same form used when rows
                     // are built from insert events.
                     ItemsView.MoveCurrentTo(
-                        ( from item in ItemsView.SourceCollection as ObservableCollection<Tuple<EventGuidId, string>>
+                        ( from item in items
                           where item.Item2 == guid.ToString()
                           select item ).FirstOrDefault() );
 
@@ -283,8 +283,7 @@ namespace AlraVia.GuiTier.Guids
             // near where it was if that row is gone.
             if ( lastUsedEventGuidId == null )
             {
-                var backupItem = ( from item in ItemsView.SourceCollection as
-                        ObservableCollection<Tuple<EventGuidId, string>>
+                var backupItem = ( from item in items
                        where item.Item1 == backupEventGuidId
                        select item ).FirstOrDefault();
                 if ( backupItem == null )
@@ -294,8 +293,7 @@ namespace AlraVia.GuiTier.Guids
                     // empty list this gives -1, which leaves no current item.
                     ItemsView.MoveCurrentToPosition(
                         Math.Min( backupEventGuidPos,
-                          ( ItemsView.SourceCollection as
-                            ObservableCollection<Tuple<EventGuidId, string>>).
+                          items.
                             Count - 1 ) );
                 }
                 else
@@ -305,8 +303,7 @@ namespace AlraVia.GuiTier.Guids
             }
             else
             {
-                ItemsView.MoveCurrentTo( ( from item in ItemsView.SourceCollection as
-                    ObservableCollection<Tuple<EventGuidId, string>>
+                ItemsView.MoveCurrentTo( ( from item in items
                                            where item.Item1 == lastUsedEventGuidId
                                            select item ).FirstOrDefault() );
             }

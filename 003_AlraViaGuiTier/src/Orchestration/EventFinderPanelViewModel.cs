@@ -292,7 +292,7 @@ namespace AlraVia.GuiTier.Orchestration
         void IEventFinderObserver.OnSelectionInserted(object sender, SelectionInsertedArgs e)
         {
             // This in spite of the case when the user attempts to insert a too long label which has been truncated.
-            selections.Remove(selections.Where(x => x.Id == ((Composition<SelectionId, SelectionData>)e.Record).Key).FirstOrDefault());
+            selections.Remove(selections.Where(x => x.Id == e.ID).FirstOrDefault());
 
             // A newly inserted selection is listed only if it contains the current event, matching
             // what RefreshSelections would fetch.
@@ -316,7 +316,7 @@ namespace AlraVia.GuiTier.Orchestration
         {
             // An update replaces the entry: the old one is removed and a new one is built from the
             // args, so the sorted view re-places it by its possibly changed label.
-            var selection = selections.Where(x => x.Id == ((Composition<SelectionId, SelectionData>)e.Record).Key).FirstOrDefault();
+            var selection = selections.Where(x => x.Id == e.ID).FirstOrDefault();
             selections.Remove(selection);
             if (!queries.GetSolteniaKbQueries().FetchSelectionsContainingEventId(EventId)
                 .Any(s => s.Id == e.ID))

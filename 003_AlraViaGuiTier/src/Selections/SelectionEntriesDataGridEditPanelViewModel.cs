@@ -55,8 +55,8 @@ namespace AlraVia.GuiTier.Selections
             // This object is passed in as both the table's data source and its change-event
             // source, so the table only ever shows the entries of the current selection.
             this.EventsDataGridPanelViewModel = new EventsDataGridPanelViewModel(
-                (IEventTableViewController)this,
-                (IEventTableViewPresenter)this,
+                this,
+                this,
                 null);
 
             this.EventsDataGridPanelViewModel.DisplayEventIdChanged += EventsDataGridPanelViewModel_DisplayEventIdChanged;
@@ -338,7 +338,7 @@ namespace AlraVia.GuiTier.Selections
             // the result, not when this method returns.
             return controller
                 .SelectionEntryViewsBySelectionId(this.selectionId)
-                .Select((SelectionEntryViewRecord rec) => (IEventTableView)rec.Data);
+                .Select(rec => rec.Data);
         }
 
         void IEventTableViewController.OnHasSelectionChanged(bool hasSelection)

@@ -744,7 +744,7 @@ namespace AlraVia.GuiTier.Selections
 			{
 				/* This can happen if the database has been updated, but none of the inserted
 				 * records is included in this view. */
-				if (	(ItemsView.SourceCollection as ObservableCollection<SelectionRecord>)
+				if (	items
 					.Where(delegate(SelectionRecord item) { return (item.Key == backupSelectionId); })
 					.FirstOrDefault() == null)
 				{
@@ -753,18 +753,18 @@ namespace AlraVia.GuiTier.Selections
 					// rows left, Count - 1 is -1, which puts the view before the first item and
 					// leaves no current record.
 					ItemsView.MoveCurrentToPosition(Math.Min(backupSelectionPos,
-						(ItemsView.SourceCollection as ObservableCollection<SelectionRecord>).Count - 1));
+						items.Count - 1));
 				}
 				else
 				{
-					ItemsView.MoveCurrentTo((ItemsView.SourceCollection as ObservableCollection<SelectionRecord>)
+					ItemsView.MoveCurrentTo(items
 						.Where(delegate(SelectionRecord item) { return (item.Key == backupSelectionId); })
 						.FirstOrDefault());
 				}
 			}
 			else
 			{
-				ItemsView.MoveCurrentTo((ItemsView.SourceCollection as ObservableCollection<SelectionRecord>)
+				ItemsView.MoveCurrentTo(items
 					.Where(delegate(SelectionRecord item) { return (item.Key == lastUsedSelectionId); })
 					.FirstOrDefault());
 			}

@@ -221,7 +221,7 @@ namespace AlraVia.GuiTier.Tags
                 if (id == null)
                 {
                     ItemsView.MoveCurrentTo(
-                        ((ObservableCollection<Tuple<EventTagId, string>>)ItemsView.SourceCollection).Where(
+                        items.Where(
                             (Tuple<EventTagId, string> item) => item.Item2 == tag).FirstOrDefault());
 
                     return new OperationResult(false, "The tag " + tag + " is already associated with this event.");
@@ -361,7 +361,7 @@ namespace AlraVia.GuiTier.Tags
             {
                 // MaintainbackupEventTag
 
-                var backupItem = ((ObservableCollection<Tuple<EventTagId, string>>)ItemsView.SourceCollection).Where(
+                var backupItem = items.Where(
                     (Tuple<EventTagId, string> item) => item.Item1 == this.backupEventTagId).FirstOrDefault();
 
                 if (backupItem == null)
@@ -370,7 +370,7 @@ namespace AlraVia.GuiTier.Tags
                     ItemsView.MoveCurrentToPosition(
                         Math.Min(
                             this.backupEventTagPos,
-                            ((ObservableCollection<Tuple<EventTagId, string>>)ItemsView.SourceCollection).Count - 1));
+                            items.Count - 1));
                 }
                 else
                 {
@@ -383,7 +383,7 @@ namespace AlraVia.GuiTier.Tags
                 // A tag was inserted during the sequence, so select the inserted tag instead of
                 // restoring the old selection.
                 ItemsView.MoveCurrentTo(
-                    ((ObservableCollection<Tuple<EventTagId, string>>)ItemsView.SourceCollection).Where(
+                    items.Where(
                         (Tuple<EventTagId, string> item) => item.Item1 == this.lastUsedEventTagId).FirstOrDefault());
             }
         }
