@@ -296,8 +296,7 @@ namespace AlraVia.GuiTier.Orchestration
 
             // A newly inserted selection is listed only if it contains the current event, matching
             // what RefreshSelections would fetch.
-            if (queries.GetSolteniaKbQueries().FetchSelectionsContainingEventId(EventId)
-                .Any(selection => selection.Id == e.ID))
+            if (ContainsEvent(e.ID))
             {
                 // Built from the event args rather than refetched. The label is the one the args
                 // carry.
@@ -305,6 +304,12 @@ namespace AlraVia.GuiTier.Orchestration
                 selections.Add(selection);
             }
         }
+
+        /// <summary>
+        /// Whether the selection holds the current event, as RefreshSelections would fetch it.
+        /// </summary>
+        private bool ContainsEvent(SelectionId selectionId)
+            => queries.GetSolteniaKbQueries().FetchSelectionsContainingEventId(EventId).Any(selection => selection.Id == selectionId);
 
         void IEventFinderObserver.OnSelectionDeleted(object sender, SelectionDeletedArgs e)
         {
@@ -318,8 +323,7 @@ namespace AlraVia.GuiTier.Orchestration
             // args, so the sorted view re-places it by its possibly changed label.
             var selection = selections.Where(x => x.Id == e.ID).FirstOrDefault();
             selections.Remove(selection);
-            if (!queries.GetSolteniaKbQueries().FetchSelectionsContainingEventId(EventId)
-                .Any(s => s.Id == e.ID))
+            if (!ContainsEvent(e.ID))
                 return;
             var sel = new Selection(e.ID, e.SelectionLabel, e.CreationTime, e.LastModifiedTime);
             selections.Add(sel);
