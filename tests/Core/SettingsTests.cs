@@ -47,5 +47,13 @@ namespace Tests.Core
       UserData.LoadSettings();
       Assert.Empty(settings.Where(p => !saved[p].Equals(p.GetValue(null))).Select(p => p.Name));
     }
+
+    [Fact]
+    public void FirstRunTakesEnglishAsTheDefaultLanguage()
+    {
+      TestRegistry.DeleteSoltenia();
+      UserData.LoadSettings();
+      Assert.Equal(Language.English, UserData.AppDefaultLanguage);
+    }
   }
 }

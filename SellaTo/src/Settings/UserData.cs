@@ -772,7 +772,7 @@ namespace SellaTo.Settings {	/// <summary>
 
 				// The language is stored as its IETF tag, as written by SaveSettings, and rebuilt
 				// from that string here.
-				try {AppDefaultLanguage = new Language(solteniaProductKey.GetValue("AppDefaultLanguage", DisplayAndEditorConfigs.Default.AppDefaultLanguage).ToString());}
+				try {AppDefaultLanguage = new Language(solteniaProductKey.GetValue("AppDefaultLanguage", DisplayAndEditorConfigs.Default.AppDefaultLanguage.IetfLanguageTag).ToString());}
 				catch
 				{
 					AppDefaultLanguage = DisplayAndEditorConfigs.Default.AppDefaultLanguage;
