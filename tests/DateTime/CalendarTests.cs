@@ -84,6 +84,15 @@ namespace Tests.DateTime
             Assert.Equal(JulianSecondOf(Date('G', year, month, day, hour)) - offset.SecondsTotal, (long)result.DefaultMagnitudeInterval.Begin);
         }
 
+        [Fact]
+        public void DecamillenniumDateTakesTheJulianGregorianCalendar()
+        {
+            var result = CalendarTransposition.GetVagueLocalJulianSecondForHighMagnitude(-3, null, DateTimeMagnitude.Decamillennium, CalendarPartition.JulianGregorian);
+
+            Assert.Same(CalendarPartition.JulianGregorian, result.Calendar);
+            Assert.Equal(-3, result.GetDateTimeTimezoneCalendarUnitInfo().Decamillennium);
+        }
+
         static (long, int, int, int) Fields(IDateTimeUnitInfo info) => (info.Year, info.Month, info.Day, info.Hour);
     }
 }

@@ -158,8 +158,7 @@ namespace SellaTo.Utils.Datetime.Calendar {
 
 		/// <summary>
 		/// Tests whether both calendars agree at the given precision. Month also needs the years to
-		/// agree. Any magnitude finer than Month, and any unlisted one, needs year, month and day
-		/// to agree.
+		/// agree. Any magnitude finer than Month needs year, month and day to agree.
 		/// </summary>
 		public bool CalendarsAreMatching(DateTimeMagnitude magnitude) {
 			switch (magnitude) {
@@ -175,6 +174,8 @@ namespace SellaTo.Utils.Datetime.Calendar {
 					return internalDateTimeJulian.Megennium == internalDateTimeGregorian.Megennium;
 				case DateTimeMagnitude.Hectomillennium:
 					return internalDateTimeJulian.Hectomillennium == internalDateTimeGregorian.Hectomillennium;
+				case DateTimeMagnitude.Decamillennium:
+					return internalDateTimeJulian.Decamillennium == internalDateTimeGregorian.Decamillennium;
 				case DateTimeMagnitude.Millennium:
 					return internalDateTimeJulian.Millennium == internalDateTimeGregorian.Millennium;
 				case DateTimeMagnitude.Century:
