@@ -292,7 +292,7 @@ namespace SellaTo.Utils.Formatters.Eng
                     {
                         if (this.Owner.EraDesignation.PrefixYearsIfAfterEpoch)
                         {
-                            endYearMinorStr = (this.Owner.DesignatorADStr + this.Owner.SpecialSpatium + endYearMinorStr);
+                            beginYearStr = (this.Owner.DesignatorADStr + this.Owner.SpecialSpatium + beginYearStr);
                         }
                         else
                         {
