@@ -63,6 +63,7 @@ namespace Tests.DateTime
         [InlineData("eng", DateTimeMagnitude.Month, "1066-10-1", "1066-12-1", 'J', null, "October to December 1066_(J)")]
         [InlineData("deu", DateTimeMagnitude.Month, "1066-10-1", "1066-12-1", 'J', null, "Oktober bis Dezember 1066_(J)")]
         [InlineData("eng", DateTimeMagnitude.Year, "1914-6-1", "1918-6-1", 'G', null, "1914–18")]
+        [InlineData("eng", DateTimeMagnitude.Year, "301-6-1", "305-6-1", 'G', null, "AD_301–5")]
         [InlineData("eng", DateTimeMagnitude.Year, "1950-6-1", "2000-6-1", 'G', null, "1950_–_2000")]
         [InlineData("deu", DateTimeMagnitude.Year, "1950-6-1", "2000-6-1", 'G', null, "1950_–_2000")]
         [InlineData("deu", DateTimeMagnitude.Year, "-100-6-1", "300-6-1", 'G', null, "100_v.^Chr._–_300_n.^Chr.")]
@@ -93,10 +94,15 @@ namespace Tests.DateTime
         [InlineData("eng", DateTimeMagnitude.Hectomegennium, -5, -4, "5th hectomegennium_–_4th hectomegennium_BC")]
         [InlineData("deu", DateTimeMagnitude.Gigennium, -4, -4, "4. Jmrd._v.^Chr.")]
         [InlineData("eng", DateTimeMagnitude.Decagigennium, -1, -1, "1st decagigennium_BC")]
-        public void HighMagnitudeIsWrittenForTheReader(string language, DateTimeMagnitude magnitude, long begin, long end, string expected)
+        [InlineData("deu", DateTimeMagnitude.Decade, -1, -1, "Letztes Jz. des 1. Jh._v.^Chr.", 0)]
+        [InlineData("deu", DateTimeMagnitude.Decade, 1, 1, "1. Jz. des 1. Jh.", -1)]
+        public void HighMagnitudeIsWrittenForTheReader(string language, DateTimeMagnitude magnitude, long begin, long end, string expected, int? eraDesignatorLimitDeu = null)
         {
             VagueLocalJulianSecond Unit(long value) => CalendarTransposition.GetVagueLocalJulianSecondForHighMagnitude(value, null, magnitude, CalendarPartition.Gregorian);
-            Assert.Equal(expected, Readable(Formatter(language).PeriodStr(new VagueLocalJulianSecondInterval(Unit(begin), Unit(end)))));
+            var formatter = Formatter(language);
+            if (eraDesignatorLimitDeu != null)
+                ((DateTimeFormatterDeu)formatter).EraDesignatorLimit = eraDesignatorLimitDeu.Value;
+            Assert.Equal(expected, Readable(formatter.PeriodStr(new VagueLocalJulianSecondInterval(Unit(begin), Unit(end)))));
         }
 
         /// <summary>

@@ -96,9 +96,10 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
 
         /// <summary>
         /// <para> A property that specifies which Years undergo Era Designation in formatted outputs.
+        /// Decades before the epoch always include a designator.
         /// <br />    The values are:
-        /// <br />    a) -1: all year formatting will include a designator.
-        /// <br />    b) 0: no year formatting will include a designator.
+        /// <br />    a) -1: no other year formatting will include a designator.
+        /// <br />    b) 0: all year formatting will include a designator.
         /// <br />    c) >1: the year formatting will include designators only for dates before the limiting year number. </para>
         /// </summary>
         public int EraDesignatorLimit { get; private set; } = -1;
@@ -119,17 +120,23 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
                     return false;
                 }
 
-                // Setting to zero switches off all Era Designators including BC and AD
-                if (EraDesignatorLimit == 0)
+                // A decade before the epoch is always marked, so it never reads as after Christ.
+                if (EraSign == EraSign.Negative)
                 {
-                    return false;
+                    return true;
                 }
 
-                // Settings below zero include all Era Designators including BC and AD
+                // Setting to zero includes all Era Designators
+                if (EraDesignatorLimit == 0)
+                {
+                    return true;
+                }
+
+                // Settings below zero switch off the Era Designators after the epoch
                 if (EraDesignatorLimit < 0)
                 {
                     // Any negative limit behaves like -1.
-                    return true;
+                    return false;
                 }
 
                 // Only dates before the setting, represented as smaller, causes a designator to be included
@@ -208,9 +215,9 @@ namespace SellaTo.Utils.Formatters.Deu.Calendar
         /// <summary>
         /// <para> Sets a EraDesignatorLimit context setting for the Render() indicating which dates will 
         /// receive an EraDesignator. Positive values eliminate  the designator from dates 
-        /// after the limit, zero values eliminates all designators and negative values adds 
-        /// designators to all dates. </para>
-        /// <para> Default implementation is -1 to give output covering all integral dates with the designator. </para>
+        /// after the limit, zero values adds designators to all dates and negative values 
+        /// eliminates all designators after the epoch. </para>
+        /// <para> Default implementation is -1 to give the designator only to dates before the epoch. </para>
         /// </summary>
         public IDecadePhraseDeu WithEraDesignatorLimit(int limit)
         {
