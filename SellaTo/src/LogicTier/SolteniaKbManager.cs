@@ -167,6 +167,7 @@ namespace SellaTo.LogicTier
 		private void solteniaKb_SelectionEntryInserted(object sender, SelectionEntryInsertedArgs e)
 		{
 			selectionEntries.Invalidate();
+			selections.Invalidate();
 
 			OnSelectionEntryInserted(e.Record);
 		}
@@ -174,6 +175,7 @@ namespace SellaTo.LogicTier
 		private void solteniaKb_SelectionEntryDeleted(object sender, SelectionEntryDeletedArgs e)
 		{
 			selectionEntries.Invalidate();
+			selections.Invalidate();
 
 			OnSelectionEntryDeleted(e.Record);
 		}
