@@ -328,6 +328,13 @@ namespace AlraVia.GuiTier.Orchestration
             var sel = new Selection(e.ID, e.SelectionLabel, e.CreationTime, e.LastModifiedTime);
             selections.Add(sel);
         }
+
+        void IEventFinderObserver.OnProcessedCmdSequence(object sender, SolteniaKbManagerEventArgs e)
+        {
+            // The engine's tables are refilled only once the sequence ends, so a selection that
+            // just received the current event is found only now.
+            RefreshSelections();
+        }
         #endregion
 
         #region IEventsTabPanelViewModelObserver //////////////////////////////////////////////////////

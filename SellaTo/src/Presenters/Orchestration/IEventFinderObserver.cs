@@ -1,6 +1,7 @@
 namespace SellaTo.Presenters.Orchestration
 {
     using SellaTo.DataTier;
+    using SellaTo.LogicTier;
 
     /// <summary>
     /// Follows selection changes so the event finder's list of selections stays current.
@@ -14,6 +15,8 @@ namespace SellaTo.Presenters.Orchestration
         void OnSelectionDeleted(object sender, SelectionDeletedArgs e);
 
         void OnSelectionUpdated(object sender, SelectionUpdatedArgs e);
+
+        void OnProcessedCmdSequence(object sender, SolteniaKbManagerEventArgs e);
 
     }
 }

@@ -24,11 +24,12 @@ namespace SellaTo.Presenters.Orchestration {
       if (observer.Presenter == presenter)
         return;
 
-      // The three selection handlers are removed from the old presenter before switching.
+      // The handlers are removed from the old presenter before switching.
       if (observer.Presenter != null) {
         observer.Presenter.SelectionInserted -= observer.OnSelectionInserted;
         observer.Presenter.SelectionDeleted -= observer.OnSelectionDeleted;
         observer.Presenter.SelectionUpdated -= observer.OnSelectionUpdated;
+        observer.Presenter.ProcessedCmdSequence -= observer.OnProcessedCmdSequence;
       }
 
       observer.Presenter = presenter;
@@ -37,6 +38,7 @@ namespace SellaTo.Presenters.Orchestration {
         presenter.SelectionInserted += observer.OnSelectionInserted;
         presenter.SelectionDeleted += observer.OnSelectionDeleted;
         presenter.SelectionUpdated += observer.OnSelectionUpdated;
+        presenter.ProcessedCmdSequence += observer.OnProcessedCmdSequence;
       }
     }
   }

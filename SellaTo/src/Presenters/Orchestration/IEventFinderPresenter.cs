@@ -3,9 +3,11 @@ namespace SellaTo.Presenters.Orchestration
     using System;
 
     using SellaTo.DataTier;
+    using SellaTo.LogicTier;
 
     /// <summary>
-    /// Raises a notification when a selection is inserted, deleted or updated.
+    /// Raises a notification when a selection is inserted, deleted or updated, and when a command
+    /// sequence has been processed.
     /// </summary>
     public interface IEventFinderPresenter
     {
@@ -14,5 +16,7 @@ namespace SellaTo.Presenters.Orchestration
         event EventHandler<SelectionDeletedArgs> SelectionDeleted;
 
         event EventHandler<SelectionUpdatedArgs> SelectionUpdated;
+
+        event EventHandler<SolteniaKbManagerEventArgs> ProcessedCmdSequence;
     }
 }
