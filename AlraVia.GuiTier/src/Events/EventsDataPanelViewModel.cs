@@ -103,9 +103,10 @@ namespace AlraVia.GuiTier.Events
 
         /// <summary>
         /// Suspends detail updates while the tab panel refreshes, so any DisplayEventIdChanged it
-        /// raises meanwhile does not reload the details pane; the pane is then loaded once from the
-        /// final display id. If the tab refresh throws, the flag is still cleared but the details
-        /// pane is not reloaded.
+        /// raises meanwhile does not reload the details pane; the pane is then cleared and loaded
+        /// once from the final display id, so that its tags, GUIDs and selections reload even when
+        /// another knowledge base's event has the same id. If the tab refresh throws, the flag is
+        /// still cleared but the details pane is not reloaded.
         /// </summary>
         public void Refresh()
         {
@@ -118,6 +119,7 @@ namespace AlraVia.GuiTier.Events
             {
                 suspendRefreshEventDetailsCtrls = false;
             }
+            EventDetailsPanelViewModel.SetEvent(null);
             RefreshEventDetailsCtrls();
         }
 
