@@ -99,6 +99,19 @@ namespace Tests.WinForms
         }
 
         [Theory]
+        [InlineData("eng", false)]
+        [InlineData("fra", true)]
+        public void LanguageSelectionPanel_OpensTheOtherLanguageListOnlyForAnotherLanguage(string tag, bool listEnabled)
+        {
+            using (var panel = new LanguageSelectionPanel())
+            {
+                panel.Language = new Language(tag);
+
+                Assert.Equal(listEnabled, panel.Controls.Find("langOtherComboBox", true)[0].Enabled);
+            }
+        }
+
+        [Theory]
         [InlineData("unknownDateBtn", DateTimeScope.UnknownDate)]
         [InlineData("periodBtn", DateTimeScope.Period)]
         public void EventDateScopeDlg_AChoiceClosesWithYesAndGivesItsScope(string button, DateTimeScope scope)

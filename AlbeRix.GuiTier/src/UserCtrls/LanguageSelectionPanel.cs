@@ -92,6 +92,9 @@ namespace AlbeRix.GuiTier.UserCtrls
                 langOtherComboBox.SelectedValue = language.IetfLanguageTag;
                 langOtherRadioButton.Checked = true;
             }
+
+            // A button that was checked already raises no CheckedChanged, so the list is set here too.
+            langOtherComboBox.Enabled = langOtherRadioButton.Checked;
         }
 
         /// <summary>
