@@ -288,7 +288,8 @@ namespace AlbeRix.GuiTier
 
         /// <summary>
         /// Knowledgebase and selection buttons react to Click, while the complement and combination
-        /// buttons react to CheckedChanged.
+        /// buttons react to CheckedChanged; those update the selection list too, because the
+        /// selection button raises no Click when they take its check.
         /// </summary>
         private void SelectionRadioBtn_Click(object sender, EventArgs e)
         {
@@ -298,6 +299,7 @@ namespace AlbeRix.GuiTier
 
         private void NotSelectionRadioBtn_CheckedChanged(object sender, EventArgs e)
         {
+            UpdateSelectionComboBox();
             UpdateNotSelectionComboBox();
             UpdateOkBtn(eventTagsCheckedListBox.CheckedItems.Count);
         }
@@ -308,6 +310,7 @@ namespace AlbeRix.GuiTier
         /// </summary>
         private void CombinationRadioBtn_CheckedChanged(object sender, EventArgs e)
         {
+            UpdateSelectionComboBox();
             UpdateCombinationPanel();
             UpdateSelectionsHintLabel();
             UpdateOkBtn(eventTagsCheckedListBox.CheckedItems.Count);
